@@ -1,0 +1,9 @@
+namespace TelraVia.Cyclone
+{
+   using System;
+
+   [Serializable]
+   public class VelvimexCycloneDoubleMetaphoneOperation : VelvimexCycloneOperation
+	{
+   }
+}

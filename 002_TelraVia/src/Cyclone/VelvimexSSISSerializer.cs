@@ -1,0 +1,6 @@
+namespace TelraVia.Cyclone
+{
+   public class VelvimexSSISSerializer : IVelvimexSerializer
+   {
+   }
+}
