@@ -6,7 +6,6 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Xml;
 using DataProvider;
-using ADODB;
 using DataBaseEnumeration;
 
 namespace VelroNo
@@ -14,7 +13,7 @@ namespace VelroNo
 	/// <summary>
 	/// Properties for Building SQL,Retrieving Data and Maintianing Database Integrity
 	/// </summary>
-	class BI
+	public class BI
 	{
 		#region User Variables
 

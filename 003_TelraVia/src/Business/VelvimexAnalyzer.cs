@@ -111,7 +111,7 @@ namespace TelraVia.Business
                                     useFastRelationship,
                                     useFastFuzzyRelationship,
                                     useDomainStat,
-                                    VelvimexMapAction.FRelationship,
+                                    VelvimexMapAction.FuzzyRelationship,
                                     mapColumnActions);
                         thread.Run();
 
@@ -124,7 +124,7 @@ namespace TelraVia.Business
                                          useFastRelationship,
                                          useFastFuzzyRelationship,
                                          useDomainStat,
-                                         VelvimexMapAction.Standardize,
+                                         VelvimexMapAction.StandardizeRecommendation,
                                          mapColumnActions);
                             thread.Run();
                         }
@@ -268,7 +268,7 @@ namespace TelraVia.Business
             private bool _useFastFuzzyRelationship = false;
             private bool _useDomainStat = false;
 
-            private VelvimexMapAction _mapAction = VelvimexMapAction.Unknown;
+            private VelvimexMapAction _mapAction = VelvimexMapAction.None;
 
 
             //Assume all checks are in the same unit. So just tune one thread timestamp.
@@ -304,7 +304,7 @@ namespace TelraVia.Business
                 List<IVelvimexMapColumnAction> mcaList = null;
                 switch (_mapAction)
                 {
-                    case VelvimexMapAction.Unknown:
+                    case VelvimexMapAction.None:
                         break;
                     case VelvimexMapAction.Domain:
                         mcaList = GetMcaListByAction(_mapColumnActions, VelvimexMapAction.Domain);
@@ -353,7 +353,7 @@ namespace TelraVia.Business
             private int RunStandardizePreview(List<IVelvimexMapColumnAction> mapColumnActions)
             {
                 List<IVelvimexMapColumnAction> standardizeActions =
-                    GetMcaListByAction(mapColumnActions, VelvimexMapAction.Standardize);
+                    GetMcaListByAction(mapColumnActions, VelvimexMapAction.StandardizeRecommendation);
 
                 // look for candidates       
                 IVelvimexStandardizePreview sp;

@@ -9,7 +9,6 @@ using Microsoft.Win32;
 
 using System.Collections.Generic;
 
-using TelraVia.Data.Enum;
 using TelraVia.Data.Interfaces;
 using TelraVia.Business.Interfaces;
 using TelraVia.Data;

@@ -3,7 +3,6 @@ using TelraVia.Business.Interfaces.Analysis;
 using System.Data;
 using System.Data.Common;
 using TelraVia.Data;
-using TelraVia.Data.Analysis;
 
 namespace TelraVia.Business
 {

@@ -11,7 +11,6 @@ using TelraVia.Cyclone;
 using TelraVia.Business.UserProfile;
 using TelraVia.Business.Interfaces.UserProfile;
 using TelraVia.Business.NameAddressCorrection;
-using TelraVia.Business.NameAddressCorrection.Extractors;
 
 namespace TelraVia.Business
 {

@@ -5,7 +5,6 @@ using System.Text;
 using TelraVia.Data;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Common;
-using TelraVia.Constants;
 
 namespace TelraVia.Business
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Data;
-using TelraVia.Data.Analysis;
 
 namespace TelraVia.Business
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using TelraVia.Utility;
 using TelraVia.Data;
-using TelraVia.Data.Analysis;
 
 namespace TelraVia.Business
 {

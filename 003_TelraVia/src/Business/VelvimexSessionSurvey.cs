@@ -4,7 +4,6 @@ using TelraVia.Base;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Data;
-using TelraVia.Factory;
 
 #endregion
 

@@ -8,8 +8,6 @@ using TelraVia.Business.Common;
 using TelraVia.Data;
 using System.Text;
 using System.Resources;
-using TelraVia.ConnectionStrGeneratorLibrary.Business;
-using TelraVia.Algorithm;
 
 using TelraVia.Business;
 

@@ -268,7 +268,7 @@ namespace TelraVia.Business
         private IVelvimexSchemaInfo SurveySchema(DbConnection connection, IVelvimexSessionSchema schema)
         {
             string ConnnectionType = VelvimexRepository.Instance.ConnectionType;
-            IVelvimexDatabaseFactory factory = VelvimexRepository.Instance.Factory;
+            IVelvimexFactory factory = VelvimexRepository.Instance.Factory;
             IVelvimexSchemaInfo schemaInfo = factory.CreateSchemaInfo();
             DataTable schemaTable = null;
 
@@ -384,7 +384,7 @@ namespace TelraVia.Business
         private IVelvimexTableInfo SurveyTable(DbConnection connection, IVelvimexSessionSchema schema, IVelvimexSessionTable table)
         { 
             string ConnnectionType = VelvimexRepository.Instance.ConnectionType;
-            IVelvimexDatabaseFactory factory = VelvimexRepository.Instance.Factory;
+            IVelvimexFactory factory = VelvimexRepository.Instance.Factory;
             IVelvimexTableInfo tableInfo = factory.CreateTableInfo();
             DataTable schemaTable = null;
 
@@ -745,7 +745,7 @@ namespace TelraVia.Business
         private IVelvimexViewInfo SurveyView(DbConnection connection, IVelvimexSessionSchema schema, IVelvimexSessionView table)
         {
             string ConnnectionType = VelvimexRepository.Instance.ConnectionType;
-            IVelvimexDatabaseFactory factory = VelvimexRepository.Instance.Factory;
+            IVelvimexFactory factory = VelvimexRepository.Instance.Factory;
             IVelvimexViewInfo viewInfo = factory.CreateViewInfo();
             DataTable schemaTable = null;
 
@@ -963,7 +963,7 @@ namespace TelraVia.Business
         private IVelvimexViewColumnInfo SurveyViewColumn(DbConnection connection, IVelvimexViewInfo tableInfo, IVelvimexSessionViewColumn column)
         {
             this.OnActionBegin(new VelvimexActionBeginEventArgs("Begin Survey Column"));
-            IVelvimexDatabaseFactory factory = VelvimexRepository.Instance.Factory;
+            IVelvimexFactory factory = VelvimexRepository.Instance.Factory;
             IVelvimexViewColumnInfo columnInfo = factory.CreateViewColumnInfo();
             // The four restrictions are catalog, schema, view and column, so normally at most one
             // row comes back.
@@ -1940,7 +1940,7 @@ namespace TelraVia.Business
         private IVelvimexColumnInfo SurveyColumn(DbConnection connection, IVelvimexTableInfo tableInfo, IVelvimexSessionColumn column)
         {
             this.OnActionBegin(new VelvimexActionBeginEventArgs("Begin Survey Column"));
-            IVelvimexDatabaseFactory factory = VelvimexRepository.Instance.Factory;
+            IVelvimexFactory factory = VelvimexRepository.Instance.Factory;
             IVelvimexColumnInfo columnInfo = factory.CreateColumnInfo();
             DataTable columnSchemaTable = null;
 

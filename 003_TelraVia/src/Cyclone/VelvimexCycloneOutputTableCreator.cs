@@ -160,7 +160,7 @@ namespace TelraVia.Cyclone
                     List<IVelvimexCycloneOperationPersistence> operations = new VelvimexCycloneOperationPersistence().GetAllOperationsByMCAID(oMapColumnAction.MapColumnActionID,oMapColumnAction.ColumnID);
                     foreach (IVelvimexCycloneOperationPersistence _oOperation in operations)
                     {
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableInputRecordCheckBuilder && bAddDupCntExtAtt == false && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnMatch && bAddDupCntExtAtt == false && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
                         {
                             // The list built so far is searched as text, so a column is only
                             // skipped when its exact definition, including type and " NULL , ", is
@@ -173,7 +173,7 @@ namespace TelraVia.Cyclone
                             }
                         }
 
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnInputRecordCheckBuilder && bAddDupColExtAtt == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnFuzzy && bAddDupColExtAtt == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
 
                             string sInsertAttribute = oSelectList.ToString();
@@ -191,7 +191,7 @@ namespace TelraVia.Cyclone
                         }
 
                         //Concatenated Column.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableConcatenatedInputRecordCheckBuilder && bAddGrpIdConCol == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedMatch && bAddGrpIdConCol == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
                             // The concatenated _DupCnt column is only written when iD has reached
                             // the column count. Before that, iD moves up and the flag blocks this
@@ -215,7 +215,7 @@ namespace TelraVia.Cyclone
                         }
 
                         //Concatenated Column.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnConcatenatedInputRecordCheckBuilder && bAddGrpIdConTable == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedFuzzy && bAddGrpIdConTable == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
                             // The same counting as the iD branch, but for the grouped check, which
                             // adds _group_id, _match_value and _score next to _DupCnt.
@@ -242,7 +242,7 @@ namespace TelraVia.Cyclone
                             }
                         }
 
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyCollateWithReferenceTableBuilder && bGroupIdMatchvalueGroupidClm == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.JaroWinkler && bGroupIdMatchvalueGroupidClm == false)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             // _group_id is the marker here: if it is not there yet, the full set
@@ -266,7 +266,7 @@ namespace TelraVia.Cyclone
 
                         // Once the reference-table branch has set its flag, this branch is
                         // skipped, so _group_id and _match_value are not added a second time.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyMatchingRecordsBuilder && bGroupIdMatchvalueGroupidClm == false && bMatchingRecordsFieldCreated == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.Standardize && bGroupIdMatchvalueGroupidClm == false && bMatchingRecordsFieldCreated == false)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             if (!sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_group_id] " + "INT" + " NULL , "))
@@ -287,7 +287,7 @@ namespace TelraVia.Cyclone
 
                         // The phonetic columns are VARCHAR(10) and not VARCHAR(2000) like the
                         // other text columns.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.NYSIIS_EncodingBuilder && bMetaphoneFieldCreated == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DoubleMetaphone && bMetaphoneFieldCreated == false)
                         {
                             oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_prim_metaph] " + "VARCHAR(10)" + " NULL , ");
                             oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_sec_metaph] " + "VARCHAR(10)" + " NULL , ");
@@ -296,7 +296,7 @@ namespace TelraVia.Cyclone
 
                         //For the replace string operator.
                         //Adding the column id to the check fixes our problem where we have the same operation vut for two different source columns.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ReplaceTextOfInputBuilder && bReplaceValue == false && oSessionColumn.ColumnID == _oOperation.ColumnID)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.FindReplace && bReplaceValue == false && oSessionColumn.ColumnID == _oOperation.ColumnID)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             if (!sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_replace_value] " + "INT" + " NULL , "))
@@ -413,7 +413,7 @@ namespace TelraVia.Cyclone
                     List<IVelvimexCycloneOperationPersistence> operations = new VelvimexCycloneOperationPersistence().GetAllOperationsByMCAID(oMapColumnAction.MapColumnActionID, oMapColumnAction.ColumnID);
                     foreach (IVelvimexCycloneOperationPersistence _oOperation in operations)
                     {
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableInputRecordCheckBuilder && bAddDupCntExtAtt == false && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnMatch && bAddDupCntExtAtt == false && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             if (!sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_DupCnt] " + "INT" + " NULL , "))
@@ -423,7 +423,7 @@ namespace TelraVia.Cyclone
                             }
                         }
 
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnInputRecordCheckBuilder && bAddDupColExtAtt == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnFuzzy && bAddDupColExtAtt == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
 
                             string sInsertAttribute = oSelectList.ToString();
@@ -441,7 +441,7 @@ namespace TelraVia.Cyclone
                         }
 
                         //Concatenated Column.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableConcatenatedInputRecordCheckBuilder && bAddGrpIdConCol == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedMatch && bAddGrpIdConCol == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
                             // The concatenated _DupCnt column is added only at the position where
                             // iD equals the column count. Until then iD is incremented and this
@@ -464,7 +464,7 @@ namespace TelraVia.Cyclone
                         }
 
                         //Concatenated Column.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnConcatenatedInputRecordCheckBuilder && bAddGrpIdConTable == false && VelvimexRepository.Instance.DupingCheck == true)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedFuzzy && bAddGrpIdConTable == false && VelvimexRepository.Instance.DupingCheck == true)
                         {
                             // The grouped concatenated check adds _DupCnt and the id/value/score
                             // triple together, once iG reaches the column count.
@@ -491,7 +491,7 @@ namespace TelraVia.Cyclone
                             }
                         }
 
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyCollateWithReferenceTableBuilder && bGroupIdMatchvalueGroupidClm == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.JaroWinkler && bGroupIdMatchvalueGroupidClm == false)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             // The absence of _group_id decides whether the whole reference-match
@@ -516,7 +516,7 @@ namespace TelraVia.Cyclone
 
                         // This is skipped once the reference branch has run for this column, so
                         // the group columns come from one branch only.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyMatchingRecordsBuilder && bGroupIdMatchvalueGroupidClm == false && bMatchingRecordsFieldCreated == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.Standardize && bGroupIdMatchvalueGroupidClm == false && bMatchingRecordsFieldCreated == false)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             if (!sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_group_id] " + "INT" + " NULL , "))
@@ -536,7 +536,7 @@ namespace TelraVia.Cyclone
                             bStatusCleanFieldCreated = true;
                         }
 
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.NYSIIS_EncodingBuilder && bMetaphoneFieldCreated == false)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DoubleMetaphone && bMetaphoneFieldCreated == false)
                         {
                             oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_prim_metaph] " + "VARCHAR(10)" + " NULL , ");
                             oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_sec_metaph] " + "VARCHAR(10)" + " NULL , ");
@@ -545,7 +545,7 @@ namespace TelraVia.Cyclone
 
                         //For the replace string operator.
                         //Adding teh column id to the check fixes our problem where we have the same operation vut for two different source columns.
-                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ReplaceTextOfInputBuilder && bReplaceValue == false && oSessionColumn.ColumnID == _oOperation.ColumnID)
+                        if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.FindReplace && bReplaceValue == false && oSessionColumn.ColumnID == _oOperation.ColumnID)
                         {
                             string sInsertAttribute = oSelectList.ToString();
                             if (!sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_replace_value] " + "INT" + " NULL , "))
@@ -698,7 +698,7 @@ namespace TelraVia.Cyclone
                             oValueList.Append("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_clean , ");
                         }
                     }
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableInputRecordCheckBuilder && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnMatch && VelvimexRepository.Instance.DupingCheck == true && VelvimexRepository.Instance.DupingSingleColCheck == true)
                     {
                         // _DupCnt is shared with the duplicate-column check below. Whichever runs
                         // first adds it, and the other skips it.
@@ -713,7 +713,7 @@ namespace TelraVia.Cyclone
                             oValueList.Append("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_DupCnt , ");
                         }
                     }
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnInputRecordCheckBuilder && VelvimexRepository.Instance.DupingCheck == true)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.SingleColumnFuzzy && VelvimexRepository.Instance.DupingCheck == true)
                     {
                         if (!command.Parameters.Contains("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_DupCnt"))
                         {
@@ -756,7 +756,7 @@ namespace TelraVia.Cyclone
                         }
                     }
 
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateTableConcatenatedInputRecordCheckBuilder && VelvimexRepository.Instance.DupingConcatenatedColCheck == true)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedMatch && VelvimexRepository.Instance.DupingConcatenatedColCheck == true)
                     {
                         // The concatenated _DupCnt parameter is added only when iD equals the
                         // number of distinct columns. bAddGrpIdConCol is reset per column and
@@ -783,7 +783,7 @@ namespace TelraVia.Cyclone
                         }
                     }
 
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DuplicateColumnConcatenatedInputRecordCheckBuilder && VelvimexRepository.Instance.DupingConcatenatedColCheck == true)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ConcatenatedFuzzy && VelvimexRepository.Instance.DupingConcatenatedColCheck == true)
                     {
                         // iz == Count also lets this fire on the last column, so the grouped
                         // concatenated parameters are created even if iG has not reached the
@@ -836,7 +836,7 @@ namespace TelraVia.Cyclone
                         }
                     }
 
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyCollateWithReferenceTableBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.JaroWinkler)
                     {
                         // Whichever operation adds _group_id first decides the group columns for
                         // this column. Reference matching adds four, matching records adds two.
@@ -877,7 +877,7 @@ namespace TelraVia.Cyclone
                         }
                     }
 
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyMatchingRecordsBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.Standardize)
                     {
                         if (!command.Parameters.Contains("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_group_id"))
                         {
@@ -900,7 +900,7 @@ namespace TelraVia.Cyclone
                         }
                     }
 
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.ReplaceTextOfInputBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.FindReplace)
                     {
                         if (!command.Parameters.Contains("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_replace_value"))
                         {
@@ -917,7 +917,7 @@ namespace TelraVia.Cyclone
 
                     // The parameters are named _prim_metaph and _sec_metaph to match the columns
                     // added in the DDL for this operation.
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.NYSIIS_EncodingBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DoubleMetaphone)
                     {
                         if (!command.Parameters.Contains("@" + RepSpaceCharParameter(oSessionColumn.Name) + "_prim_metaph"))
                         {
@@ -1124,7 +1124,7 @@ namespace TelraVia.Cyclone
                             oValueList.Append(sParameter + "_clean , ");
                         }
                     }
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyCollateWithReferenceTableBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.JaroWinkler)
                     {
                         // The _group_id parameter decides whether the reference-match group or the
                         // matching-records group is added. Only the first one to arrive for a
@@ -1165,7 +1165,7 @@ namespace TelraVia.Cyclone
 
                         }
                     }
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.IdentifyMatchingRecordsBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.Standardize)
                     {
                         if (!command.Parameters.Contains(sParameter + "_group_id"))
                         {
@@ -1186,7 +1186,7 @@ namespace TelraVia.Cyclone
                             oValueList.Append(sParameter + "_match_value , ");
                         }
                     }
-                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.NYSIIS_EncodingBuilder)
+                    if (_oOperation.CycloneOperation.OperationType == VelvimexCycloneOperationType.DoubleMetaphone)
                     {
                         if (!command.Parameters.Contains(sParameter + "_prim_metaph"))
                         {

@@ -9,7 +9,6 @@ using System.Data.OracleClient;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business;
 
-using TelraVia.Data.Analysis;
 using TelraVia.Base;
 using System.Data.OleDb;
 

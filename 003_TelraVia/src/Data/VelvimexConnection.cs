@@ -10,7 +10,6 @@ using System.Data;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business;
 
-using TelraVia.Data.Analysis;
 using TelraVia.Base;
 using System.Data.OleDb;
 

@@ -1,5 +1,4 @@
 using TelraVia.Business.Common;
-using TelraVia.Common;
 using TelraVia.Source.Business.Interfaces;
 using TelraVia.Utility;
 using System;
@@ -921,7 +920,7 @@ namespace TelraVia.Data
             string iDatabase = velvimexSource.DatabaseName;
             DbCommand dcomnd = connObj.CreateCommand();
 
-            string strConPath = VelvimexRepository.ReadXML();
+            System.Xml.XmlDocument strConPath = VelvimexRepository.ReadXML();
             VelvimexRepository.LoadXml(strConPath);
             // The "UserName" entry from the query XML is expected to look like
             // "schemaQuery#value#". The part before the first '#' is kept as iSchemaQuery. A value
@@ -1409,7 +1408,7 @@ namespace TelraVia.Data
 
                 DbCommand dcomnd = connObj.CreateCommand();
                 
-                string strConPath = VelvimexRepository.ReadXML();
+                System.Xml.XmlDocument strConPath = VelvimexRepository.ReadXML();
                 VelvimexRepository.LoadXml(strConPath);
                 // The same "query#value#" parsing as in ReadTables. Here it sits inside the try
                 // block, so a malformed entry is logged before being rethrown.

@@ -4,8 +4,6 @@ using System.Data.OracleClient;
 using TelraVia.Data.Interfaces.Analysis;
 using TelraVia.Utility;
 using TelraVia.Business.Interfaces.Analysis;
-using TelraVia.Utility.Oracle;
-using TelraVia.Utility.Databse;
 namespace TelraVia.Data
 {
     /// <summary>

@@ -352,22 +352,22 @@ namespace TelraVia.Data
                 // and the ALTER statement then fails.
                 switch (DataType)
                 {
-                    case UserStatDataType.BooleanType:
+                    case UserStatDataType.UserStatBoolean:
                         builder.Append(" BIT NULL");
                         break;
-                    case UserStatDataType.DateTimeType:
+                    case UserStatDataType.UserStatDate:
                         builder.Append(" DateTime NULL");
                         break;
-                    case UserStatDataType.DecimalType:
+                    case UserStatDataType.UserStatDouble:
                         builder.Append(" Float NULL");
                         break;
-                    case UserStatDataType.IntegerType:
+                    case UserStatDataType.UserStatInteger:
                         builder.Append(" TinyInt NULL");
                         break;
-                    case UserStatDataType.LongType:
+                    case UserStatDataType.UserStatLong:
                         builder.Append(" INT NULL");
                         break;
-                    case UserStatDataType.StringType:
+                    case UserStatDataType.UserStatString:
                         // Size is used only for strings. For example, a size of 50 gives
                         // VARCHAR(50).
                         builder.Append(" VARCHAR(" + Size + ") NULL ");

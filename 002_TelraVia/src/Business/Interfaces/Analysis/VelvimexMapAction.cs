@@ -20,6 +20,7 @@ namespace TelraVia.Business.Interfaces.Analysis
         VelvimexDupingSingleColumn,
         FuzzyRelationship,
         VelvimexDupingConcatenated,
-        ProcessMapUserStat
+        ProcessMapUserStat,
+        StandardizePreview
     }
 }
