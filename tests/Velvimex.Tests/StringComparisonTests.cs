@@ -14,5 +14,16 @@ namespace Velvimex.Tests
             Assert.True(jaroWinkler.GetScore("martha", "MARTHA", false) < 0.5);
             Assert.Equal(0.0, jaroWinkler.GetScore("", "MARTHA", false));
         }
+
+        [Fact]
+        public void DoubleMetaphoneGivesPrimaryAndAlternateCodes()
+        {
+            VelvimexDoubleMetaphoneResult smith = new VelvimexDoubleMetaphone().Encode("Smith");
+            Assert.Equal("SM0", smith.PrimaryMetaphone);
+            Assert.Equal("XMT", smith.SecondaryMetaphone);
+            VelvimexDoubleMetaphoneResult schmidt = new VelvimexDoubleMetaphone().Encode("Schmidt");
+            Assert.Equal("XMT", schmidt.PrimaryMetaphone);
+            Assert.Equal("SMT", schmidt.SecondaryMetaphone);
+        }
     }
 }
