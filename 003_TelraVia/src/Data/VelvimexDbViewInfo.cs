@@ -77,7 +77,7 @@ namespace TelraVia.Data
                     if (!reader.IsDBNull(reader.GetOrdinal("Row_Count_Out")))
                     {
 
-                        tableInfo.Row_Count_Out = reader.GetInt64(reader.GetOrdinal("Row_Count_Out"));
+                        tableInfo.Row_Count_Out = (long)reader.GetInt32(reader.GetOrdinal("Row_Count_Out"));
 
                     }
 
