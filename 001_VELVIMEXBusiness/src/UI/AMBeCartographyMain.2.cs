@@ -10,20 +10,12 @@ namespace VELVIMEX.Business.UI
     using System.Reflection;
     using System.Security.Permissions;
     using System.Windows.Forms;
-    using VELVIMEX.Business.UI.Common;
-    using VELVIMEX.Business.UI.Constants;
     using VELVIMEX.Business.UI.Controls;
-    using VELVIMEX.Business.UI.Management;
     using VELVIMEX.Business.UI.Properties;
     using TelraVia.Business.Common;
-    using TelraVia.Business.Common.Jobs;
-    using TelraVia.Business.Common.UserStats;
-    using TelraVia.Business.Constants;
     using TelraVia.Business.Interfaces;
     using TelraVia.Business.Interfaces.Analysis;
-    using TelraVia.Business.Interfaces.Internal;
     using TelraVia.Cyclone;
-    using TelraVia.Internal;
 
     /// <summary>
     /// AMBeCartogpraphyMain User Interface
@@ -152,28 +144,28 @@ namespace VELVIMEX.Business.UI
             this.actionStackProfile.Tag = velvimexMapActionsList;
             velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.Domain;
             this.actionStackDomain.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.DomainSt;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.DomainStat;
             this.actionStackDomainStat.Tag = velvimexMapActionsList;
             velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.Relationship;
             this.actionStackRelationship.Tag = velvimexMapActionsList;
             velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.FuzzyRelationship;
             this.actionStackFuzzyRelationship.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.Standard;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.StandardizeRecommendation;
             this.actionStackStandardize.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.VelvimexRegEx;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.VelvimexCyclone;
             this.actionStackVELVIMEXRegEx.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.AddressRegEx;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.VELVIMEXAddressCorrection;
             this.actionStackSatorieRegEx.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.DupingES;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.VelvimexDupingSingleColumn;
             this.actionStackDupingSingleColumnRegEx.Tag = velvimexMapActionsList;
-            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.DupingGR;
+            velvimexMapActionsList.velvimexMapAction = (VelvimexMapAction)VelvimexMapAction.VelvimexDupingConcatenated;
             this.actionStackDupingConcatenateRegEx.Tag = velvimexMapActionsList;
 
             // Operation buttons carry the bare operation-type enum rather than the map-action
             // struct. Drop handlers therefore have to tell the two Tag shapes apart by type.
             this.actionStackFindReplace.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.FindReplace;
-            this.actionStackValidate.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.Validation;
-            this.actionStackTrimWhitespace.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.TrimWhitespace;
+            this.actionStackValidate.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.Validate;
+            this.actionStackTrimWhitespace.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.TrimWhiteSpace;
             this.actionStackCycloneStandardize.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.Standardize;
             this.actionStackCycloneJaroWinkler.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.JaroWinkler;
             this.actionStackCycloneDoubleMetaphone.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.DoubleMetaphone;
@@ -190,8 +182,8 @@ namespace VELVIMEX.Business.UI
 
             this.actionStackSingleColumnMatch.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.SingleColumnMatch;
             this.actionStackSingleColumnFuzzy.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.SingleColumnFuzzy;
-            this.actionStackConcatenatedMatch.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.ConcatenateColumnMatch;
-            this.actionStackConcatenatedFuzzy.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.ConcatenateColumnFuzzy;
+            this.actionStackConcatenatedMatch.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.ConcatenatedMatch;
+            this.actionStackConcatenatedFuzzy.Tag = (VelvimexCycloneOperationType)VelvimexCycloneOperationType.ConcatenatedFuzzy;
         }
 
         /// <summary>
@@ -236,7 +228,7 @@ namespace VELVIMEX.Business.UI
             this.pbDataActionsMin.Click += new System.EventHandler(this.ActionsWindowToggle_Click);
             // The right-hand panel starts in the Foundation layout with the validate actions
             // turned off. Other map types switch this later.
-            this.SetRightToolBarWindowState(VelvimexMapType.FOUNDATION);
+            this.SetRightToolBarWindowState(VelvimexMapType.DataMap);
             this.setValidateActions(false);
             // Both section toggles swap the arrow image to match the new collapsed state.
             this.pictureBoxFoundationActionMin.Click += new System.EventHandler(this.pictureBoxFoundationActionMin_Click);            
@@ -595,7 +587,7 @@ namespace VELVIMEX.Business.UI
                 TreeNode sessionNode = new TreeNode();
                 // The output value is set on the shared repository instance before any node is
                 // added, so it is already in place while sessions and maps load below.
-                VelvimexRepository.Instance.CycOutputValue = this.cycoutput();
+                VelvimexRepository.Instance.CycOutputValue = cycoutput();
                 TreeNode sessionMapRootNode;
 
                 foreach (IVelvimexProject project in this._repository.Projects)

@@ -1,12 +1,8 @@
 namespace VELVIMEX.Business.UI {
     using VELVIMEX.Business.UI.Properties;
     using TelraVia.Business.Common;
-    using TelraVia.Business.DataMapValidation;
-    using TelraVia.Business.DataProfiling;
-    using TelraVia.Business.Generic;
     using TelraVia.Business.Interfaces;
     using TelraVia.Business.Interfaces.Analysis;
-    using TelraVia.Business.ProcessMap;
     using TelraVia.Source.Business.Interfaces;
     using System;
     using System.Collections.Generic;
@@ -360,7 +356,7 @@ namespace VELVIMEX.Business.UI {
                             VelvimexRepository.Instance.AddressCorrErrorCode = true;
                             VelvimexRepository.Instance.DupingCheck = false;
                             VelvimexRepository.Instance.AddressGeoCode = true;
-                        } else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingSingle)) {
+                        } else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingSingleColumnMap)) {
                             if (velvimexMap.MapColumnActions.Count > 0) {
                                 VelvimexRepository.Instance.CycloneOutputStatus = true;
                             }
@@ -369,7 +365,7 @@ namespace VELVIMEX.Business.UI {
                             panelDupingSingleColumnMapActions.Visible = true;
                             panelDupingSingleColumnProcessMapActions.Visible = true;
                             LoadDupingMapTab(velvimexMap, velvimexSession, e.Node);
-                            _curVELVIMEXMapType = VelvimexMapType.DupingSingle;
+                            _curVELVIMEXMapType = VelvimexMapType.DupingSingleColumnMap;
                             _isLoadDupingMapTab = true;
                             _isLoadDupingConcatenatedMapTab = false;
                             _isLoadAddressMapTab = false;
@@ -382,14 +378,14 @@ namespace VELVIMEX.Business.UI {
                             VelvimexRepository.Instance.DupingCheck = true;
                             VelvimexRepository.Instance.DupingSingleColCheck = false;
                             VelvimexRepository.Instance.DupingConcatenatedColCheck = false;
-                        } else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingConcatenated)) {
+                        } else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingConcatenatedMap)) {
                             if (velvimexMap.MapColumnActions.Count > 0) {
                                 VelvimexRepository.Instance.CycloneOutputStatus = true;
                             }
                             panelDupingSingleColumnMapActions.Visible = false;
                             panelDupingSingleColumnProcessMapActions.Visible = false;
                             LoadDupingConcatenatedMapTab(velvimexMap, velvimexSession, e.Node);
-                            _curVELVIMEXMapType = VelvimexMapType.DupingConcatenated;
+                            _curVELVIMEXMapType = VelvimexMapType.DupingConcatenatedMap;
                             _isLoadDupingMapTab = false;
                             _isLoadDupingConcatenatedMapTab = true;
                             _isLoadAddressMapTab = false;

@@ -15,18 +15,9 @@ using System.IO;
 using System.Runtime;
 using ADODB;
 
-using TelraVia.Business.Sql;
-using TelraVia.Business.Analysis.DuplicateAnalysis;
-using TelraVia.Business.Analysis.Processes;
-using TelraVia.Business.DataWarehouse;
-using TelraVia.Business.Standardization.IdentificationDefinition;
-using TelraVia.Business.Standardization.Pattern;
-using TelraVia.Business.Standardization.RelativeDefinition;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;
-using TelraVia.Business.Interfaces.Standardization;
-using TelraVia.Business.Interfaces.DataWarehouse;
 using VelroNo;
 
 namespace VELVIMEX.Business.UI
@@ -87,7 +78,7 @@ namespace VELVIMEX.Business.UI
                         IVelvimexSession curVelvimexSession = (IVelvimexSession)SelectedNode.Parent.Tag;
                         IVelvimexMap curVelvimexMap = (IVelvimexMap)SelectedNode.Tag;
 
-                        if (curVelvimexMap.MapType.Equals(VelvimexMapType.SourceToTargetMap))
+                        if (curVelvimexMap.MapType.Equals(VelvimexMapType.DataMap))
                         {
                             string helpfilename = "PDMDataMap.chm";
                             string local = helpfilename;
@@ -98,7 +89,7 @@ namespace VELVIMEX.Business.UI
                             string path = Path.Combine(tempPath, local);
                             Help.ShowHelp(this, path, HelpNavigator.TableOfContents);
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.PatternMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.ProcessMap))
                         {
                             string helpfilename = "AMBPDMProcessMap.chm";
                             string local = helpfilename;
@@ -109,7 +100,7 @@ namespace VELVIMEX.Business.UI
                             string path = Path.Combine(tempPath, local);
                             Help.ShowHelp(this, path, HelpNavigator.TableOfContents);
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DuplicateSingleColumnMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DupingSingleColumnMap))
                         {
                             string helpfilename = "PDMDe-DupingSingleColumnMap.chm";
                             string local = helpfilename;
@@ -120,7 +111,7 @@ namespace VELVIMEX.Business.UI
                             string path = Path.Combine(tempPath, local);
                             Help.ShowHelp(this, path, HelpNavigator.TableOfContents);
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DuplicateConcatenatedMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DupingConcatenatedMap))
                         {
                             string helpfilename = "PDMDe-DupingConcatenatedMap.chm";
                             string local = helpfilename;
@@ -186,7 +177,7 @@ namespace VELVIMEX.Business.UI
                         IVelvimexSession curVelvimexSession = (IVelvimexSession)SelectedNode.Parent.Tag;
                         IVelvimexMap curVelvimexMap = (IVelvimexMap)SelectedNode.Tag;
 
-                        if (curVelvimexMap.MapType.Equals(VelvimexMapType.SourceToTargetMap))
+                        if (curVelvimexMap.MapType.Equals(VelvimexMapType.DataMap))
                         {
 
                             // Thresholds are read from the app settings each time a data map
@@ -196,10 +187,10 @@ namespace VELVIMEX.Business.UI
                             VelvimexRepository.Instance.iDmnThreshHold = Convert.ToInt32(ConfigurationManager.AppSettings.Get("DmnThresholdValue"));
                             VelvimexRepository.Instance.iRelThreshHold = Convert.ToInt32(ConfigurationManager.AppSettings.Get("RelThresholdValue"));
                             VelvimexRepository.Instance.iFRelThreshHold = Convert.ToInt32(ConfigurationManager.AppSettings.Get("FRelThresholdValue"));
-                            _curVELVIMEXMapType = VelvimexMapType.SourceToTargetMap;
+                            _curVELVIMEXMapType = VelvimexMapType.DataMap;
                             LoadDataMapTab(curVelvimexMap, curVelvimexSession, SelectedNode);
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.PatternMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.ProcessMap))
                         {
                             // The load flags are set before the tab loads, and only the flag for
                             // the tab being opened is true.
@@ -207,7 +198,7 @@ namespace VELVIMEX.Business.UI
                             _isLoadAddressMapTab = false;
                             _isLoadDupingMapTab = false;
                             _isLoadDupingConcatenatedMapTab = false;
-                            _curVELVIMEXMapType = VelvimexMapType.PatternMap;
+                            _curVELVIMEXMapType = VelvimexMapType.ProcessMap;
                             LoadProcessMapTab(curVelvimexMap, curVelvimexSession, SelectedNode);
                             // CycloneOutputStatus is set only after the tab has loaded.
                             VelvimexRepository.Instance.CycloneOutputStatus = true; 
@@ -223,22 +214,22 @@ namespace VELVIMEX.Business.UI
                             LoadAddressMapTab(curVelvimexMap, curVelvimexSession, SelectedNode);
                             VelvimexRepository.Instance.CycloneOutputStatus = true; 
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DuplicateSingleColumnMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DupingSingleColumnMap))
                         {
                             _isLoadDupingMapTab = true;
                             _isLoadAddressMapTab = false;
                             _isLoadProcessMapTab = false;
-                            _curVELVIMEXMapType = VelvimexMapType.DuplicateSingleColumnMap;
+                            _curVELVIMEXMapType = VelvimexMapType.DupingSingleColumnMap;
                             LoadDupingMapTab(curVelvimexMap, curVelvimexSession, SelectedNode);
                             VelvimexRepository.Instance.CycloneOutputStatus = true; 
                         }
-                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DuplicateConcatenatedMap))
+                        else if (curVelvimexMap.MapType.Equals(VelvimexMapType.DupingConcatenatedMap))
                         {
                             _isLoadDupingMapTab = false;
                             _isLoadDupingConcatenatedMapTab = true;
                             _isLoadAddressMapTab = false;
                             _isLoadProcessMapTab = false;
-                            _curVELVIMEXMapType = VelvimexMapType.DuplicateConcatenatedMap;
+                            _curVELVIMEXMapType = VelvimexMapType.DupingConcatenatedMap;
                             LoadDupingConcatenatedMapTab(curVelvimexMap, curVelvimexSession, SelectedNode);
                             VelvimexRepository.Instance.CycloneOutputStatus = true;
                         }
@@ -378,7 +369,7 @@ namespace VELVIMEX.Business.UI
                             if (curSelectedNode.Parent != null)
                             {
                                 IVelvimexSession parentSession = FindSourcesSession(curSelectedNode);
-                                IVelvimexObject obj = VelvimexSessionSourceParser.GetVelvimexSessionObject(curSelectedNode, parentSession);
+                                object obj = VelvimexSessionSourceParser.GetVelvimexSessionObject(curSelectedNode, parentSession);
                                 ReadSessionObjectMetaData(obj, parentSession, null);
                             }
                         }
@@ -419,7 +410,7 @@ namespace VELVIMEX.Business.UI
                             if (e.Node.Parent != null)
                             {
                                 IVelvimexSession parentSession = FindSourcesSession(e.Node);
-                                IVelvimexObject obj = VelvimexSessionSourceParser.GetVelvimexSessionObject(e.Node, parentSession);
+                                object obj = VelvimexSessionSourceParser.GetVelvimexSessionObject(e.Node, parentSession);
                                 ReadSessionObjectMetaData(obj, parentSession, null);
                             }
                         }

@@ -9,7 +9,6 @@ using TelraVia.Business.Interfaces;
 using VELVIMEX.Business;
 using VELVIMEX.Business.UI;
 using TelraVia.Business.Interfaces.Analysis;
-using TelraVia.Business.Interfaces.MapViewer;
 using System.Configuration ;
 using VELVIMEX.Business.UI.Controls ;
 using System.Collections;

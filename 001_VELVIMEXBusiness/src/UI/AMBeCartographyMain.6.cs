@@ -4,24 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using TelraVia.Business;
-using TelraVia.Business.Objects;
-using TelraVia.Business.Objects.Advanced;
-using TelraVia.Business.Objects.Analysis;
-using TelraVia.Business.Objects.Audits;
-using TelraVia.Business.Objects.Audits.Views;
-using TelraVia.Business.Objects.Cyclone;
-using TelraVia.Business.Objects.GroupMarker;
-using TelraVia.Business.Objects.Views;
 using TelraVia.Business.Common;
-using TelraVia.Business.Factory;
 using TelraVia.Business.Interfaces;
-using TelraVia.Business.Interfaces.Advanced;
 using TelraVia.Business.Interfaces.Analysis;
-using TelraVia.Business.Interfaces.Audits;
-using TelraVia.Business.Interfaces.Audits.Views;
-using TelraVia.Business.Interfaces.Cyclone;
-using TelraVia.Business.Interfaces.GroupMarker;
-using TelraVia.Business.Interfaces.Views;
 using DataBaseEnumeration;
 
 namespace VELVIMEX.Business.UI

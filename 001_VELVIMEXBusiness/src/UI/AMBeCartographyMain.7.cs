@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
-using VELVIMEX.Business.Utility;
 using System.Data.Common;
-using VELVIMEX.Constants;
-using TelraVia.Data.Access;
 using System.Data;
-using Lormevia.Foundation.Repository.Connection;
 using TelraVia.Business.Interfaces;
-using TelraVia.Enumerations;
 using TelraVia.Business.Interfaces.Analysis;
 using System.Drawing.Drawing2D;
 

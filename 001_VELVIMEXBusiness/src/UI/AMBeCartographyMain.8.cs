@@ -6,23 +6,11 @@ using VELVIMEX.Business.UI.Properties;
 
 using System.Data.SqlClient;
 
-using VELVIMEXCommon;
-using TelraVia.Business.Implementations;
-using TelraVia.Business.Interfaces.Implementations.Analysis;
+using velvimexMapActionsStruct = VELVIMEX.Business.UI.VELVIMEXCommon.velvimexMapActionsStruct;
 using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Business.Interfaces;
-using TelraVia.Business.Interfaces.Implementations;
-using TelraVia.Database;
-using TelraVia.Database.Entities;
-using TelraVia.Business.Implementations.Analysis;
-using TelraVia.Business.Interfaces.Foundation;
 
 using VELVIMEX.Business.UI.Controls;
-using VELVIMEX.Business.Managment;
-using VELVIMEX.Business.UI.QA;
-using VELVIMEX.Business.UI.Utilities;
-using VELVIMEX.Business.Managment.Utilities;
-using DMLibrary.Database.Entities;
 #endregion
 
 namespace VELVIMEX.Business.UI
@@ -229,7 +217,7 @@ namespace VELVIMEX.Business.UI
                     setValidateActions(true);
                     _isActionsMax = true;
 
-                    this.SetRightToolBarWindowState(VelvimexMapType.Addressing);
+                    this.SetRightToolBarWindowState(VelvimexMapType.AddressMap);
                 }
 
                 if (tcActiveDesktop.Visible.Equals(false))
@@ -269,7 +257,7 @@ namespace VELVIMEX.Business.UI
                     setValidateActions(true);
                     _isActionsMax = true;
 
-                    this.SetRightToolBarWindowState(VelvimexMapType.DupingSingleColumn);
+                    this.SetRightToolBarWindowState(VelvimexMapType.DupingSingleColumnMap);
                 }
 
                 if (tcActiveDesktop.Visible.Equals(false))
@@ -309,7 +297,7 @@ namespace VELVIMEX.Business.UI
                     setValidateActions(true);
                     _isActionsMax = true;
 
-                    this.SetRightToolBarWindowState(VelvimexMapType.DupingConcatenate);
+                    this.SetRightToolBarWindowState(VelvimexMapType.DupingConcatenatedMap);
                 }
 
                 if (tcActiveDesktop.Visible.Equals(false))
@@ -1094,11 +1082,11 @@ namespace VELVIMEX.Business.UI
 
                 #region All UserStats
                 // GetAllUserStats(true) gives the statistics to list; each one becomes a
-                // UserStatistic action button.
+                // UserStat action button.
                 foreach (IVelvimexUserStat tmpUserStat in userStat.GetAllUserStats(true))
                 {
                     velvimexMapActionsStruct userStatsActions = new velvimexMapActionsStruct();
-                    userStatsActions.velvimexMapAction = VelvimexMapAction.UserStatistic;
+                    userStatsActions.velvimexMapAction = VelvimexMapAction.UserStat;
                     userStatsActions.velvimexUserStat = tmpUserStat;
 
                     // Duplicates are skipped, so a statistic listed twice gets only one button.
@@ -1115,7 +1103,7 @@ namespace VELVIMEX.Business.UI
                 foreach (IVelvimexProcessMapUserStat tmpprocessMapUserStat in processMapUserStat.GetAllProcessMapUserStats(true))
                 {
                     velvimexMapActionsStruct processMapUserStatsActions = new velvimexMapActionsStruct();
-                    processMapUserStatsActions.velvimexMapAction = VelvimexMapAction.ProcessUserStatistic;
+                    processMapUserStatsActions.velvimexMapAction = VelvimexMapAction.ProcessMapUserStat;
                     processMapUserStatsActions.velvimexProcessMapUserStat = tmpprocessMapUserStat;
 
                     // Duplicates are skipped here too, keeping one button per process map

@@ -6,7 +6,6 @@ using System.Configuration;
 
 using TelraVia;
 using TelraVia.Business.Interfaces;
-using TelraVia.Business.Interfaces.Common;
 using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Business.Common;
 
@@ -50,7 +49,7 @@ namespace VELVIMEX.Business.UI
                         velvimexMap = velvimexSession.CreateMap();
                         velvimexMap.SessionID = velvimexSession.SessionID;
                         velvimexMap.Name = "New Data Map";
-                        velvimexMap.MapType = VelvimexMapType.Data;
+                        velvimexMap.MapType = VelvimexMapType.DataMap;
                         velvimexMap.Save();
                         // Marks the selected node as newly added for the SelectMapNode edit that
                         // follows; Rename sets it to false instead.
@@ -165,7 +164,7 @@ namespace VELVIMEX.Business.UI
                         velvimexSession = (IVelvimexSession)tvwRepositoryExplorer.SelectedNode.Tag;
                         // Clears the current map type so the actions pane no longer treats a data
                         // map as open after the paste.
-                        _curVELVIMEXMapType = VelvimexMapType.NoMap;
+                        _curVELVIMEXMapType = VelvimexMapType.None;
 
                         // Without a prior Copy, nothing is pasted, but the menus below are still
                         // reset.
@@ -220,7 +219,7 @@ namespace VELVIMEX.Business.UI
 
                         _selectedMapID = velvimexMap.MapID;
 
-                        if (velvimexMap.MapType.Equals(VelvimexMapType.Data))
+                        if (velvimexMap.MapType.Equals(VelvimexMapType.DataMap))
                         {
                             // The four threshold settings are read again from the app config on
                             // each Open, so config changes take effect on the next open. A missing
@@ -246,11 +245,11 @@ namespace VELVIMEX.Business.UI
                             }
 
 
-                            // The tab is loaded before the map type is set to Data and before the
+                            // The tab is loaded before the map type is set to DataMap and before the
                             // fuzzy-relationship settings below are assigned, so LoadDataMapTab
                             // sees the values left over from the previous open.
                             LoadDataMapTab(velvimexMap, velvimexSession, mapNode);
-                            _curVELVIMEXMapType = VelvimexMapType.Data;
+                            _curVELVIMEXMapType = VelvimexMapType.DataMap;
 
                             VelvimexRepository.Instance.DupingCheck = false;
                             // As with the thresholds, a missing key turns into 0.0 or false here,
@@ -261,19 +260,19 @@ namespace VELVIMEX.Business.UI
                             VelvimexRepository.Instance.IsDomainRelationShip = Convert.ToBoolean(ConfigurationSettings.AppSettings.Get("IsDomainRelationship"));
                             VelvimexRepository.Instance.IsDomainFuzzyRelationShip = Convert.ToBoolean(ConfigurationSettings.AppSettings.Get("IsDomainFuzzyRelationship"));
                         }
-                        else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingSingleColumn))
+                        else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingSingleColumnMap))
                         {
                             MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingVelvimexConcat))
+                        else if (velvimexMap.MapType.Equals(VelvimexMapType.DupingConcatenatedMap))
                         {
                             MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        else if (velvimexMap.MapType.Equals(VelvimexMapType.Process))
+                        else if (velvimexMap.MapType.Equals(VelvimexMapType.ProcessMap))
                         {
                             MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        else if (velvimexMap.MapType.Equals(VelvimexMapType.Address))
+                        else if (velvimexMap.MapType.Equals(VelvimexMapType.AddressMap))
                         {
                             MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -565,7 +564,7 @@ namespace VELVIMEX.Business.UI
                     }
                 }
                 // Passes the current map type, so showing the actions pane with no data map open
-                // (for example, NoMap after a paste) shows none of the action panels.
+                // (for example, None after a paste) shows none of the action panels.
                 SetRightToolBarWindowState(_curVELVIMEXMapType);
 
             }
@@ -588,9 +587,9 @@ namespace VELVIMEX.Business.UI
 
                 splitContainerSubMainRight_Top.Panel2Collapsed = false;
 
-                if (mapType.Equals(VelvimexMapType.Data))
+                if (mapType.Equals(VelvimexMapType.DataMap))
                 {
-                    _curVELVIMEXMapType = VelvimexMapType.Data;
+                    _curVELVIMEXMapType = VelvimexMapType.DataMap;
 
                     panelDataMapActions.Visible = true;
                     panelDataMapActions.Dock = DockStyle.Top;
@@ -615,20 +614,20 @@ namespace VELVIMEX.Business.UI
                     panelDupingConcatenateMapActions.SendToBack();
 
                 }
-                else if (mapType.Equals(VelvimexMapType.DupingSingleColumn))
+                else if (mapType.Equals(VelvimexMapType.DupingSingleColumnMap))
                 {
                     MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (mapType.Equals(VelvimexMapType.DupingVelvimexConcat))
+                else if (mapType.Equals(VelvimexMapType.DupingConcatenatedMap))
                 {
                     MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (mapType.Equals(VelvimexMapType.Process))
+                else if (mapType.Equals(VelvimexMapType.ProcessMap))
                 {
                     MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                 }
-                else if (mapType.Equals(VelvimexMapType.Address))
+                else if (mapType.Equals(VelvimexMapType.AddressMap))
                 {
                     MessageBox.Show("GoTO www.profiler-edition.example \n Email: community@profiler-edition.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "AMBPDM Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

@@ -4,12 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
-using TelraVia.Source.Business.Common;
 using TelraVia.Source.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;
 using DataBaseEnumeration;
-using TelraVia.BusinessRepository;
-using TelraVia.BusinessRepository.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 
 

@@ -8,17 +8,8 @@ using System.Security.Principal;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;
-using TelraVia.Business.Interfaces.DDL;
-using TelraVia.Business.Interfaces.ETL;
-using TelraVia.Business.Interfaces.Profile;
 
-using TelraVia.Business.Common.Analysis;
-using TelraVia.Business.Common.Diagram;
-using TelraVia.Business.Common.DDL;
-using TelraVia.Business.Common.ETL;
-using TelraVia.Business.Common.Profile;
 
-using VELVIMEX.Business.Utilities;
 using VELVIMEX.Business.UI;
 
 namespace VELVIMEX.Business.UI

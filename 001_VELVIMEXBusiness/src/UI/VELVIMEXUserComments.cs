@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TelraVia.Business.Analysis;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;

@@ -835,7 +835,7 @@ namespace  VelroNo
                 string path = txtpath.Text;
                 string str=txtpath.Text;
                 string[] datastr;
-                datastr = str.Split('\\');
+                datastr = str.Split('\\', '/');
                 string filename = datastr[datastr.Length - 1];
                 path = path.Replace(filename, "");
                 string path1 = path + "schema.ini";

@@ -8,12 +8,10 @@ using System.Windows.Forms;
 using TelraVia.Business;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
-using TelraVia.Business.Interfaces.DataChoice;
 using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Utility;
 using TelraVia.Base;
-using TelraVia.Integration;
-using velvimexMapActionsStruct = VELVIMEX.Business.UI.Controls.VELVIMEXCommon.velvimexMapActionsStruct;
+using velvimexMapActionsStruct = VELVIMEX.Business.UI.VELVIMEXCommon.velvimexMapActionsStruct;
 
 namespace VELVIMEX.Business.UI.Controls
 {
@@ -602,7 +600,7 @@ namespace VELVIMEX.Business.UI.Controls
                 }
 
                 //Additional To enable and disable standardization menu items
-                if ((VelvimexMapAction)velvimexMapActionStruct.velvimexMapAction == VelvimexMapAction.Standardize)
+                if ((VelvimexMapAction)velvimexMapActionStruct.velvimexMapAction == VelvimexMapAction.StandardizeRecommendation)
                 {
                     _isActionStandardize = true;
                 }
@@ -721,7 +719,7 @@ namespace VELVIMEX.Business.UI.Controls
                 foreach (IVelvimexMapColumnAction map in _velvimexMap.MapColumnActions)
                 {
 
-                    if ((VelvimexMapAction)map.MapAction == VelvimexMapAction.Standardize)
+                    if ((VelvimexMapAction)map.MapAction == VelvimexMapAction.StandardizeRecommendation)
                     {
                         if (map.ColumnID.Equals(columnID))
                         {
@@ -1208,7 +1206,7 @@ namespace VELVIMEX.Business.UI.Controls
                                 _velvimexMap.MapColumnActions.Add(mapColumnAction);
                             }
 
-                            if ((VelvimexMapAction)mapColumnAction.MapAction == VelvimexMapAction.Standardize)
+                            if ((VelvimexMapAction)mapColumnAction.MapAction == VelvimexMapAction.StandardizeRecommendation)
                             {
                                
                                 _isActionStandardize = true;
@@ -1714,7 +1712,7 @@ namespace VELVIMEX.Business.UI.Controls
 
                         // Adding Standardize changes which items the column menus hold, so the
                         // tree is rebuilt from saved data to attach the new menus.
-                        if ((VelvimexMapAction)mapActionInfo.velvimexMapAction == VelvimexMapAction.Standardize)
+                        if ((VelvimexMapAction)mapActionInfo.velvimexMapAction == VelvimexMapAction.StandardizeRecommendation)
                         {
                                 if (_MapSession.Count > 0)
                                 {                                  
@@ -2166,7 +2164,7 @@ namespace VELVIMEX.Business.UI.Controls
                             if (lvItem.Tag != null && lvItem.Tag is velvimexMapActionsStruct)
                             {
                                 velvimexMapActionsStruct velvimexStruct = (velvimexMapActionsStruct)lvItem.Tag;
-                                if ((VelvimexMapAction)velvimexStruct.velvimexMapAction == VelvimexMapAction.Standardize)
+                                if ((VelvimexMapAction)velvimexStruct.velvimexMapAction == VelvimexMapAction.StandardizeRecommendation)
                                 {
                                     _isActionStandardize = false;
                                     foreach (VELVIMEXMapSession mapSession in _MapSession)
@@ -2292,7 +2290,7 @@ namespace VELVIMEX.Business.UI.Controls
                             IVelvimexSessionColumn objColumn = (IVelvimexSessionColumn)objVelvimexObject;
                             foreach (IVelvimexMapColumnAction mca in _velvimexMap.MapColumnActions)
                             {
-                                if (mca.ColumnID.Equals(objColumn.ColumnID) && mca.MapAction == VelvimexMapAction.Standardize)
+                                if (mca.ColumnID.Equals(objColumn.ColumnID) && mca.MapAction == VelvimexMapAction.StandardizeRecommendation)
                                 {
                                     System.Windows.Forms.MessageBox.Show("GoTO www.vendor.example \n Email: community@vendor.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "ALNORIA Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     if (OnEnableSaveEvent != null)
@@ -2317,7 +2315,7 @@ namespace VELVIMEX.Business.UI.Controls
                             IVelvimexSessionViewColumn objColumn = (IVelvimexSessionViewColumn)objVelvimexObject;
                             foreach (IVelvimexMapColumnAction mca in _velvimexMap.MapColumnActions)
                             {
-                                if (mca.ColumnID.Equals(objColumn.ColumnID) && mca.MapAction == VelvimexMapAction.Standardize)
+                                if (mca.ColumnID.Equals(objColumn.ColumnID) && mca.MapAction == VelvimexMapAction.StandardizeRecommendation)
                                 {
                                     System.Windows.Forms.MessageBox.Show("GoTO www.vendor.example \n Email: community@vendor.example \n Call: 555-0100 \n For Details on Upgrading to Professional or Enterprise Versions", "ALNORIA Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     if (OnEnableSaveEvent != null)
@@ -2371,7 +2369,7 @@ namespace VELVIMEX.Business.UI.Controls
                         if (lvItem.Selected)
                         {
                             velvimexMapActionsStruct velvimexStruct = (velvimexMapActionsStruct)lvItem.Tag;
-                            if ((VelvimexMapAction)velvimexStruct.velvimexMapAction == VelvimexMapAction.Standardize)
+                            if ((VelvimexMapAction)velvimexStruct.velvimexMapAction == VelvimexMapAction.StandardizeRecommendation)
                             {
                                 _isActionStandardize = false;
                             }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using TelraVia.Business.Common;
 using TelraVia.Cyclone;
-using TelraVia.Abstracts;
 
 namespace VELVIMEX.Business.UI.Controls
 {

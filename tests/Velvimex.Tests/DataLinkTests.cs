@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VelroNo;
+using Xunit;
+
+namespace Velvimex.Tests
+{
+    // The Data Link dialog (VelroNo.Login and BI) with its data files ConnectionStrings.xml and SQLStatements.xml.
+    public class DataLinkTests
+    {
+        // BI reads its data files from Application.StartupPath, the folder of the running exe: under dotnet test, the
+        // test host's. They are put there as VelroNo.csproj puts them beside VelroNo.exe (left in place, as other test
+        // runs may be reading them).
+        public DataLinkTests()
+        {
+            foreach (string file in new[] { "ConnectionStrings.xml", "SQLStatements.xml" })
+            {
+                string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+                string path = Path.Combine(Application.StartupPath, file);
+                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
+                    File.WriteAllText(path, shipped);
+            }
+        }
+
+        [Fact]
+        public void SqlServerSourceStringIsBuiltFromConnectionStringsXml()
+        {
+            SqlServerLogin("secret");
+            BI.CreateDatabaseSpecificConnection();
+            Assert.Equal("factory=System.Data.OleDb;Provider=SQLOLEDB;Data Source=127.0.0.1;Initial Catalog=master;User ID=sa;Password=secret%SQL",
+                BI.constrvalue());
+        }
+
+        // Needs the SQL Server stand-in (stubs/SqlServer/start.sh).
+        [Fact]
+        public void DatabasesOfTheServerAreListedWithTheQueryOfSqlStatementsXml()
+        {
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "SqlServer", "settings.conf");
+            SqlServerLogin(File.ReadAllLines(settings).First(l => l.StartsWith("login.sa=")).Substring(9));
+            BI.CreateDatabaseSpecificConnection();
+            ComboBox databases = new ComboBox();
+            BI.LoadLoginDatabaseTables(databases);
+            Assert.Contains("master", databases.Items.Cast<object>());
+        }
+
+        [Fact]
+        public void OkOnATextFileChecksItsFormatAndWritesSchemaIniBesideIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "datalink-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "people.csv"), "id,name\n1,Ada\n");
+            File.WriteAllText(Path.Combine(dir, "single.csv"), "id\n1\n");
+            using (Login login = Dialog("VELVIMEX ODBC Provider", "Text File"))
+            {
+                Control(login, "txtpath").Text = Path.Combine(dir, "single.csv");
+                Assert.Contains("Please select correct format", Ok(login));
+                Assert.True(login.Visible);
+
+                Control(login, "txtpath").Text = Path.Combine(dir, "people.csv");
+                Ok(login);
+                Assert.False(login.Visible);
+            }
+            Assert.Equal("[people.csv]\nColNameHeader=True\nFormat=CSVDelimited\nCharacterSet=OEM\n", File.ReadAllText(Path.Combine(dir, "schema.ini")));
+        }
+
+        [Fact]
+        public void OkWithoutAServerIsRefusedWithTheDialogsWarning()
+        {
+            using (Login login = Dialog("VELVIMEX OLE DB Provider", "SQL Server"))
+            {
+                Assert.Equal(new[] { "Please select the data source" }, Ok(login));
+                Assert.True(login.Visible);
+            }
+        }
+
+        static void SqlServerLogin(string password)
+        {
+            BI.conntype = "2";
+            BI.ODBCType = "0";
+            BI.Authentication = "0";
+            BI.DataSource = "127.0.0.1";
+            BI.DataBase = "master";
+            BI.UserID = "sa";
+            BI.Pwd = password;
+        }
+
+        // The dialog as a user leaves it: provider chosen, Next pressed, database type chosen.
+        static Login Dialog(string provider, string databaseType)
+        {
+            Login login = new Login();
+            login.Show();
+            ((ListBox)Control(login, "cboProvider")).SelectedItem = provider;
+            login.btn_Click();
+            ((ComboBox)Control(login, "cboDataBaseType")).SelectedItem = databaseType;
+            return login;
+        }
+
+        static Control Control(Login login, string name)
+        {
+            return (Control)typeof(Login).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login);
+        }
+
+        // Presses OK and answers every message box it raises, returning their texts (Mono's MessageBoxForm keeps
+        // its text in msgbox_text).
+        static List<string> Ok(Login login)
+        {
+            List<string> texts = new List<string>();
+            using (Timer answer = new Timer { Interval = 50 })
+            {
+                answer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                ((Button)Control(login, "btn_ok")).PerformClick();
+            }
+            return texts;
+        }
+    }
+}
