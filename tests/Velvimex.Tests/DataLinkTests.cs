@@ -65,6 +65,7 @@ namespace Velvimex.Tests
                 Assert.False(login.Visible);
             }
             Assert.Equal("[people.csv]\nColNameHeader=True\nFormat=CSVDelimited\nCharacterSet=OEM\n", File.ReadAllText(Path.Combine(dir, "schema.ini")));
+            Directory.Delete(dir, true);
         }
 
         [Fact]

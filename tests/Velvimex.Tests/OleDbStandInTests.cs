@@ -9,10 +9,8 @@ namespace Velvimex.Tests
 {
     // OLE DB connections (stubs/OleDb) to the SQL Server stand-in, made as the program makes them.
     [Collection("Repository")]
-    public class OleDbStandInTests : IClassFixture<StandInRepositoryFixture>
+    public class OleDbStandInTests
     {
-        public OleDbStandInTests(StandInRepositoryFixture fixture) { }
-
         // The logon's test: open and close an OLE DB connection on the repository string (VELVIMEXLogon.Logon_Click).
         [Fact]
         public void LogonStringOpensAndAWrongPasswordFails()
