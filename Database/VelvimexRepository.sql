@@ -20,7 +20,8 @@
 -- names a user statistic, replacement or de-dup standardize type, regular expression or address
 -- error code; the lists the program shows from them (velvimexGAllUsrStat, velvimexGAllPrcsMapUsrStat,
 -- velvimexGAllRepTyps, velvimexGAllDupingStandTyps, velvimexGAllRgxByTypID, velvimexGAllCorAddErrCod)
--- start empty.
+-- start empty. Nothing reads an admin user, user profile or profile setting at start either: the logon
+-- only opens the connection, and the settings the jobs use come from the exe's config.
 
 -- ==================================================================== tables
 

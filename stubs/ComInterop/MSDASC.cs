@@ -50,6 +50,7 @@ namespace MSDASC
                 TextBox textBox = new TextBox();
                 Button okButton = new Button();
                 Button cancelButton = new Button();
+                CheckBox savePassword = new CheckBox();
 
                 label.Text = "OLE DB connection string (for example Provider=SQLOLEDB.1;Persist Security Info=True;User ID=sa;Password=...;Initial Catalog=Sales;Data Source=127.0.0.1):";
                 label.Location = new Point(12, 9);
@@ -57,6 +58,11 @@ namespace MSDASC
                 textBox.Location = new Point(12, 42);
                 textBox.Size = new Size(460, 20);
                 textBox.Text = connectionString;
+                // As the real dialog's "Allow saving password": Persist Security Info=True keeps the
+                // password in the string the caller reads back after opening the connection.
+                savePassword.Text = "Allow saving password";
+                savePassword.Location = new Point(12, 74);
+                savePassword.Size = new Size(200, 24);
                 okButton.Text = "OK";
                 okButton.DialogResult = DialogResult.OK;
                 okButton.Location = new Point(316, 74);
@@ -70,13 +76,14 @@ namespace MSDASC
                 dialog.MinimizeBox = false;
                 dialog.MaximizeBox = false;
                 dialog.ClientSize = new Size(484, 108);
-                dialog.Controls.AddRange(new Control[] { label, textBox, okButton, cancelButton });
+                dialog.Controls.AddRange(new Control[] { label, textBox, savePassword, okButton, cancelButton });
                 dialog.AcceptButton = okButton;
                 dialog.CancelButton = cancelButton;
 
                 if (dialog.ShowDialog() != DialogResult.OK)
                     return null;
-                return textBox.Text;
+                // A key given twice takes its last value, so a ticked box wins over the typed text.
+                return savePassword.Checked ? textBox.Text.TrimEnd(';') + ";Persist Security Info=True" : textBox.Text;
             }
         }
     }

@@ -73,9 +73,17 @@ namespace SqlServerStandIn
             "WHEN 'timestamp with time zone' THEN 'datetime' WHEN 'date' THEN 'datetime' WHEN 'uuid' THEN 'uniqueidentifier' WHEN 'bytea' THEN 'varbinary' " +
             "ELSE data_type END)::varchar AS data_type, " +
             "(CASE WHEN data_type IN ('text','bytea') THEN -1 ELSE character_maximum_length END)::int AS character_maximum_length, " +
-            "character_octet_length, numeric_precision, numeric_precision_radix, numeric_scale, datetime_precision, character_set_catalog, " +
+            // SQL Server gives the integer types their decimal precision (PostgreSQL their bits: 16, 32, 64, radix 2).
+            "character_octet_length, (CASE data_type WHEN 'smallint' THEN 5 WHEN 'integer' THEN 10 WHEN 'bigint' THEN 19 ELSE numeric_precision END)::int AS numeric_precision, " +
+            "(CASE WHEN data_type IN ('smallint','integer','bigint') THEN 10 ELSE numeric_precision_radix END)::int AS numeric_precision_radix, " +
+            "numeric_scale, datetime_precision, character_set_catalog, " +
             "character_set_schema, character_set_name, collation_catalog, collation_schema, collation_name, domain_catalog, domain_schema, domain_name " +
             "FROM information_schema.columns WHERE " + UserSchemas + ")";
+
+        // PostgreSQL folded the constraint names to lower case; SQL Server keeps them as written, with PK_/FK_ prefixes in capitals.
+        const string KeyColumnUsage =
+            "(SELECT constraint_catalog, constraint_schema, UPPER(constraint_name)::varchar AS constraint_name, table_catalog, table_schema, " +
+            "table_name, column_name, ordinal_position FROM information_schema.key_column_usage)";
 
         readonly List<Token> _tokens;
         readonly IDictionary<string, int> _parameters; // @name -> $n, for sp_executesql
@@ -220,7 +228,7 @@ namespace SqlServerStandIn
                         continue;
                     case TokenKind.Punct when t.Text == "+":
                         int prev = Prev(i - 1);
-                        sb.Append((prev >= start && _tokens[prev].Kind == TokenKind.String) || after?.Kind == TokenKind.String ? "||" : "+");
+                        sb.Append((prev >= start && (_tokens[prev].Kind == TokenKind.String || TrimCall(prev))) || after?.Kind == TokenKind.String ? "||" : "+");
                         continue;
                     case TokenKind.Word when !t.Bracketed:
                         break;
@@ -234,6 +242,8 @@ namespace SqlServerStandIn
                     string call = Function(t.Text, next, ref close);
                     if (call != null) { sb.Append(call); i = close; continue; }
                 }
+                // T-SQL's INTO after INSERT is optional ("INSERT [T] (...) VALUES (...)"); PostgreSQL's is not.
+                if (t.Is("INSERT") && after != null && !after.Is("INTO")) { sb.Append(t.Text).Append(" INTO"); continue; }
                 if (t.Is("SELECT")) Top(i, end);
                 if (t.Is("TOP")) { i = SkipTop(i); continue; }
                 if (t.Is("WITH") && after != null && after.IsPunct("("))
@@ -252,6 +262,7 @@ namespace SqlServerStandIn
                         if (n.Is("sysobjects") || (t.Is("sys") && n.Is("objects"))) view = SysObjects;
                         else if (t.Is("sys") && n.Is("databases")) view = string.Format(Databases, Literal(MasterDatabase));
                         else if (t.Is("information_schema") && n.Is("columns")) view = Columns;
+                        else if (t.Is("information_schema") && n.Is("key_column_usage")) view = KeyColumnUsage;
                         else if (t.Is("information_schema") && (n.Is("tables") || n.Is("views")))
                             view = "(SELECT * FROM information_schema." + n.Text.ToLowerInvariant() + " WHERE " + UserSchemas + ")";
                         if (view != null) { viewEnd = nameAt; t = n; }
@@ -264,6 +275,13 @@ namespace SqlServerStandIn
                     bool aliased = a < end && (_tokens[a].Is("AS") || (_tokens[a].Kind == TokenKind.Word && !ClauseWords.Contains(_tokens[a].Text)));
                     sb.Append(view).Append(aliased ? "" : " AS " + t.Text.ToLowerInvariant());
                     i = viewEnd;
+                    continue;
+                }
+                // A SQL Server collation: the binary and case-sensitive ones compare as PostgreSQL's "C"; the others keep the default.
+                if (t.Is("COLLATE") && after != null && after.Kind == TokenKind.Word)
+                {
+                    sb.Append(Regex.IsMatch(after.Text, "_(BIN2?|CS)(_|$)", RegexOptions.IgnoreCase) ? "COLLATE \"C\"" : "");
+                    i = next;
                     continue;
                 }
                 sb.Append(Type(t, ref i, end) ?? t.Text);
@@ -316,6 +334,18 @@ namespace SqlServerStandIn
             _insertBefore[j] = " LIMIT " + count + " ";
         }
 
+        /// <summary>True when the token at close ends an LTRIM(...) or RTRIM(...) call: a + after it joins strings.</summary>
+        bool TrimCall(int close)
+        {
+            if (!_tokens[close].IsPunct(")")) return false;
+            int open = close, depth = 0;
+            for (; open >= 0; open--)
+                if (_tokens[open].IsPunct(")")) depth++;
+                else if (_tokens[open].IsPunct("(") && --depth == 0) break;
+            int name = open > 0 ? Prev(open - 1) : -1;
+            return name >= 0 && (_tokens[name].Is("LTRIM") || _tokens[name].Is("RTRIM"));
+        }
+
         int SkipTop(int top)
         {
             int n = Next(top + 1);
@@ -352,6 +382,12 @@ namespace SqlServerStandIn
                 case "LEFT": case "RIGHT":
                     a = Arguments(open, close);
                     return a.Count == 2 ? name + "(CAST(" + a[0] + " AS TEXT), " + a[1] + ")" : null;
+                // American Soundex as SQL Server computes it: the first letter, then the codes of the other letters,
+                // H and W dropped, runs of one code joined, vowels (0) left out, padded with 0 to four characters.
+                case "SOUNDEX":
+                    return "(SELECT LEFT(RPAD(LEFT(s, 1) || REPLACE(SUBSTR(REGEXP_REPLACE(LEFT(c, 1) || REPLACE(SUBSTR(c, 2), '#', ''), '(.)\\1+', '\\1', 'g'), 2), '0', ''), 4, '0'), 4) " +
+                        "FROM (SELECT s, TRANSLATE(s, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', '0123012#02245501262301#202') AS c " +
+                        "FROM (SELECT REGEXP_REPLACE(UPPER(CAST(" + Emit(open + 1, close).Trim() + " AS TEXT)), '[^A-Z]', '', 'g') AS s) s) c)";
                 case "STDEV": return "STDDEV_SAMP(" + Emit(open + 1, close) + ")";
                 case "STDEVP": return "STDDEV_POP(" + Emit(open + 1, close) + ")";
                 case "VAR": return "VAR_SAMP(" + Emit(open + 1, close) + ")";
@@ -495,6 +531,8 @@ namespace SqlServerStandIn
                     while (i < sql.Length) { if (sql[i] == ']') { if (At(sql, i + 1) == ']') { name.Append(']'); i += 2; continue; } i++; break; } name.Append(sql[i++]); }
                     var id = Identifier(name.ToString());
                     tokens.Add(new Token(id.StartsWith("\"") ? TokenKind.Quoted : TokenKind.Word, id) { Bracketed = true });
+                    // T-SQL lets a word follow the closing bracket directly ("AS [KEY_TYPE]from"); a bare name needs a space there.
+                    if (IsWordChar(At(sql, i))) tokens.Add(new Token(TokenKind.Space, " "));
                 }
                 else if (c == '@' && (char.IsLetter(At(sql, i + 1)) || At(sql, i + 1) == '_' || At(sql, i + 1) == '@'))
                 {

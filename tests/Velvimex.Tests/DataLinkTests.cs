@@ -10,6 +10,8 @@ using Xunit;
 namespace Velvimex.Tests
 {
     // The Data Link dialog (VelroNo.Login and BI) with its data files ConnectionStrings.xml and SQLStatements.xml.
+    // BI keeps its test flag on VelvimexRepository.Instance, which the repository tests replace: run with them, not beside them.
+    [Collection("Repository")]
     public class DataLinkTests
     {
         // BI reads its data files from Application.StartupPath, the folder of the running exe: under dotnet test, the

@@ -109,6 +109,7 @@ namespace VELVIMEX.Business.UI {
 
                                                         foreach (IVelvimexSessionTable velvimexSessionTable in velvimexSessionSchema.Tables) {
                                                             tnTable = AddNode(tvwRepositoryExplorer, tnSchema, velvimexSessionSource.Name + "|" + velvimexSessionSchema.Name + "|" + velvimexSessionTable.Name, velvimexSessionTable.Name, 5);
+                                                            tnTable.ContextMenuStrip = _RepositoryContextMenu_SessionTableContextMenu;
                                                             tnTable.Name = velvimexSessionSource.SessionID.ToString();
                                                             foreach (IVelvimexSessionColumn velvimexSessionColumn in velvimexSessionTable.Columns) {
                                                                 tnColumn = AddNode(tvwRepositoryExplorer, tnTable, velvimexSessionSource.Name + "|" + velvimexSessionSchema.Name + "|" + velvimexSessionTable.Name + "|" + velvimexSessionColumn.Name, velvimexSessionColumn.Name, 6);
@@ -118,6 +119,7 @@ namespace VELVIMEX.Business.UI {
 
                                                         foreach (IVelvimexSessionView velvimexSessionView in velvimexSessionSchema.Views) {
                                                             tnTable = AddNode(tvwRepositoryExplorer, tnSchema, velvimexSessionSource.Name + "|" + velvimexSessionSchema.Name + "|" + velvimexSessionView.Name, velvimexSessionView.Name, 5);
+                                                            tnTable.ContextMenuStrip = _RepositoryContextMenu_SessionTableContextMenu;
                                                             tnTable.Name = velvimexSessionSource.SessionID.ToString();
                                                             foreach (IVelvimexSessionViewColumn velvimexSessionColumn in velvimexSessionView.Columns) {
                                                                 tnColumn = AddNode(tvwRepositoryExplorer, tnTable, velvimexSessionSource.Name + "|" + velvimexSessionSchema.Name + "|" + velvimexSessionView.Name + "|" + velvimexSessionColumn.Name, velvimexSessionColumn.Name, 6);

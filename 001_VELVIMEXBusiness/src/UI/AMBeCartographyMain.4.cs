@@ -678,8 +678,8 @@ namespace VELVIMEX.Business.UI
                 Builder.ConnectionString = cstr;
 
                 // SQL Server providers must name a database. Without "Initial Catalog" the method
-                // stops before anything is saved.
-                if ((Convert.ToString(Builder["Provider"]) == "SQLOLEDB.1" || Convert.ToString(Builder["Provider"]) == "SQLOLEDB" || 
+                // stops before anything is saved. A cancelled dialog gives "", which has no Provider.
+                if (cstr.Length > 0 && (Convert.ToString(Builder["Provider"]) == "SQLOLEDB.1" || Convert.ToString(Builder["Provider"]) == "SQLOLEDB" || 
                     Convert.ToString(Builder["Provider"]) == "SQLNCLI.1" || Convert.ToString(Builder["Provider"]) == "SQLNCLI" || 
                     Convert.ToString(Builder["Provider"]) == "SQLNCLI10.1"))
                 {

@@ -157,6 +157,8 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
+                // The Cyclone output tab shows the output table of this map.
+                _curVELVIMEXProcessMap = map;
                 if (isMapTabCreated(map.Parent.ProjectID, map.SessionID, map.MapID).Equals(false))
                 {
 
@@ -197,6 +199,7 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
+                _curVELVIMEXAddressMap = map;
 
                 if (isMapTabCreated(map.Parent.ProjectID, map.SessionID, map.MapID).Equals(false))
                 {
@@ -236,6 +239,7 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
+                _curVELVIMEXDupingMap = map;
 
                 if (isMapTabCreated(map.Parent.ProjectID, map.SessionID, map.MapID).Equals(false))
                 {
@@ -276,6 +280,7 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
+                _curVELVIMEXDupingConcatenatedMap = map;
 
                 if (isMapTabCreated(map.Parent.ProjectID, map.SessionID, map.MapID).Equals(false))
                 {

@@ -85,6 +85,12 @@ namespace VELVIMEX.Business.UI
             this.dgvFilter.DataError += new DataGridViewDataErrorEventHandler(dgvFilter_DataError);
             this.dgvFilter.CellEnter += new DataGridViewCellEventHandler(dgvFilter_CellEnter);
             this.dgvFilter.RowValidating += new DataGridViewCellCancelEventHandler(dgvFilter_RowValidating);
+            // Mono's DataGridView raises no RowValidating: there the row is saved when it or the grid is left.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.dgvFilter.RowLeave += delegate(object s, DataGridViewCellEventArgs e) { dgvFilter_RowValidating(s, new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex)); };
+                this.dgvFilter.Validating += delegate { if (dgvFilter.CurrentRow != null) dgvFilter_RowValidating(dgvFilter, new DataGridViewCellCancelEventArgs(0, dgvFilter.CurrentRow.Index)); };
+            }
             dgvFilter.CellValidating += new DataGridViewCellValidatingEventHandler(dgvFilter_CellValidating);
         }
 
@@ -416,8 +422,7 @@ namespace VELVIMEX.Business.UI
                     _filter.Value = "";
                 // FormattedValue gives the displayed item text, either "None" or a column name.
                 _filter.CheckColumnValue = (String)dgvFilter["Check ColumnID", rowIndex].FormattedValue;
-                // Grid column lookup by name ignores case, so this finds the SQLStatement column.
-                _filter.SqlStatement = (String)dgvFilter["SqlStatement", rowIndex].Value;
+                _filter.SqlStatement = (String)dgvFilter["SQLStatement", rowIndex].Value;
                 
                 _filter.Save();
             }

@@ -466,7 +466,7 @@ namespace VELVIMEX.Business.UI
                 // FormattedValue gives the displayed column name, or "None", because the check
                 // combo has no value member.
                 _filter.CheckColumnValue = (string)dgvFilter["Check ColumnID", rowIndex].FormattedValue;
-                _filter.SqlStatement = (string)dgvFilter["SqlStatement", rowIndex].Value;                
+                _filter.SqlStatement = (string)dgvFilter["SQLStatement", rowIndex].Value;                
                 _filter.Save();           
             }
             catch (Exception ex)

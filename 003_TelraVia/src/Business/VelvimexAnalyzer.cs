@@ -127,6 +127,20 @@ namespace TelraVia.Business
                                          VelvimexMapAction.StandardizeRecommendation,
                                          mapColumnActions);
                             thread.Run();
+
+                            if (VelvimexRepository.GetFlag() != true)
+                            {
+                                thread = new JobThread(
+                                             job,
+                                             uniquePercentThreshold,
+                                             useFastDomain,
+                                             useFastRelationship,
+                                             useFastFuzzyRelationship,
+                                             useDomainStat,
+                                             VelvimexMapAction.UserStat,
+                                             mapColumnActions);
+                                thread.Run();
+                            }
                         }
                     }
                 }
@@ -288,6 +302,7 @@ namespace TelraVia.Business
                 _job = Job;
                 _useFastDomain = UseFastDomain;
                 _useFastRelationship = UseFastRelationship;
+                _useFastFuzzyRelationship = UseFastFuzzyRelationship;
                 _mapAction = MapAction;
                 _mapColumnActions = mapColumnActions;
             }
@@ -341,6 +356,27 @@ namespace TelraVia.Business
                             columnCount = mcaList.Count;
                         }
                         break;
+                    case VelvimexMapAction.FuzzyRelationship:
+                        mcaList = GetMcaListByAction(_mapColumnActions, VelvimexMapAction.FuzzyRelationship);
+                        if (mcaList.Count > 0)
+                        {
+                            if (_useFastFuzzyRelationship == true)
+                            {
+                                RunFastFuzzyRelFinder(_job, mcaList);
+                            }
+                            else
+                            {
+                                RunFuzzyRelFinder(_job, mcaList);
+                            }
+                            columnCount = mcaList.Count;
+                        }
+                        break;
+                    case VelvimexMapAction.StandardizeRecommendation:
+                        columnCount = RunStandardizePreview(_mapColumnActions);
+                        break;
+                    case VelvimexMapAction.UserStat:
+                        columnCount = RunUserStat(GetMcaListByAction(_mapColumnActions, VelvimexMapAction.UserStat));
+                        break;
                 }
                 js.ColumnCount = columnCount;
                 js.EndTime = DateTime.Now;
@@ -366,6 +402,58 @@ namespace TelraVia.Business
                     }
                 }
                 return 0;
+            }
+
+            /// <summary>
+            /// Runs each user statistic's statement on its column, with the placeholders and the
+            /// @Whereclause filter of the profile statements, and stores the answer in the
+            /// statistic's column of the column's last profile result.
+            /// </summary>
+            private int RunUserStat(List<IVelvimexMapColumnAction> mcaColumnList)
+            {
+                foreach (IVelvimexMapColumnAction mca in mcaColumnList)
+                {
+                    IVelvimexSessionColumn sc = VelvimexRepository.Instance.Factory.CreateSessionColumn();
+                    sc.Read(mca.ColumnID);
+
+                    IBrariTixesult prof = VelvimexRepository.Instance.Factory.CreateProfileResult().GetLastProfileResultByColumnID(sc.ColumnID);
+                    if (prof.ProfileResultID == 0)
+                    {
+                        throw new VelvimexPrerequisiteOperationNotPerformedException("Profile must be run before User Statistics");
+                    }
+                    IVelvimexUserStat userStat = VelvimexRepository.Instance.Factory.CreateUserStat();
+                    userStat.Read(mca.UserStatID);
+
+                    DbConnection dbConnection = VelvimexConnectionPool.GetDbConnection(mca.SourceID);
+                    try
+                    {
+                        VelvimexConnection.InitializeSourceProvider(dbConnection.ConnectionString.ToString());
+                        string provider = VelvimexConnection.GetSourceProvider();
+                        if (provider == "{Microsoft Text Driver (*.txt")
+                        {
+                            provider = "Microsoft Text Driver (*.txt; *.csv)";
+                        }
+                        string sqlStatement = VelvimexProfileSqlStatementBuilder.BuildSQL(userStat.SqlStatement,
+                                                sc.SchemaName, sc.TableName, sc.Name, provider);
+                        string wherestatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(sc.TableID);
+                        sqlStatement = sqlStatement.Replace("@Whereclause", (wherestatement.Length > 0) ? "Where " + wherestatement : "");
+                        OnActionInfo(new VelvimexActionInfoEventArgs(sqlStatement));
+
+                        // Only this statistic is written back; the other statistics keep their values.
+                        prof.UserStatResults.Clear();
+                        prof.UserStatResults.Add(new VelvimexUserStatResult(userStat, GetValue(dbConnection, sqlStatement)));
+                        prof.Save();
+                    }
+                    catch (Exception ex)
+                    {
+                        OnError(new VelvimexErrorEventArgs(ex.ToString()));
+                    }
+                    finally
+                    {
+                        dbConnection.Close();
+                    }
+                }
+                return mcaColumnList.Count;
             }
 
             private int RunProfile(IVelvimexJob Job, List<IVelvimexMapColumnAction> activeColumnList, int UniquePercentThreshold)
@@ -1993,6 +2081,28 @@ namespace TelraVia.Business
                             IVelvimexFuzzyRelFinderResult fuzzyRelResult;
                             while (reader.Read())
                             {
+                                // RunRelFinder's counts are relationship results, as RunFastRelFinder's are.
+                                if (_mapAction == VelvimexMapAction.Relationship)
+                                {
+                                    IVelvimexRelFinderResult relResult = VelvimexRepository.Instance.Factory.CreateRelFinderResult();
+                                    relResult.DriverColumnID = driverColumn.ColumnID;
+                                    relResult.DriverColumnName = driverColumn.Name;
+                                    relResult.DriverDatabaseName = driverColumn.DatabaseName;
+                                    relResult.DriverSchemaName = driverColumn.SchemaName;
+                                    relResult.DriverTableName = driverColumn.TableName;
+                                    relResult.DriverValue = reader.GetValue(reader.GetOrdinal("MatchName")).ToString();
+                                    relResult.JobID = jobID;
+                                    relResult.MatchColumnID = fuzzyMatch.ColumnID;
+                                    relResult.MatchColumnName = fuzzyMatch.Name;
+                                    relResult.MatchDatabaseName = fuzzyMatch.DatabaseName;
+                                    relResult.MatchSchemaName = fuzzyMatch.SchemaName;
+                                    relResult.MatchTableName = fuzzyMatch.TableName;
+                                    relResult.NumberMatches = reader.GetInt32(reader.GetOrdinal("MatchCount"));
+                                    relResult.TimeRun = timeRun;
+                                    relResult.Save();
+                                    OnActionInfo(new VelvimexActionInfoEventArgs("Relationship Result:" + relResult.ToString()));
+                                    continue;
+                                }
                                 fuzzyRelResult = VelvimexRepository.Instance.Factory.CreateFuzzyRelFinderResult();
                                 fuzzyRelResult.DriverColumnID = driverColumn.ColumnID;
                                 fuzzyRelResult.DriverColumnName = driverColumn.Name;
@@ -2085,6 +2195,7 @@ namespace TelraVia.Business
                     DbConnection connection = VelvimexConnectionPool.GetDbConnection(matchColumn.Parent.Parent.Parent.SourceID);
 
                     VelvimexConnection.InitializeSourceProvider(connection.ConnectionString.ToString());
+                    connection.Close();
                     string _sourceprovider1 = VelvimexConnection.GetSourceProvider();
                     if (_sourceprovider1 == "{Microsoft Text Driver (*.txt")
                     {
@@ -2479,6 +2590,10 @@ namespace TelraVia.Business
                                 OnError(new VelvimexErrorEventArgs(ex.ToString()));
                                 throw;
                             }
+                            finally
+                            {
+                                VelvimexConnectionPool.DestroyConnection(dCommand.Connection);
+                            }
                         }
                     }
                     catch (Exception ex)
@@ -2565,6 +2680,7 @@ namespace TelraVia.Business
                     DbConnection connection = VelvimexConnectionPool.GetDbConnection(matchAction.SourceID);
 
                     VelvimexConnection.InitializeSourceProvider(connection.ConnectionString.ToString());
+                    connection.Close();
                     string _sourceprovider1 = VelvimexConnection.GetSourceProvider();
                     if (_sourceprovider1 == "{Microsoft Text Driver (*.txt")
                     {
@@ -2959,6 +3075,10 @@ namespace TelraVia.Business
                             {
                                 OnError(new VelvimexErrorEventArgs(ex.ToString()));
                                 throw;
+                            }
+                            finally
+                            {
+                                VelvimexConnectionPool.DestroyConnection(dCommand.Connection);
                             }
                         }
                     }

@@ -47,9 +47,8 @@ namespace TelraVia.Business
             {
                 foreach (IVelvimexSession session in this.Sessions)
                 {
-                    // The project ID is still the pre-save value here, because CopyValues runs
-                    // only after the loop. For a new project, children get 0 rather than the newly
-                    // created ID.
+                    // Create sets ProjectID on this object, so a new project passes its new ID
+                    // to its sessions.
                     session.ProjectID = this._projectID;
                     session.Save(saveChildren);
                 }

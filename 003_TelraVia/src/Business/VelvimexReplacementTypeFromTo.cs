@@ -58,12 +58,16 @@ namespace TelraVia.Business
         }
 
         /// <summary>
-        /// Only checks the required fields; no row is written here. Pairs are saved through
-        /// SaveSqlDataSet.
+        /// Checks the required fields, then creates the pair when FromToID is 0 and updates it
+        /// otherwise. Whole grids are saved through SaveSqlDataSet.
         /// </summary>
         public override void Save()
         {
             base.VerifyRequiredFields();
+            if (FromToID == 0)
+                base.CopyValues(new VelvimexDbReplacementTypeFromTo().Create(this));
+            else
+                base.CopyValues(new VelvimexDbReplacementTypeFromTo().Update(this));
         }
 
         /// <summary>

@@ -198,10 +198,16 @@ namespace TelraVia.Business
             {
                 foreach (IVelvimexSessionSource source in this.Sources)
                 {
-                    // _sessionID is the pre-save value, because CopyValues runs after the loop. A
-                    // new session passes 0 to its sources.
+                    // Create and Update set _sessionID on this object, so a new session passes its
+                    // new ID to its sources.
                     source.SessionID = this._sessionID;
                     source.Save(saveChildren);
+                }
+                // A pasted copy keeps its cloned maps; they are stored under the new session too.
+                foreach (IVelvimexMap map in this.Maps)
+                {
+                    map.SessionID = this._sessionID;
+                    map.Save();
                 }
             }
 
@@ -264,7 +270,7 @@ namespace TelraVia.Business
                 
                 newSource.SessionID = clone.SessionID;
                 newSource.Parent = clone;
-                newSource.SourceID = 0;
+                newSource.SessionSourceID = 0;
 
                 clone.Sources.Add(newSource);
             }

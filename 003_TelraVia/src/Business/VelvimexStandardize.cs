@@ -267,6 +267,9 @@ namespace TelraVia.Business
                     }
                     readerMap = null;
                 }
+                VelvimexConnectionPool.DestroyConnection(cmdVelvimexMap.Connection);
+                VelvimexConnectionPool.DestroyConnection(srcConn);
+                VelvimexConnectionPool.DestroyConnection(srcNativeConn);
             }
 
             #region Code to populate dark matter table with Identified Standardization Values (even if entire Repository is blank)

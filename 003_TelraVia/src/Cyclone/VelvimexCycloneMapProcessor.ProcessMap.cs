@@ -56,8 +56,8 @@ namespace TelraVia.Cyclone
 
      try
      {
-       // Columns in the order of their first action, as the insert command takes them, each with
-       // the operations of all its actions.
+       // Columns in ColumnID order, as the output table creator takes them, each with the operations
+       // of all its actions.
        List<IVelvimexSessionColumn> columns = new List<IVelvimexSessionColumn>();
        Dictionary<int, int> sourceIDs = new Dictionary<int, int>();
        Dictionary<int, List<IVelvimexCycloneOperationPersistence>> operations = new Dictionary<int, List<IVelvimexCycloneOperationPersistence>>();
@@ -71,7 +71,6 @@ namespace TelraVia.Cyclone
            column = repository.Factory.CreateSessionColumn();
            column.Read(action.ColumnID);
            columns.Add(column);
-           concatName += column.Name;
            sourceIDs[column.ColumnID] = action.SourceID;
            operations[column.ColumnID] = new List<IVelvimexCycloneOperationPersistence>();
          }
@@ -82,6 +81,9 @@ namespace TelraVia.Cyclone
              concatOperations.Add(concat.DeDupConcatOperation);
          }
        }
+       columns.Sort(delegate(IVelvimexSessionColumn a, IVelvimexSessionColumn b) { return a.ColumnID.CompareTo(b.ColumnID); });
+       foreach (IVelvimexSessionColumn column in columns)
+         concatName += column.Name;
        foreach (List<IVelvimexCycloneOperationPersistence> columnOperations in operations.Values)
        {
          columnOperations.Sort();
@@ -151,7 +153,8 @@ namespace TelraVia.Cyclone
                  string parameter = "@" + RepSpaceCharParameter(tableColumns[i].Name);
                  string value = reader.IsDBNull(i) ? null : Convert.ToString(reader.GetValue(i));
                  keep &= ProcessValue(parameter, value, operations[tableColumns[i].ColumnID], row);
-                 concatValue.Append(i == 0 ? string.Empty : " ").Append(row[parameter + IVelvimexCycloneOperationPersistence.CLEAN_SFX]);
+                 // Joined with no separator, as the output drill-down (VELVIMEXCycloneOutputResult) joins them.
+                 concatValue.Append(row[parameter + IVelvimexCycloneOperationPersistence.CLEAN_SFX]);
                }
                if (repository.DupingConcatenatedColCheck)
                {
@@ -365,7 +368,8 @@ namespace TelraVia.Cyclone
 
    /// <summary>
    /// Fuzzy de-duping: the value joins the group of its best de-dup standardize pair at or above the
-   /// operation's threshold; its duplicate key is that group, or the value itself when none matches.
+   /// operation's threshold; its duplicate key is that pair's To value (pairs saved one by one keep
+   /// group 0), or the value itself when none matches.
    /// </summary>
    private void Fuzzy(string parameter, string value, VelvimexCycloneOperation operation, Func<string, string, bool, double> scorer, Dictionary<string, object> row)
    {
@@ -388,7 +392,7 @@ namespace TelraVia.Cyclone
      }
      double score;
      FromTo match = BestMatch(value, FromToPairs("D", typeID), fromValue, operation.IgnoreCase, scorer, threshold, out score);
-     row[parameter + IVelvimexCycloneOperationPersistence.SINGLE_COLUMN_MATCH] = match == null ? Key(value, operation.IgnoreCase) : "\u0001" + match.GroupID;
+     row[parameter + IVelvimexCycloneOperationPersistence.SINGLE_COLUMN_MATCH] = Key(match == null ? value : "\u0001" + match.To, operation.IgnoreCase);
      if (match != null)
      {
        row[parameter + IVelvimexCycloneOperationPersistence.STANDARDIZE_GROUP_INDEX] = match.GroupID;

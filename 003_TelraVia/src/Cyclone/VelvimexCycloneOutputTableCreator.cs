@@ -505,7 +505,7 @@ namespace TelraVia.Cyclone
                                 bGroupIdMatchvalueGroupidClm = true;
                             }
                             //We need to include a _score
-                            if (sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_group_id] " + "INT" + " NULL , ") && !sInsertAttribute.Contains(" [" + oSessionColumn.Name + "_score] " + "FLOAT(53)" + " NULL , "))
+                            if (sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_group_id] " + "INT" + " NULL , ") && !sInsertAttribute.Contains(" [" + RepSpaceChar(oSessionColumn.Name) + "_score] " + "FLOAT(53)" + " NULL , "))
                             {
                                 oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_score] " + "FLOAT(53)" + " NULL,  ");
                                 oSelectList.Append(" [" + RepSpaceChar(oSessionColumn.Name) + "_group_name ] " + "VARCHAR(2000)" + " NULL , ");
@@ -602,8 +602,9 @@ namespace TelraVia.Cyclone
             StringBuilder oSelectList = new StringBuilder();
             StringBuilder oValueList = new StringBuilder();
 
-            // Only the first action for each ColumnID is kept, in the order the actions came back
-            // (not sorted), so each source column gets one base value.
+            // Only the first action for each ColumnID is kept, so each source column gets one base
+            // value, and they are sorted by ColumnID as GenerateTableCreationStatement sorts its
+            // columns, so the concatenated column names match.
             List<IVelvimexMapColumnAction> oMapColumnActions2 = new List<IVelvimexMapColumnAction>();
             
             //Sort the column actions.
@@ -619,6 +620,7 @@ namespace TelraVia.Cyclone
                 if(bMark == false)
                     oMapColumnActions2.Add(_oMapColumnAction);
             }
+            oMapColumnActions2.Sort(delegate(IVelvimexMapColumnAction a, IVelvimexMapColumnAction b) { return a.ColumnID.CompareTo(b.ColumnID); });
 
             string sConcatenatedColumn = string.Empty;
             int iD = 1;

@@ -97,8 +97,10 @@ namespace TelraVia.Cyclone
         }
 
         /// <summary>
-        /// Selects the rows of a source table whose column equals columnValue. Identifier quoting
-        /// depends on the active connection type.
+        /// Selects the rows of a source table where columnName equals columnValue. Identifier quoting
+        /// of the schema and table depends on the active connection type; columnName is an
+        /// expression the caller builds (quoted, converted or concatenated columns) and goes in as
+        /// it is.
         /// </summary>
         public override DataSet ReadColumn(string schemaName, string tableName, string columnName, string columnValue, int sourceID)
         {
@@ -113,19 +115,19 @@ namespace TelraVia.Cyclone
             {
                 // The value is bound through a positional '?' marker, which OleDb and ODBC
                 // require. The parameter name is ignored for matching.
-                selectStatement = "Select * from " + BracketIdentifier(schemaName) + "." + BracketIdentifier(tableName) + " where " + BracketIdentifier(columnName) + " = ?";
+                selectStatement = "Select * from " + BracketIdentifier(schemaName) + "." + BracketIdentifier(tableName) + " where " + columnName + " = ?";
             }
             else if (VelvimexRepository.Instance._connectiontype == "TXT")
             {
-                selectStatement = "Select * from " + BracketIdentifier(tableName) + " where " + BracketIdentifier(columnName) + " = ?";
+                selectStatement = "Select * from " + BracketIdentifier(tableName) + " where " + columnName + " = ?";
             }
             else if (VelvimexRepository.Instance._connectiontype == "DB2" || VelvimexRepository.Instance._connectiontype == "DB2.1" || VelvimexRepository.Instance._connectiontype == "TERA")
             {
-                selectStatement = "Select * from " + DoubleQuoteIdentifier(schemaName) + "." + DoubleQuoteIdentifier(tableName) + " where " + DoubleQuoteIdentifier(columnName) + " = ?";
+                selectStatement = "Select * from " + DoubleQuoteIdentifier(schemaName) + "." + DoubleQuoteIdentifier(tableName) + " where " + columnName + " = ?";
             }
             else
             {
-                selectStatement = "Select * from " + ProviderQuoteIdentifier(schemaName, oConnection) + "." + ProviderQuoteIdentifier(tableName, oConnection) + " where " + ProviderQuoteIdentifier(columnName, oConnection) + " = ?";
+                selectStatement = "Select * from " + ProviderQuoteIdentifier(schemaName, oConnection) + "." + ProviderQuoteIdentifier(tableName, oConnection) + " where " + columnName + " = ?";
             }
             
                      

@@ -408,8 +408,8 @@ namespace TelraVia.Data
         }
 
         /// <summary>
-        /// The source ID is only checked for existence; the connection itself is built from the
-        /// repository connection string with the extra keys removed.
+        /// Opens the source's connection string with the extra keys removed; returns null when the
+        /// source is not found.
         /// </summary>
         public static OracleConnection GetNativeConnectionOracle(int sourceID)
         {
@@ -427,7 +427,7 @@ namespace TelraVia.Data
                     VelvimexConnection velvimexConnection = new VelvimexConnection();
 
                     velvimexConnection.SourceID = sourceID;
-                    string connectionString = _repositoryConnectionString;
+                    string connectionString = source.ConnectionString;
                     conn = new OracleConnection(VelvimexCommonToSqlServer.ConvertConnectionString(connectionString));
                     conn.Open();
                 }
@@ -441,8 +441,8 @@ namespace TelraVia.Data
         }
 
         /// <summary>
-        /// Uses the repository connection string unchanged, since OleDbConnection needs the
-        /// Provider key.
+        /// Uses the source's connection string without its factory prefix, keeping the Provider key
+        /// that OleDbConnection needs.
         /// </summary>
         public static OleDbConnection GetNativeConnectionDB2(int sourceID)
         {
@@ -460,7 +460,7 @@ namespace TelraVia.Data
                     VelvimexConnection velvimexConnection = new VelvimexConnection();
 
                     velvimexConnection.SourceID = sourceID;
-                    string connectionString = _repositoryConnectionString;
+                    string connectionString = VelvimexRepository.RemoveFactoryFromConnectionString(source.ConnectionString);
                     conn = new OleDbConnection(connectionString);
                     conn.Open();
                 }
@@ -477,7 +477,7 @@ namespace TelraVia.Data
 
 
         /// <summary>
-        /// Opens a SqlConnection on the cleaned repository connection string once the source ID
+        /// Opens a SqlConnection on the source's cleaned connection string once the source ID
         /// exists; otherwise returns null.
         /// </summary>
         public static IDbConnection GetNativeConnection(int sourceID)
@@ -496,7 +496,7 @@ namespace TelraVia.Data
                     VelvimexConnection velvimexConnection = new VelvimexConnection();
 
                     velvimexConnection.SourceID = sourceID;
-                    string connectionString = _repositoryConnectionString;
+                    string connectionString = source.ConnectionString;
                     conn = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(connectionString));
                     conn.Open();
                 }

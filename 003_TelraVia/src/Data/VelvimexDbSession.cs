@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using TelraVia.Business.Interfaces;
+using TelraVia.Business.Interfaces.Analysis;
 using TelraVia.Business;
 using TelraVia.Utility;
 
@@ -113,6 +114,9 @@ namespace TelraVia.Data
 			dbParam.Value = session.Name;		
 			dbCmd.Parameters.Add(dbParam);
 		
+			// Taken while the session has no ID yet, so no stored sources or maps are loaded here.
+			List<IVelvimexSessionSource> sources = session.Sources;
+			List<IVelvimexMap> maps = session.Maps;
 			try
 			{
 				// The scalar result must be the new SessionID as an int, or the cast throws before
@@ -121,8 +125,11 @@ namespace TelraVia.Data
 				session.SessionID = sessionID;
 				// The fresh ID is then read back through the session object, which is how values
 				// set by the database, such as LastUpdated, can reach it. This runs while this
-				// method's own connection is still held.
+				// method's own connection is still held. The read replaces the sources and maps, so
+				// the caller's unsaved ones (a pasted copy) are put back for Save(true) to store.
 				session.Read(sessionID);
+				session.Sources = sources;
+				session.Maps = maps;
 			}
 			catch (Exception exc)
 			{

@@ -102,12 +102,12 @@ namespace TelraVia.Data
             try
             {
 
+                // The results column is added before the definition row, so a duplicate column name
+                // throws before a second statistic names the same column.
+                AddProfileColumn(userStat.OutputColumnName, userStat.OutputColumnType, userStat.OutputColumnSize);
                 // The procedure's first result column is taken as the new id. The cast throws if
                 // it is not returned as an int.
                 userStat.UserStatID = (int)dcmd.ExecuteScalar();
-                // The results column is added only after the definition row exists. A duplicate
-                // column name makes this throw after the row has been inserted.
-                AddProfileColumn(userStat.OutputColumnName, userStat.OutputColumnType, userStat.OutputColumnSize);
 
             }
             catch (Exception ex)

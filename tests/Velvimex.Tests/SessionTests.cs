@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TelraVia.Business.Common;
+using TelraVia.Business.Interfaces;
+using TelraVia.Business.Interfaces.Analysis;
+using TelraVia.Data;
+using VELVIMEX.Business.UI;
+using VELVIMEX.Business.UI.Controls;
+using Xunit;
+
+namespace Velvimex.Tests
+{
+    // Sessions over a SQL Server source on the stand-in (catalog sessionsource: customer and orders, with keys): the
+    // session editor, its survey, table filters and user comments, joined as the main window joins them.
+    [Collection("Repository")]
+    public class SessionTests
+    {
+        private static IVelvimexFactory Factory { get { return VelvimexRepository.Instance.Factory; } }
+        private static readonly object Lock = new object();
+        private static IVelvimexSource _source;
+        private static int _surveyedSessionID;
+
+        public SessionTests()
+        {
+            lock (Lock)
+            {
+                if (_source != null)
+                    return;
+                // The SQL templates are read from Application.StartupPath, where BrariTix.csproj puts them beside the exe.
+                string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSqlQuery.xml"));
+                string path = Path.Combine(Application.StartupPath, "XMLSqlQuery.xml");
+                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
+                    File.WriteAllText(path, shipped);
+                string source = StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "sessionsource");
+                using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(source)))
+                {
+                    connection.Open();
+                    new SqlCommand("DROP TABLE IF EXISTS Orders; DROP TABLE IF EXISTS Customer;"
+                        + "CREATE TABLE Customer (CustomerID INT NOT NULL CONSTRAINT PK_Customer PRIMARY KEY, Name VARCHAR(40), City VARCHAR(30));"
+                        + "CREATE TABLE Orders (OrderID INT NOT NULL CONSTRAINT PK_Orders PRIMARY KEY,"
+                        + " CustomerID INT CONSTRAINT FK_Orders_Customer REFERENCES Customer (CustomerID), Amount DECIMAL(10,2));"
+                        + "INSERT INTO Customer VALUES (1, 'Ann', 'Oslo'), (2, 'Bob', 'Bergen'), (3, 'Cid', 'Oslo'), (4, 'Dan', 'Oslo'), (5, 'Eve', 'Bergen');"
+                        + "INSERT INTO Orders VALUES (10, 1, 5.50), (11, 1, 7.25), (12, 2, 12.00), (13, 3, 1.00)", connection).ExecuteNonQuery();
+                }
+                _source = Factory.CreateSource();
+                _source.Name = "Session source " + Guid.NewGuid().ToString("N");
+                _source.ConnectionString = "factory=System.Data.OleDb;" + source + ";%SQL";
+                _source.DatabaseName = "sessionsource";
+                _source.Save();
+                // A session with both tables, saved and surveyed as Save and Run on its tab do it.
+                IVelvimexSession session = NewSession("Surveyed");
+                IVelvimexSessionSource sessionSource = session.CreateSessionSource();
+                sessionSource.SessionID = session.SessionID;
+                sessionSource.SourceID = _source.SourceID;
+                sessionSource.Name = _source.Name;
+                IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
+                schema.Name = "dbo";
+                sessionSource.Schemas.Add(schema);
+                foreach (string[] names in new[] { new[] { "customer", "customerid", "name", "city" }, new[] { "orders", "orderid", "customerid", "amount" } })
+                {
+                    IVelvimexSessionTable table = schema.CreateSessionTable();
+                    table.Name = names[0];
+                    schema.Tables.Add(table);
+                    foreach (string name in names.Skip(1))
+                    {
+                        IVelvimexSessionColumn column = table.CreateSessionColumn();
+                        column.Name = name;
+                        table.Columns.Add(column);
+                    }
+                }
+                sessionSource.Save(true);
+                IVelvimexSessionSurvey survey = Factory.CreateSessionSurvey();
+                survey.SessionID = session.SessionID;
+                survey.Name = session.Name;
+                VelvimexAnalysis.Survey(survey).Save();
+                _surveyedSessionID = session.SessionID;
+            }
+        }
+
+        // "Add Project", then "Add Session" on it.
+        private static IVelvimexSession NewSession(string name)
+        {
+            IVelvimexProject project = Factory.CreateProject();
+            project.Name = "Sessions";
+            project.Save();
+            IVelvimexSession session = project.CreateSession();
+            session.ProjectID = project.ProjectID;
+            session.Parent = project;
+            session.Name = name;
+            session.Save();
+            return session;
+        }
+
+        private static IVelvimexSession Surveyed()
+        {
+            IVelvimexSession session = Factory.CreateSession();
+            session.Read(_surveyedSessionID);
+            return session;
+        }
+
+        // The session object of a repository tree node, from its "source|schema|table|column" tag.
+        private static T Node<T>(IVelvimexSession session, string path)
+        {
+            return (T)VelvimexSessionSourceParser.GetVelvimexSessionObject(_source.Name + "|dbo|" + path, session);
+        }
+
+        private static T Member<T>(object owner, string name)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            FieldInfo field = owner.GetType().GetField(name, flags);
+            return field != null ? (T)field.GetValue(owner) : (T)owner.GetType().GetMethod(name, flags).Invoke(owner, null);
+        }
+
+        // Runs the action and answers each message box it shows (Mono's MessageBoxForm) with the given button, or its
+        // first one when it has no such button (an error box), so that no box is left blocking.
+        private static List<string> Answering(string button, Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer answer = new Timer { Interval = 50 })
+            {
+                answer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add(Member<string>(box, "msgbox_text"));
+                        box.Controls.OfType<Button>().OrderBy(b => b.Text.Replace("&", "") == button ? 0 : 1).First().PerformClick();
+                    }
+                };
+                answer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        [Fact]
+        public void DroppedSchemaIsSavedAndRunSurveysRowCountsColumnsAndKeys()
+        {
+            IVelvimexSession session = NewSession("Dropped");
+            using (SessionTabPagePanel panel = new SessionTabPagePanel(Factory, session))
+            {
+                // A schema node of the Sources tree (LoadSourcesExplorer), dragged onto the session tab.
+                _source.ReadSchemas();
+                TreeNode sourceNode = new TreeNode(_source.Name) { Tag = _source };
+                TreeNode schemaNode = sourceNode.Nodes.Add("dbo");
+                schemaNode.Tag = _source.Schemas.Single(s => s.Name == "dbo");
+                typeof(SessionTabPagePanel).GetMethod("tvwSessionSources_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel,
+                    new object[] { null, new DragEventArgs(new DataObject(schemaNode), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                TreeNode saved = null;
+                panel.OnSessionSaveEvent += (s, nodes) => saved = nodes;
+                panel.SaveSessionInfo();
+                Assert.Equal(new[] { "customer", "orders" }, saved.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
+
+                Assert.Equal(new[] { "Survey Completed !!" }, Answering("OK", panel.RunSessionInfo));
+            }
+
+            // Clicking a table of the session in the repository tree (ReadSessionObjectMetaData).
+            IVelvimexSession read = Factory.CreateSession();
+            read.Read(session.SessionID);
+            Func<string, IVelvimexTableInfo> info = name =>
+            {
+                IVelvimexSessionTable table = Node<IVelvimexSessionTable>(read, name);
+                return VelvimexInfoFinder.FindTableInfo(table.TableID, VelvimexInfoFinder.FindSchemaInfo(table.Parent.SchemaID, read.Survey));
+            };
+            Assert.Equal(new[] { 5L, 4L }, new[] { info("customer").Row_Count_Out, info("orders").Row_Count_Out });
+            Assert.Equal(new[] { "orderid int(10) Primary Key", "customerid int(10) Foreign Key", "amount decimal(10) " },
+                info("orders").ColumnInfoList.OrderBy(c => c.OrdinalPosition).Select(c => c.ColumnName + " " + c.ColumnType + "(" + c.ColumnSize + ") " + c.KeyType));
+        }
+
+        [Fact]
+        public void FilterAddedEditedAndClosedIsTheWhereClauseUntilCleared()
+        {
+            IVelvimexSessionTable orders = Node<IVelvimexSessionTable>(Surveyed(), "orders");
+            Func<Form> open = () =>
+            {
+                Form dialog = (Form)Activator.CreateInstance(typeof(SessionTabPagePanel).Assembly.GetType("VELVIMEX.Business.UI.VELVIMEXSessionsFilter"), Factory, orders);
+                dialog.Show();
+                return dialog;
+            };
+            Form filter = open();
+            Assert.Empty(Answering("OK", delegate
+            {
+                Member<Button>(filter, "buttonAdd").PerformClick();
+                DataGridViewRow row = Member<DataGridView>(filter, "dgvFilter").Rows[0];
+                row.Cells["ColumnID"].Value = orders.Columns.Single(c => c.Name == "customerid").ColumnID;
+                row.Cells["Value"].Value = "1";
+                Member<Button>(filter, "buttonClose").PerformClick();
+            }));
+
+            // A run opens the source first (VelvimexConnectionPool.GetDbConnection), which sets the connection type
+            // that the filter's names are quoted for.
+            VelvimexRepository.BrConnectionString(_source.ConnectionString);
+            string where = Factory.CreateFilter().BuildSqlStatementByTableID(orders.TableID);
+            Assert.Equal("  [customerid]  = 1 ", where);
+            using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "sessionsource"))))
+            {
+                connection.Open();
+                Assert.Equal(2, Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM [dbo].[orders] Where " + where, connection).ExecuteScalar()));
+            }
+
+            filter = open();
+            Assert.Empty(Answering("OK", delegate
+            {
+                Member<DataGridView>(filter, "dgvFilter").Rows[0].Selected = true;
+                Member<Button>(filter, "buttonClear").PerformClick();
+                Member<Button>(filter, "buttonClose").PerformClick();
+            }));
+            Assert.Empty(Factory.CreateFilter().GetFiltersByTableID(orders.TableID));
+        }
+
+        [Fact]
+        public void ColumnCommentIsSavedToItsSurveyAndReadBack()
+        {
+            IVelvimexSession session = Surveyed();
+            object city = Node<IVelvimexSessionColumn>(session, "customer|city");
+            using (VELVIMEXUserComments comments = new VELVIMEXUserComments(Factory, null, city, session))
+            {
+                comments.Show();
+                Member<TextBox>(comments, "txtUserComment1").Text = "Home town";
+                Assert.Equal(new[] { "Do You Want to Save UserComments ?" }, Answering("Yes", Member<Button>(comments, "buttonOK").PerformClick));
+            }
+
+            session = Surveyed();
+            using (VELVIMEXUserComments comments = new VELVIMEXUserComments(Factory, null, Node<IVelvimexSessionColumn>(session, "customer|city"), session))
+                Assert.Equal("Home town", Member<TextBox>(comments, "txtUserComment1").Text);
+        }
+
+        [Fact]
+        public void DomainValueCommentIsSavedOnItsRow()
+        {
+            // A data map that profiles and domains the city column, run as MapActionBackgroundWorker_DoWork runs it.
+            IVelvimexSession session = Surveyed();
+            IVelvimexSessionColumn city = Node<IVelvimexSessionColumn>(session, "customer|city");
+            IVelvimexMap map = session.CreateMap();
+            map.SessionID = session.SessionID;
+            map.Name = "Cities";
+            map.MapType = VelvimexMapType.DataMap;
+            map.Save();
+            foreach (VelvimexMapAction action in new[] { VelvimexMapAction.Profile, VelvimexMapAction.Domain })
+            {
+                IVelvimexMapColumnAction mca = map.CreateMapColumnAction();
+                mca.MapID = map.MapID;
+                mca.ColumnID = city.ColumnID;
+                mca.SourceID = _source.SourceID;
+                mca.MapAction = action;
+                mca.Save();
+            }
+            VelvimexRepository.Instance.iThreshHold = VelvimexRepository.Instance.iDmnThreshHold = 50;
+            map.Read(map.MapID);
+            IVelvimexJob job = map.CreateJob();
+            job.MapID = map.MapID;
+            job.Save();
+            VelvimexAnalysis.Analyze(job, 95, true, true, true, false);
+
+            // Double-click on the UserComment cell of the second row of the Domain tab (dgvDomain_DoubleClick).
+            using (VELVIMEXDomainUserComments comment = new VELVIMEXDomainUserComments(Factory, city, 1, "UserComment"))
+            {
+                comment.Show();
+                Member<TextBox>(comment, "txtUserComment").Text = "Second city";
+                Assert.Equal(new[] { "Do You Want to Save UserComment?" }, Answering("Yes", Member<Button>(comment, "buttonOK").PerformClick));
+            }
+            Assert.Equal(new[] { "Oslo ", "Bergen Second city" },
+                Factory.CreateDomainResult().GetLastDomainResultByColumnID(city.ColumnID).Select(d => d.Value + " " + d.UserComment));
+        }
+    }
+}
