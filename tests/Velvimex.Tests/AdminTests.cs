@@ -18,7 +18,7 @@ namespace Velvimex.Tests
     {
         private static IVelvimexFactory Factory { get { return VelvimexRepository.Instance.Factory; } }
 
-        internal static object Scalar(string sql)
+        private static object Scalar(string sql)
         {
             using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(StandInRepositoryFixture.Logon)))
             {
