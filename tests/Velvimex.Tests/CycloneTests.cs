@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
@@ -32,18 +30,10 @@ namespace Velvimex.Tests
             {
                 if (_sourceID > 0)
                     return;
-                string source = Regex.Replace(StandInRepositoryFixture.Logon, "Initial Catalog=[^;]*", "Initial Catalog=cyclonesource");
-                using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(source)))
-                {
-                    connection.Open();
-                    new SqlCommand("DROP TABLE IF EXISTS Customer; CREATE TABLE Customer (ID INT, Name VARCHAR(50), Street VARCHAR(50), City VARCHAR(50));"
+                IVelvimexSource src = StandInRepositoryFixture.AddSource("cyclonesource", "Cyclone source",
+                    "DROP TABLE IF EXISTS Customer; CREATE TABLE Customer (ID INT, Name VARCHAR(50), Street VARCHAR(50), City VARCHAR(50));"
                         + "INSERT INTO Customer VALUES (1, 'Jon Smith', '12 Main St', 'Springfield'), (2, ' John Smith ', '12 Main Street', 'Springfeld'),"
-                        + "(3, 'Jane Doe', '5 Oak Ave', 'Shelbyville'), (4, 'JANE DOE', '5 oak ave', 'Shelbyvile'), (5, 'Bob Stone', NULL, 'Springfield')", connection).ExecuteNonQuery();
-                }
-                IVelvimexSource src = Factory.CreateSource();
-                src.Name = "Cyclone source";
-                src.ConnectionString = "factory=System.Data.OleDb;" + source + "%SQL";
-                src.Save();
+                        + "(3, 'Jane Doe', '5 Oak Ave', 'Shelbyville'), (4, 'JANE DOE', '5 oak ave', 'Shelbyvile'), (5, 'Bob Stone', NULL, 'Springfield')");
                 IVelvimexProject project = Factory.CreateProject();
                 project.Name = "Cyclone";
                 project.Save();
@@ -51,23 +41,7 @@ namespace Velvimex.Tests
                 session.ProjectID = project.ProjectID;
                 session.Name = "Customers";
                 session.Save();
-                IVelvimexSessionSource sessionSource = session.CreateSessionSource();
-                sessionSource.SessionID = session.SessionID;
-                sessionSource.SourceID = src.SourceID;
-                sessionSource.Name = src.Name;
-                IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
-                schema.Name = "dbo";
-                sessionSource.Schemas.Add(schema);
-                IVelvimexSessionTable table = schema.CreateSessionTable();
-                table.Name = "Customer";
-                schema.Tables.Add(table);
-                foreach (string name in new[] { "Name", "Street", "City" })
-                {
-                    IVelvimexSessionColumn column = table.CreateSessionColumn();
-                    column.Name = name;
-                    table.Columns.Add(column);
-                }
-                sessionSource.Save(true);
+                IVelvimexSessionTable table = StandInRepositoryFixture.AddSessionSource(session, src, new[] { "Customer", "Name", "Street", "City" }).Schemas[0].Tables[0];
                 foreach (IVelvimexSessionColumn column in table.Columns)
                     Columns[column.Name] = column.ColumnID;
                 _sessionID = session.SessionID;

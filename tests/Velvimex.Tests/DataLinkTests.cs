@@ -14,20 +14,6 @@ namespace Velvimex.Tests
     [Collection("Repository")]
     public class DataLinkTests
     {
-        // BI reads its data files from Application.StartupPath, the folder of the running exe: under dotnet test, the
-        // test host's. They are put there as VelroNo.csproj puts them beside VelroNo.exe (left in place, as other test
-        // runs may be reading them).
-        public DataLinkTests()
-        {
-            foreach (string file in new[] { "ConnectionStrings.xml", "SQLStatements.xml" })
-            {
-                string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
-                string path = Path.Combine(Application.StartupPath, file);
-                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
-                    File.WriteAllText(path, shipped);
-            }
-        }
-
         [Fact]
         public void SqlServerSourceStringIsBuiltFromConnectionStringsXml()
         {

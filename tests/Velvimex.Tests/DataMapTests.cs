@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
 using TelraVia.Business.Interfaces.Analysis;
@@ -31,29 +28,14 @@ namespace Velvimex.Tests
             {
                 if (_sourceID > 0)
                     return;
-                // ReadXML reads the templates from Application.StartupPath, the test host's folder: they are put there as
-                // BrariTix.csproj puts them beside BrariTix.exe.
-                string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSqlQuery.xml"));
-                string path = Path.Combine(Application.StartupPath, "XMLSqlQuery.xml");
-                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
-                    File.WriteAllText(path, shipped);
-                string source = StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "datamapsource");
-                using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(source)))
-                {
-                    connection.Open();
-                    new SqlCommand("DROP TABLE IF EXISTS Customer; CREATE TABLE Customer (ID INT, Name VARCHAR(50), City VARCHAR(50), Code INT);"
+                IVelvimexSource src = StandInRepositoryFixture.AddSource("datamapsource", "Data map source",
+                    "DROP TABLE IF EXISTS Customer; CREATE TABLE Customer (ID INT, Name VARCHAR(50), City VARCHAR(50), Code INT);"
                         + "INSERT INTO Customer VALUES (1, 'Smith', 'Boston', 10), (2, 'Smith', 'Boston', 20), (3, 'Jones', ' Denver', 10), (4, '', 'Austin', NULL),"
                         + "(5, NULL, 'Boston', 30), (6, 'Brown', 'Chicago', 40), (7, 'Brown', 'Austin', 10), (8, 'Davis', NULL, 50);"
                         + "DROP TABLE IF EXISTS Orders; CREATE TABLE Orders (ID INT, CustomerName VARCHAR(50));"
                         + "INSERT INTO Orders VALUES (1, 'Smith'), (2, 'Smith'), (3, 'Jones'), (4, 'Brown'), (5, 'Miller');"
                         + "DROP TABLE IF EXISTS Leads; CREATE TABLE Leads (ID INT, LeadName VARCHAR(50), Source VARCHAR(10));"
-                        + "INSERT INTO Leads VALUES (1, 'Smyth', 'web'), (2, 'Jonse', 'web'), (3, 'Browne', 'fair'), (4, 'Davies', 'fair')", connection).ExecuteNonQuery();
-                }
-                IVelvimexSource src = Factory.CreateSource();
-                src.Name = "Data map source";
-                src.ConnectionString = "factory=System.Data.OleDb;" + source + ";%SQL";
-                src.DatabaseName = "datamapsource";
-                src.Save();
+                        + "INSERT INTO Leads VALUES (1, 'Smyth', 'web'), (2, 'Jonse', 'web'), (3, 'Browne', 'fair'), (4, 'Davies', 'fair')");
                 VelvimexAnalysis.GetSourceStructure(src.SourceID); // the Sources tree, read at start (LoadSourcesExplorer)
                 IVelvimexProject project = Factory.CreateProject();
                 project.Name = "Data maps";
@@ -62,26 +44,8 @@ namespace Velvimex.Tests
                 session.ProjectID = project.ProjectID;
                 session.Name = "Customers";
                 session.Save();
-                IVelvimexSessionSource sessionSource = session.CreateSessionSource();
-                sessionSource.SessionID = session.SessionID;
-                sessionSource.SourceID = src.SourceID;
-                sessionSource.Name = src.Name;
-                IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
-                schema.Name = "dbo";
-                sessionSource.Schemas.Add(schema);
-                foreach (string[] tableColumns in new[] { new[] { "customer", "name", "city", "code" }, new[] { "orders", "customername" }, new[] { "leads", "leadname", "source" } })
-                {
-                    IVelvimexSessionTable table = schema.CreateSessionTable();
-                    table.Name = tableColumns[0];
-                    schema.Tables.Add(table);
-                    foreach (string name in tableColumns.Skip(1))
-                    {
-                        IVelvimexSessionColumn column = table.CreateSessionColumn();
-                        column.Name = name;
-                        table.Columns.Add(column);
-                    }
-                }
-                sessionSource.Save(true);
+                IVelvimexSessionSchema schema = StandInRepositoryFixture.AddSessionSource(session, src,
+                    new[] { "customer", "name", "city", "code" }, new[] { "orders", "customername" }, new[] { "leads", "leadname", "source" }).Schemas[0];
                 // Run on the session tab (SessionTabPagePanel.RunSessionInfo): the survey gives the columns their types.
                 IVelvimexSessionSurvey survey = Factory.CreateSessionSurvey();
                 survey.SessionID = session.SessionID;

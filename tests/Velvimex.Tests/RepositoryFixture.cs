@@ -1,8 +1,12 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using TelraVia.Business.Common;
+using TelraVia.Business.Interfaces;
+using TelraVia.Data;
 using Xunit;
 
 namespace Velvimex.Tests
@@ -27,6 +31,63 @@ namespace Velvimex.Tests
                 Assert.True(process.ExitCode == 0 && output.Trim().Length == 0, output);
             }
             VelvimexRepository.Initialize(Logon);
+            // The program reads its data files from Application.StartupPath, under dotnet test the test host's folder: they
+            // are put there as the build puts them beside the exes (left in place, as other test runs may be reading them).
+            foreach (string file in new[] { "XMLSqlQuery.xml", "ConnectionStrings.xml", "SQLStatements.xml" })
+            {
+                string shipped = File.ReadAllText(Path.Combine(bin, file));
+                string path = Path.Combine(Application.StartupPath, file);
+                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
+                    File.WriteAllText(path, shipped);
+            }
+        }
+
+        public static string SourceLogon(string catalog)
+        {
+            return Logon.Replace("VelvimexStandInTests", catalog);
+        }
+
+        // A SQL Server database of the stand-in filled by the batch, then stored as "Add Source" stores a SQL Server source.
+        public static IVelvimexSource AddSource(string catalog, string name, string batch)
+        {
+            using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(SourceLogon(catalog))))
+            {
+                connection.Open();
+                new SqlCommand(batch, connection).ExecuteNonQuery();
+            }
+            IVelvimexSource source = VelvimexRepository.Instance.Factory.CreateSource();
+            source.Name = name;
+            source.ConnectionString = "factory=System.Data.OleDb;" + SourceLogon(catalog) + ";%SQL";
+            source.DatabaseName = catalog;
+            source.Save();
+            return source;
+        }
+
+        // Tables of schema dbo (each given as its name, then its columns) dropped on the session and saved
+        // (SessionTabPagePanel.SaveSessionInfo).
+        public static IVelvimexSessionSource AddSessionSource(IVelvimexSession session, IVelvimexSource source, params string[][] tables)
+        {
+            IVelvimexSessionSource sessionSource = session.CreateSessionSource();
+            sessionSource.SessionID = session.SessionID;
+            sessionSource.SourceID = source.SourceID;
+            sessionSource.Name = source.Name;
+            IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
+            schema.Name = "dbo";
+            sessionSource.Schemas.Add(schema);
+            foreach (string[] names in tables)
+            {
+                IVelvimexSessionTable table = schema.CreateSessionTable();
+                table.Name = names[0];
+                schema.Tables.Add(table);
+                for (int i = 1; i < names.Length; i++)
+                {
+                    IVelvimexSessionColumn column = table.CreateSessionColumn();
+                    column.Name = names[i];
+                    table.Columns.Add(column);
+                }
+            }
+            sessionSource.Save(true);
+            return sessionSource;
         }
     }
 

@@ -37,24 +37,8 @@ namespace Velvimex.Tests
             source.ConnectionString = "Provider=SQLOLEDB.1;Data Source=127.0.0.1;Initial Catalog=shop;User ID=sa;Password=Velvimex2005";
             source.DatabaseName = "shop";
             source.Save();
-            IVelvimexSessionSource sessionSource = session.CreateSessionSource();
-            sessionSource.SessionID = session.SessionID;
-            sessionSource.SourceID = source.SourceID;
-            sessionSource.Name = source.Name;
+            IVelvimexSessionSource sessionSource = StandInRepositoryFixture.AddSessionSource(session, source, new[] { "Customer", "Name", "City" });
             session.Sources.Add(sessionSource);
-            IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
-            schema.Name = "dbo";
-            sessionSource.Schemas.Add(schema);
-            IVelvimexSessionTable table = schema.CreateSessionTable();
-            table.Name = "Customer";
-            schema.Tables.Add(table);
-            foreach (string name in new[] { "Name", "City" })
-            {
-                IVelvimexSessionColumn column = table.CreateSessionColumn();
-                column.Name = name;
-                table.Columns.Add(column);
-            }
-            sessionSource.Save(true);
             return sessionSource;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -31,49 +30,17 @@ namespace Velvimex.Tests
             {
                 if (_source != null)
                     return;
-                // The SQL templates are read from Application.StartupPath, where BrariTix.csproj puts them beside the exe.
-                string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSqlQuery.xml"));
-                string path = Path.Combine(Application.StartupPath, "XMLSqlQuery.xml");
-                if (!File.Exists(path) || File.ReadAllText(path) != shipped)
-                    File.WriteAllText(path, shipped);
-                string source = StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "sessionsource");
-                using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(source)))
-                {
-                    connection.Open();
-                    new SqlCommand("DROP TABLE IF EXISTS Orders; DROP TABLE IF EXISTS Customer;"
+                _source = StandInRepositoryFixture.AddSource("sessionsource", "Session source " + Guid.NewGuid().ToString("N"),
+                    "DROP TABLE IF EXISTS Orders; DROP TABLE IF EXISTS Customer;"
                         + "CREATE TABLE Customer (CustomerID INT NOT NULL CONSTRAINT PK_Customer PRIMARY KEY, Name VARCHAR(40), City VARCHAR(30));"
                         + "CREATE TABLE Orders (OrderID INT NOT NULL CONSTRAINT PK_Orders PRIMARY KEY,"
                         + " CustomerID INT CONSTRAINT FK_Orders_Customer REFERENCES Customer (CustomerID), Amount DECIMAL(10,2));"
                         + "INSERT INTO Customer VALUES (1, 'Ann', 'Oslo'), (2, 'Bob', 'Bergen'), (3, 'Cid', 'Oslo'), (4, 'Dan', 'Oslo'), (5, 'Eve', 'Bergen');"
-                        + "INSERT INTO Orders VALUES (10, 1, 5.50), (11, 1, 7.25), (12, 2, 12.00), (13, 3, 1.00)", connection).ExecuteNonQuery();
-                }
-                _source = Factory.CreateSource();
-                _source.Name = "Session source " + Guid.NewGuid().ToString("N");
-                _source.ConnectionString = "factory=System.Data.OleDb;" + source + ";%SQL";
-                _source.DatabaseName = "sessionsource";
-                _source.Save();
+                        + "INSERT INTO Orders VALUES (10, 1, 5.50), (11, 1, 7.25), (12, 2, 12.00), (13, 3, 1.00)");
                 // A session with both tables, saved and surveyed as Save and Run on its tab do it.
                 IVelvimexSession session = NewSession("Surveyed");
-                IVelvimexSessionSource sessionSource = session.CreateSessionSource();
-                sessionSource.SessionID = session.SessionID;
-                sessionSource.SourceID = _source.SourceID;
-                sessionSource.Name = _source.Name;
-                IVelvimexSessionSchema schema = sessionSource.CreateSessionSchema();
-                schema.Name = "dbo";
-                sessionSource.Schemas.Add(schema);
-                foreach (string[] names in new[] { new[] { "customer", "customerid", "name", "city" }, new[] { "orders", "orderid", "customerid", "amount" } })
-                {
-                    IVelvimexSessionTable table = schema.CreateSessionTable();
-                    table.Name = names[0];
-                    schema.Tables.Add(table);
-                    foreach (string name in names.Skip(1))
-                    {
-                        IVelvimexSessionColumn column = table.CreateSessionColumn();
-                        column.Name = name;
-                        table.Columns.Add(column);
-                    }
-                }
-                sessionSource.Save(true);
+                StandInRepositoryFixture.AddSessionSource(session, _source,
+                    new[] { "customer", "customerid", "name", "city" }, new[] { "orders", "orderid", "customerid", "amount" });
                 IVelvimexSessionSurvey survey = Factory.CreateSessionSurvey();
                 survey.SessionID = session.SessionID;
                 survey.Name = session.Name;
@@ -196,7 +163,7 @@ namespace Velvimex.Tests
             VelvimexRepository.BrConnectionString(_source.ConnectionString);
             string where = Factory.CreateFilter().BuildSqlStatementByTableID(orders.TableID);
             Assert.Equal("  [customerid]  = 1 ", where);
-            using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "sessionsource"))))
+            using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(StandInRepositoryFixture.SourceLogon("sessionsource"))))
             {
                 connection.Open();
                 Assert.Equal(2, Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM [dbo].[orders] Where " + where, connection).ExecuteScalar()));

@@ -1,9 +1,6 @@
 using System;
 using System.Data.Common;
-using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using TelraVia.Business;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
@@ -23,26 +20,11 @@ namespace Velvimex.Tests
         {
             if (_sourceID > 0)
                 return;
-            // ReadXML loads the file from Application.StartupPath, under dotnet test the test host's folder: it is put there
-            // as BrariTix.csproj puts it beside BrariTix.exe (left in place, as other test runs may be reading it).
-            string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSqlQuery.xml"));
-            string path = Path.Combine(Application.StartupPath, "XMLSqlQuery.xml");
-            if (!File.Exists(path) || File.ReadAllText(path) != shipped)
-                File.WriteAllText(path, shipped);
-            string source = StandInRepositoryFixture.Logon.Replace("VelvimexStandInTests", "sqltemplatesource");
-            using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(source)))
-            {
-                connection.Open();
-                new SqlCommand("DROP TABLE IF EXISTS people; CREATE TABLE people (id INT, name VARCHAR(20), amount DECIMAL(6,2));"
-                    + "INSERT INTO people VALUES (1, 'Anna', 10.50), (2, 'Anna', 0.00), (3, ' Bob', 0.00), (4, 'Carl ', NULL), (5, '', 2.25),"
-                    + "(6, NULL, 7.75), (7, 'Mary Ann', 10.50)", connection).ExecuteNonQuery();
-            }
             // As "Add Source" stores a SQL Server source (BI.constrvaluemicrosoft).
-            IVelvimexSource src = VelvimexRepository.Instance.Factory.CreateSource();
-            src.Name = "Template source";
-            src.ConnectionString = "factory=System.Data.OleDb;" + source + ";%SQL";
-            src.DatabaseName = "sqltemplatesource";
-            src.Save();
+            IVelvimexSource src = StandInRepositoryFixture.AddSource("sqltemplatesource", "Template source",
+                "DROP TABLE IF EXISTS people; CREATE TABLE people (id INT, name VARCHAR(20), amount DECIMAL(6,2));"
+                    + "INSERT INTO people VALUES (1, 'Anna', 10.50), (2, 'Anna', 0.00), (3, ' Bob', 0.00), (4, 'Carl ', NULL), (5, '', 2.25),"
+                    + "(6, NULL, 7.75), (7, 'Mary Ann', 10.50)");
             _sourceID = src.SourceID;
         }
 
