@@ -36,6 +36,9 @@ namespace Velvimex.Tests
 
         [Fact]
         public void SourcesTreeAddsThroughTheDataLinkRenamesRefreshesAndDeletes() { Program.Value.Run("SourcesTree"); }
+
+        [Fact]
+        public void ClosingTheSelectedLastTabLeavesTheOthersWorkingAndARenamedMapRenamesItsTab() { Program.Value.Run("Tabs"); }
     }
 
     public class BrariTix : MarshalByRefObject
@@ -103,6 +106,7 @@ namespace Velvimex.Tests
 
             logon = (Form)Activator.CreateInstance(logon.GetType(), true);
             logon.Show();
+            Assert.Equal("MainProgramRepository", Field<TextBox>(logon, "textBoxDataBaseName").Text); // the logon opened again
             Field<Button>(logon, "buttonCancel").PerformClick();
             Assert.True(Field<bool>(logon, "_isCancel") && logon.IsDisposed);
         }
@@ -202,6 +206,41 @@ namespace Velvimex.Tests
             main.Dispose();
         }
 
+        // C7, D4, E5: three session tabs and a map tab; closing the selected last one (its close button) leaves the
+        // others to select and paint; a map renamed in the tree renames its open tab.
+        private void Tabs()
+        {
+            List<Exception> errors = new List<Exception>();
+            Application.ThreadException += (sender, e) => errors.Add(e.Exception); // what painting throws
+            AMBeCartographyMain main = Open();
+            TreeView tree = Field<TreeView>(main, "tvwRepositoryExplorer");
+            TabControl tabs = Field<TabControl>(main, "tcActiveDesktop");
+            string name = "Tabs " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Menu(tree.Nodes[0], "Add Project");
+            Rename(tree.SelectedNode, name);
+            foreach (string session in new[] { "S1", "S2", "S3" })
+            {
+                Menu(Find(tree, name), "Add Session");
+                Rename(tree.SelectedNode, session);
+                Menu(Find(tree, name, session), "Open Session");
+            }
+            Action close = () => Raise(Field<PictureBox>(tabs.SelectedTab.Controls[0], "pictureBoxClose"), "OnClick", EventArgs.Empty);
+            Assert.Empty(Answer(close));
+            tabs.Refresh();
+            Assert.Equal(new[] { "S1", "S2" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text.Substring(name.Length + 3)));
+            Menu(Find(tree, name, "S1", "Maps"), "Add Data Map");
+            Rename(tree.SelectedNode, "Customers");
+            Menu(tree.SelectedNode, "Open Map");
+            Rename(Find(tree, name, "S1", "Maps", "Customers"), "Orders");
+            Assert.Equal("Map - S1 Orders", tabs.SelectedTab.Text);
+            Assert.Empty(Answer(close));
+            tabs.SelectedIndex = 1;
+            tabs.Refresh();
+            Assert.Equal(name + " - S2", tabs.SelectedTab.Text);
+            Assert.Empty(errors);
+            main.Dispose();
+        }
+
         // G1-G6: Add Source through the Data Link stand-in (password kept, as "Allow saving password" keeps it) shows
         // the source's schemas, tables and columns; it is renamed, the tree refreshed and the source deleted.
         private void SourcesTree()
@@ -225,6 +264,8 @@ namespace Velvimex.Tests
                 Assert.True(stored.Contains("Password=") && !stored.Contains("Velvimex2005"), stored);
             }
             string name = "Src " + added.SourceID;
+            Rename(Find(tree, added.Name), "");
+            Assert.NotNull(Find(tree, added.Name)); // refused
             Rename(Find(tree, added.Name), name);
             Field<ToolStripButton>(main, "tsbRefreshSources").PerformClick();
             Assert.Equal(new[] { "customerid", "name", "city" }, Find(tree, name, "dbo", "customer").Nodes.Cast<TreeNode>().Select(n => n.Text));

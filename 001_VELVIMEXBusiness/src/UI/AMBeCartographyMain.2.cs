@@ -191,9 +191,10 @@ namespace VELVIMEX.Business.UI
         /// </summary>
         private void InitializeToolBarControls()
         {
-            // Only the add-connection and refresh buttons of the sources toolbar are wired here.
+            // The add-connection and refresh buttons of the sources toolbar and the repository's refresh button are wired here.
             this.tsbAddSourceConnection.Click += new System.EventHandler(this.tsbAddSourceConnection_ClickEvent);
             this.tsbRefreshSources.Click += new EventHandler(this.tsbRefreshSources_ClickEvent);
+            this.tsbRefresh.Click += new EventHandler(this.tsbRefresh_ClickEvent);
         }
 
         #region BackgroundWorker Code

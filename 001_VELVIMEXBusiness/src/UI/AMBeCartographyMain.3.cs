@@ -554,7 +554,7 @@ namespace VELVIMEX.Business.UI {
                             if (strNewMapName.Length > 0) {
                                 velvimexMap.Name = e.Label;
                                 velvimexMap.Save();
-                                RenameMapTabs(velvimexMap.MapID, velvimexMap.Name, velvimexSession.SessionID, velvimexSession.Name);
+                                RenameMapTabs(velvimexMap.MapID, velvimexMap.Name, velvimexMap.Parent.ProjectID, velvimexSession.SessionID, velvimexSession.Name);
                             } else {
                                 SelectMapNode(velvimexMap, true);
                                 // The map name is still the old one at this point, because the new

@@ -132,6 +132,7 @@ namespace VELVIMEX.Business.UI
                                 source.TableName = old_TableName;
                                 source.SourceDelimater = old_Delimiter;
                                 source.AS400DefaultCollection = old_AS400_Default_Collection;
+                                e.CancelEdit = true;
                                 SelectSourceNode(source, true);
 
                             }
@@ -140,6 +141,7 @@ namespace VELVIMEX.Business.UI
                         {
                             // An empty label is not accepted as a name; the node is put back into
                             // edit mode instead of saving.
+                            e.CancelEdit = true;
                             SelectSourceNode(source, true);
                         }
                     }
@@ -179,6 +181,28 @@ namespace VELVIMEX.Business.UI
                     // subscription on every expand.
                     tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "AMBeCartography Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// Refresh the projects and tree control of the repository explorer.
+        /// </summary>
+        private void tsbRefresh_ClickEvent(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                _repository.Projects = null;
+                tvwRepositoryExplorer.Nodes.Clear();
+                LoadRepositoryExplorer();
             }
             catch (Exception ex)
             {
@@ -438,6 +462,9 @@ namespace VELVIMEX.Business.UI
                 {
                     if (tabPage.Name.Equals("tpSession" + projectID.ToString() + sessionID.ToString()))
                     {
+                        // Another page is selected first: Mono's TabControl otherwise keeps the
+                        // removed page's index and fails to paint.
+                        tcActiveDesktop.DeselectTab(tabPage);
                         tcActiveDesktop.TabPages.Remove(tabPage);
                     }
                 }

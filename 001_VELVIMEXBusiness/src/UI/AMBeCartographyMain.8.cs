@@ -398,14 +398,14 @@ namespace VELVIMEX.Business.UI
             }
         }
         /// <summary>
-        /// Changes the text of a map tab whose name is "tpMap" plus the session and map IDs.
+        /// Changes the text of a map tab whose name is "tpMap" plus the project, session and map IDs.
         /// </summary>
-        private void RenameMapTabs(int mapID, string mapName, int sessionID, string sessionName)
+        private void RenameMapTabs(int mapID, string mapName, int projectID, int sessionID, string sessionName)
         {
             try
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
-                    if (tpMap.Name.Equals("tpMap" + sessionID.ToString() + mapID.ToString()))
+                    if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
                         tpMap.Text = "Map - " + sessionName.ToString() + " " + mapName.ToString();
             }
             catch (Exception e)
@@ -424,7 +424,10 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
                     if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
+                    {
+                        tcActiveDesktop.DeselectTab(tpMap);
                         tcActiveDesktop.TabPages.Remove(tpMap);
+                    }
 
 
                 // When no tabs are left at all, the desktop is hidden and Save and Run are turned
@@ -491,7 +494,10 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
                     if (tpMap.Name.Equals("tpMap" + projID.ToString() + sessID.ToString() + mapID.ToString()))
+                    {
+                        tcActiveDesktop.DeselectTab(tpMap);
                         tcActiveDesktop.TabPages.Remove(tpMap);
+                    }
 
 
                 if (tcActiveDesktop.TabCount.Equals(0))

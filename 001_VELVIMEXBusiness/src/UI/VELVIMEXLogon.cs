@@ -293,10 +293,12 @@ namespace VELVIMEX.Business.UI
                 string strConnectionStringValue = null;
 
                 // A missing or empty setting returns null. Callers treat null as "no saved
-                // connection".
-                if (ConfigurationManager.AppSettings.Get("VELVIMEXRepositoryDatabase") != null && ConfigurationManager.AppSettings.Get("VELVIMEXRepositoryDatabase").ToString() != "")
+                // connection". The file is read anew, as SetConnectionString may have rewritten it
+                // since the application's settings were loaded (Mono never reloads them).
+                KeyValueConfigurationElement setting = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None).AppSettings.Settings["VELVIMEXRepositoryDatabase"];
+                if (setting != null && setting.Value != "")
                 {
-                    strConnectionStringValue = VelvimexRepository.Decrypt(ConfigurationManager.AppSettings.Get("VELVIMEXRepositoryDatabase").ToString());
+                    strConnectionStringValue = VelvimexRepository.Decrypt(setting.Value);
                 }
 
                 return strConnectionStringValue;
