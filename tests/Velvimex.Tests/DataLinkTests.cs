@@ -66,6 +66,19 @@ namespace Velvimex.Tests
             }
         }
 
+        [Fact]
+        public void ChangingTheProviderAfterATypeAndDatabaseAreChosenRebuildsTheTypeList()
+        {
+            using (Login login = Dialog("VELVIMEX SQL Server Native Provider", "SQL Server"))
+            {
+                ComboBox databases = (ComboBox)Control(login, "cboDataBaseName");
+                databases.Items.Add("master");
+                databases.SelectedIndex = 0;
+                Assert.Empty(Answer(() => ((ListBox)Control(login, "cboProvider")).SelectedItem = "VELVIMEX OLE DB Provider"));
+                Assert.Equal(new[] { "Oracle", "SQL Server", "IBM DB2" }, ((ComboBox)Control(login, "cboDataBaseType")).Items.Cast<string>());
+            }
+        }
+
         static void SqlServerLogin(string password)
         {
             BI.conntype = "2";
@@ -97,6 +110,11 @@ namespace Velvimex.Tests
         // its text in msgbox_text).
         static List<string> Ok(Login login)
         {
+            return Answer(() => ((Button)Control(login, "btn_ok")).PerformClick());
+        }
+
+        static List<string> Answer(Action act)
+        {
             List<string> texts = new List<string>();
             using (Timer answer = new Timer { Interval = 50 })
             {
@@ -109,7 +127,7 @@ namespace Velvimex.Tests
                     }
                 };
                 answer.Start();
-                ((Button)Control(login, "btn_ok")).PerformClick();
+                act();
             }
             return texts;
         }

@@ -1499,8 +1499,8 @@ namespace  VelroNo
 
         /// <summary>
         /// Resets the Connection tab to the server-style layout and clears all entries, then
-        /// rebuilds the type list for the new provider. The reset runs before the rebuild so no old
-        /// type stays selected.
+        /// rebuilds the type list for the new provider. The lists of types and databases are
+        /// emptied, not deselected, so that no type or database handler runs on an empty choice.
         /// </summary>
         private void cboProvider_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1532,10 +1532,10 @@ namespace  VelroNo
             txtpath.Text = "";
             txtUserID.Text = "";
             txtPwd.Text = "";
-            cboDataBaseName.SelectedIndex = -1;
+            cboDataBaseName.Items.Clear();
             cboDataSource.SelectedIndex = -1;
 
-            cboDataBaseType.SelectedIndex = -1;
+            cboDataBaseType.Items.Clear();
             cboDataSource.SelectedIndex = -1;
             cboDataBaseName.SelectedIndex = -1;
             txtUserID.Text = "";
