@@ -153,7 +153,61 @@ namespace SqlServerStandIn
                 if (body > 0)
                     return new Statement { Sql = "DO $velvimex_if$BEGIN IF " + Emit(first + 1, body).Trim() + " THEN " + Emit(body, _tokens.Count).Trim() + "; END IF; END$velvimex_if$" };
             }
+            if (head.Is("CREATE") || head.Is("ALTER")) NameKeys(first);
             return new Statement { Sql = Emit(0, _tokens.Count) };
+        }
+
+        /// <summary>
+        /// CREATE TABLE name (...) and ALTER TABLE name ADD ...: each unnamed PRIMARY KEY, FOREIGN KEY or REFERENCES
+        /// constraint gets the name SQL Server gives it, PK__table__hex or FK__table__column__hex (PostgreSQL's own
+        /// would be table_pkey and table_column_fkey).
+        /// </summary>
+        void NameKeys(int head)
+        {
+            int i = Next(head + 1);
+            if (i >= _tokens.Count || !_tokens[i].Is("TABLE")) return;
+            string table = null;
+            for (i = Next(i + 1); i < _tokens.Count && (_tokens[i].Kind == TokenKind.Word || _tokens[i].Kind == TokenKind.Quoted || _tokens[i].IsPunct(".")); i++)
+                if (!_tokens[i].IsPunct(".")) table = _tokens[i].Text.Trim('"');
+            i = Next(i);
+            int start = i + 1, end = i < _tokens.Count && _tokens[i].IsPunct("(") && _tokens[head].Is("CREATE") ? Match(i)
+                : i < _tokens.Count && _tokens[i].Is("ADD") && _tokens[head].Is("ALTER") ? _tokens.Count : -1;
+            for (int j = start, depth = 0, element = start; j <= end; j++)
+            {
+                if (j < end && _tokens[j].IsPunct("(")) depth++;
+                else if (j < end && _tokens[j].IsPunct(")")) depth--;
+                else if (j == end || (depth == 0 && _tokens[j].IsPunct(",")))
+                {
+                    NameKeys(element, j, table);
+                    element = j + 1;
+                }
+            }
+        }
+
+        /// <summary>One column or constraint of a table [start, end): its unnamed keys are named.</summary>
+        void NameKeys(int start, int end, string table)
+        {
+            int first = Next(start);
+            if (first >= end || _tokens[first].Is("CONSTRAINT")) return;
+            string column = _tokens[first].Text.Trim('"');
+            bool foreign = false;
+            for (int j = first, depth = 0; j < end; j++)
+            {
+                if (_tokens[j].IsPunct("(")) depth++;
+                else if (_tokens[j].IsPunct(")")) depth--;
+                bool primary = depth == 0 && _tokens[j].Is("PRIMARY");
+                if (depth != 0 || !(primary || _tokens[j].Is("FOREIGN") || (_tokens[j].Is("REFERENCES") && !foreign))) continue;
+                int named = Prev(Prev(j - 1) - 1);
+                if (named >= first && _tokens[named].Is("CONSTRAINT")) continue;
+                string hex = Guid.NewGuid().ToString("N").ToUpperInvariant();
+                if (_tokens[j].Is("FOREIGN"))
+                {
+                    foreign = true;
+                    int open = Next(Next(j + 1) + 1);
+                    column = open < end && _tokens[open].IsPunct("(") ? _tokens[Next(open + 1)].Text.Trim('"') : column;
+                }
+                _insertBefore[j] = primary ? $"CONSTRAINT \"PK__{table}__{hex.Substring(0, 16)}\" " : $"CONSTRAINT \"FK__{table}__{column}__{hex.Substring(0, 8)}\" ";
+            }
         }
 
         /// <summary>[EXEC] name [@arg =] value, ... : the procedure name and its arguments as PostgreSQL expressions.</summary>

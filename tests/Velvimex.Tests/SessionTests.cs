@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Velvimex.Tests
 {
-    // Sessions over a SQL Server source on the stand-in (catalog sessionsource: customer and orders, with keys): the
+    // Sessions over a SQL Server source on the stand-in (catalog sessionsource: customer and orders, with keys named and unnamed): the
     // session editor, its survey, table filters and user comments, joined as the main window joins them.
     [Collection("Repository")]
     public class SessionTests
@@ -33,8 +33,7 @@ namespace Velvimex.Tests
                 _source = StandInRepositoryFixture.AddSource("sessionsource", "Session source " + Guid.NewGuid().ToString("N"),
                     "DROP TABLE IF EXISTS Orders; DROP TABLE IF EXISTS Customer;"
                         + "CREATE TABLE Customer (CustomerID INT NOT NULL CONSTRAINT PK_Customer PRIMARY KEY, Name VARCHAR(40), City VARCHAR(30));"
-                        + "CREATE TABLE Orders (OrderID INT NOT NULL CONSTRAINT PK_Orders PRIMARY KEY,"
-                        + " CustomerID INT CONSTRAINT FK_Orders_Customer REFERENCES Customer (CustomerID), Amount DECIMAL(10,2));"
+                        + "CREATE TABLE Orders (OrderID INT NOT NULL PRIMARY KEY, CustomerID INT REFERENCES Customer (CustomerID), Amount DECIMAL(10,2));"
                         + "INSERT INTO Customer VALUES (1, 'Ann', 'Oslo'), (2, 'Bob', 'Bergen'), (3, 'Cid', 'Oslo'), (4, 'Dan', 'Oslo'), (5, 'Eve', 'Bergen');"
                         + "INSERT INTO Orders VALUES (10, 1, 5.50), (11, 1, 7.25), (12, 2, 12.00), (13, 3, 1.00)");
                 // A session with both tables, saved and surveyed as Save and Run on its tab do it.
@@ -136,6 +135,10 @@ namespace Velvimex.Tests
             Assert.Equal(new[] { 5L, 4L }, new[] { info("customer").Row_Count_Out, info("orders").Row_Count_Out });
             Assert.Equal(new[] { "orderid int(10) Primary Key", "customerid int(10) Foreign Key", "amount decimal(10) " },
                 info("orders").ColumnInfoList.OrderBy(c => c.OrdinalPosition).Select(c => c.ColumnName + " " + c.ColumnType + "(" + c.ColumnSize + ") " + c.KeyType));
+            // The foreign key that references customer.customerid (sp_fkeys), an RI cross reference of that column.
+            IVelvimexRiXref xref = info("customer").ColumnInfoList.Single(c => c.ColumnName == "customerid").RiXrefList.Single();
+            Assert.Equal("orders.customerid -> customer.customerid", xref.FkTableName + "." + xref.FkColumnName + " -> " + xref.PkTableName + "." + xref.PkColumnName);
+            Assert.StartsWith("FK__orders__customerid__", xref.FkName, StringComparison.OrdinalIgnoreCase);
         }
 
         [Fact]

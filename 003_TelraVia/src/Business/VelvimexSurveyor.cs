@@ -3300,6 +3300,8 @@ namespace TelraVia.Business
             StringBuilder builder = new StringBuilder();
            if (strconnection1 == "SQL")
             {
+            // SQL Server's foreign keys that reference this table are its RI cross references.
+            this.AddRiXrefForTable(connection, tableInfo);
             builder.Append("select\tCOLUMN_NAME,");
             // SQL Server's key type is taken from the first two characters of the constraint name.
             // For example, PK_Orders gives "PK". This works only where constraints follow that
