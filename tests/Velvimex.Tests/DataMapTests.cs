@@ -112,7 +112,7 @@ namespace Velvimex.Tests
             Assert.Equal(new object[] { 8, 1, 1, 5, 3, 2, "", "Smith", 38.0 },
                 new object[] { name.RowCnt, name.NullCount, name.BlankCount, name.DomainCount, name.UniqueCount, name.DuplicateCount, name.MinimumValue, name.MaximumValue, name.PercentUnique });
             Assert.True(Profile("city").TrimWhiteSpace);
-            Assert.Equal(new object[] { 24L, "10", "50" }, new object[] { Profile("code").AverageValue, Profile("code").MinimumValue, Profile("code").MaximumValue });
+            Assert.Equal(new object[] { 24L, "10", "50", 20.0 }, new object[] { Profile("code").AverageValue, Profile("code").MinimumValue, Profile("code").MaximumValue, Profile("code").MedianValue });
 
             List<IVelvimexDomainResult> domain = Factory.CreateDomainResult().GetLastDomainResultByColumnID(Columns["name"]);
             Assert.Equal(2.0, domain.Single(d => d.Value == "Smith").Frequency);

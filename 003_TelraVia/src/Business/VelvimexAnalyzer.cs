@@ -1019,6 +1019,7 @@ namespace TelraVia.Business
                                     dataset = Getdataset(dbConnection, sqlStatement);
                                     DataTable dt = dataset.Tables[0];
                                     profileResult.StandardDeviationValue = System.Math.Round(GetStdev(dt, profileResult.MeanValue), 4);
+                                    profileResult.MedianValue = GetMedian(dt);
                                     profileResult.StandardDeviationvaluePercentage = lastResult.StandardDeviationvaluePercentage;
                                     profileResult.StandardDeviationvalueWeightage = lastResult.StandardDeviationvalueWeightage;
                                 }
@@ -1046,6 +1047,8 @@ namespace TelraVia.Business
                                     {
                                         profileResult.StandardDeviationValue = 0;
                                     }
+                                    profileResult.MedianValue = GetMedian(profileResult.ColumnName, profileResult.SchemaName, profileResult.TableName, conProvidertoProfilesql, dbConnection,
+                                        wherestatement.Length > 0 ? wherestatement.ToString() + " AND " : "");
                                     profileResult.StandardDeviationvaluePercentage = lastResult.StandardDeviationvaluePercentage;
                                     profileResult.StandardDeviationvalueWeightage = lastResult.StandardDeviationvalueWeightage;
                                 }
@@ -3699,14 +3702,14 @@ namespace TelraVia.Business
 
 
 
-            public double GetMedian(String strcolname, String strschemaname, String strtablename, String _provider, DbConnection connection1)
+            public double GetMedian(String strcolname, String strschemaname, String strtablename, String _provider, DbConnection connection1, String whereclause)
             {
                 String sqlStatement = string.Empty;
 
                 sqlStatement = VelvimexProfileSqlStatementBuilder.BuildSQL(
                                             VelvimexProfileSqlProvider.ProfileProp("StdevMedian"),
                                             strschemaname, strtablename,
-                                            strcolname, _provider);
+                                            strcolname, _provider).Replace("@Whereclause", whereclause);
 
 
                 DataSet dataset = new DataSet();
