@@ -195,7 +195,7 @@ namespace SqlServerStandIn
             {
                 if (_tokens[j].IsPunct("(")) depth++;
                 else if (_tokens[j].IsPunct(")")) depth--;
-                bool primary = depth == 0 && _tokens[j].Is("PRIMARY");
+                bool primary = _tokens[j].Is("PRIMARY");
                 if (depth != 0 || !(primary || _tokens[j].Is("FOREIGN") || (_tokens[j].Is("REFERENCES") && !foreign))) continue;
                 int named = Prev(Prev(j - 1) - 1);
                 if (named >= first && _tokens[named].Is("CONSTRAINT")) continue;
