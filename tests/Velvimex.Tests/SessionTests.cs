@@ -160,22 +160,33 @@ namespace Velvimex.Tests
                 row.Cells["Value"].Value = "1";
                 Member<Button>(filter, "buttonClose").PerformClick();
             }));
+            // A second filter given as a SQL statement (which empties its operator and value), in the dialog opened again.
+            filter = open();
+            Assert.Empty(Answering("OK", delegate
+            {
+                Member<Button>(filter, "buttonAdd").PerformClick();
+                DataGridView grid = Member<DataGridView>(filter, "dgvFilter");
+                grid.CurrentCell = grid.Rows[1].Cells["SQLStatement"];
+                grid.CurrentCell.Value = "amount > 6";
+                Member<Button>(filter, "buttonClose").PerformClick();
+            }));
 
             // A run opens the source first (VelvimexConnectionPool.GetDbConnection), which sets the connection type
             // that the filter's names are quoted for.
             VelvimexRepository.BrConnectionString(_source.ConnectionString);
             string where = Factory.CreateFilter().BuildSqlStatementByTableID(orders.TableID);
-            Assert.Equal("  [customerid]  = 1 ", where);
+            Assert.Equal("  [customerid]  = 1  And amount > 6", where);
             using (SqlConnection connection = new SqlConnection(VelvimexCommonToSqlServer.ConvertConnectionString(StandInRepositoryFixture.SourceLogon("sessionsource"))))
             {
                 connection.Open();
-                Assert.Equal(2, Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM [dbo].[orders] Where " + where, connection).ExecuteScalar()));
+                Assert.Equal(1, Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM [dbo].[orders] Where " + where, connection).ExecuteScalar()));
             }
 
             filter = open();
             Assert.Empty(Answering("OK", delegate
             {
-                Member<DataGridView>(filter, "dgvFilter").Rows[0].Selected = true;
+                foreach (DataGridViewRow row in Member<DataGridView>(filter, "dgvFilter").Rows)
+                    row.Selected = true;
                 Member<Button>(filter, "buttonClear").PerformClick();
                 Member<Button>(filter, "buttonClose").PerformClick();
             }));

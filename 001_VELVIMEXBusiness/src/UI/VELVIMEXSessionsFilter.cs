@@ -299,6 +299,8 @@ namespace VELVIMEX.Business.UI
                 cbColumn.FlatStyle = FlatStyle.Flat;
                 // Cells store ColumnID while showing the column's Name; UpdateFilter casts the
                 // stored value to int.
+                if (Type.GetType("Mono.Runtime") != null)
+                    cbColumn.CellTemplate = new ColumnComboBoxCell();
                 cbColumn.DataSource = _table.Columns;
                 cbColumn.ValueMember = "ColumnID";
                 cbColumn.DisplayMember = "Name";
@@ -644,6 +646,30 @@ namespace VELVIMEX.Business.UI
         }
         #endregion private methods
         #endregion Methods
+
+        /// <summary>
+        /// Mono's combo cell neither shows the DisplayMember of the stored value nor turns the chosen
+        /// text back into the ValueMember, so on Mono the Column cell maps ColumnID and Name itself.
+        /// </summary>
+        private class ColumnComboBoxCell : DataGridViewComboBoxCell
+        {
+            private IVelvimexSessionColumn Find(Predicate<IVelvimexSessionColumn> match)
+            {
+                return ((List<IVelvimexSessionColumn>)DataSource).Find(match);
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                IVelvimexSessionColumn column = Find(delegate(IVelvimexSessionColumn c) { return c.ColumnID.Equals(value); });
+                return column != null ? column.Name : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                IVelvimexSessionColumn column = Find(delegate(IVelvimexSessionColumn c) { return c.Name.Equals(formattedValue); });
+                return column != null ? column.ColumnID : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+        }
 
 
     }

@@ -141,6 +141,8 @@ namespace TelraVia.Business
           sbFilters.Append(filter.BuildSqlStatement(tableAlias));
         else if (filter.CheckColumnValue != "None")
           sbFilters.Append(filter.BuildSqlStatement(tableAlias));
+        else if (filter.SqlStatement != "")
+          sbFilters.Append(filter.BuildSqlStatement(tableAlias));
       }
 
       return sbFilters.ToString();
