@@ -163,6 +163,18 @@ namespace Velvimex.Tests
         {
             IVelvimexSession session = NewSession("Original");
             IVelvimexSessionSource source = AddSessionSource(session);
+            // A data map with Profile on City (SaveMapData).
+            IVelvimexMap map = session.CreateMap();
+            map.SessionID = session.SessionID;
+            map.Name = "Cities";
+            map.MapType = VelvimexMapType.DataMap;
+            map.Save();
+            IVelvimexMapColumnAction action = map.CreateMapColumnAction();
+            action.MapID = map.MapID;
+            action.ColumnID = source.Schemas[0].Tables[0].Columns[1].ColumnID;
+            action.SourceID = source.SourceID;
+            action.MapAction = VelvimexMapAction.Profile;
+            action.Save();
 
             IVelvimexProject copy = ReadProject(session.ProjectID).Clone();
             copy.Name = "Copy of " + copy.Name;
@@ -175,6 +187,8 @@ namespace Velvimex.Tests
             IVelvimexSessionSource pastedSource = pasted.Sources.Single();
             Assert.Equal(source.SourceID, pastedSource.SourceID);
             Assert.Equal(new[] { "Name", "City" }, pastedSource.Schemas.Single().Tables.Single().Columns.Select(c => c.Name));
+            // The pasted map's action is on the pasted City.
+            Assert.Equal(pastedSource.Schemas[0].Tables[0].Columns[1].ColumnID, pasted.Maps.Single().MapColumnActions.Single().ColumnID);
         }
     }
 }

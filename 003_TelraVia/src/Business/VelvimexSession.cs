@@ -207,6 +207,10 @@ namespace TelraVia.Business
                 foreach (IVelvimexMap map in this.Maps)
                 {
                     map.SessionID = this._sessionID;
+                    // A cloned map's actions still name the original session's columns.
+                    if (map.MapID == 0)
+                        foreach (IVelvimexMapColumnAction action in map.MapColumnActions)
+                            action.ColumnID = GetCopiedColumnID(action);
                     map.Save();
                 }
             }
@@ -254,6 +258,23 @@ namespace TelraVia.Business
         #endregion
 
         #region utility methods
+
+        /// <summary>
+        /// This session's column with the source, schema, table and column name of the action's
+        /// column, or the action's own column when there is none.
+        /// </summary>
+        private int GetCopiedColumnID(IVelvimexMapColumnAction action)
+        {
+            IVelvimexSessionColumn original = new VelvimexSessionColumn();
+            original.Read(action.ColumnID);
+            foreach (IVelvimexSessionSource source in this.Sources)
+                foreach (IVelvimexSessionSchema schema in source.Schemas)
+                    foreach (IVelvimexSessionTable table in schema.Tables)
+                        foreach (IVelvimexSessionColumn column in table.Columns)
+                            if (source.SourceID == action.SourceID && schema.Name == original.SchemaName && table.Name == original.TableName && column.Name == original.Name)
+                                return column.ColumnID;
+            return action.ColumnID;
+        }
 
         public override IVelvimexSession Clone()
         {
