@@ -137,11 +137,7 @@ namespace TelraVia.Business
 
       foreach (IVelvimexFilter filter in filters)
       {
-        if (filter.Value != "")
-          sbFilters.Append(filter.BuildSqlStatement(tableAlias));
-        else if (filter.CheckColumnValue != "None")
-          sbFilters.Append(filter.BuildSqlStatement(tableAlias));
-        else if (filter.SqlStatement != "")
+        if (filter.Value != "" || filter.CheckColumnValue != "None" || filter.SqlStatement != "")
           sbFilters.Append(filter.BuildSqlStatement(tableAlias));
       }
 
