@@ -207,7 +207,8 @@ namespace Velvimex.Tests
         }
 
         // C7, D4, E5: three session tabs and a map tab; closing the selected last one (its close button) leaves the
-        // others to select and paint; a map renamed in the tree renames its open tab.
+        // others to select and paint; a map renamed in the tree renames its open tab; closing the rest down to none,
+        // the focus inside the last, leaves the window up with the desktop hidden, and a session opens again.
         private void Tabs()
         {
             List<Exception> errors = new List<Exception>();
@@ -237,6 +238,13 @@ namespace Velvimex.Tests
             tabs.SelectedIndex = 1;
             tabs.Refresh();
             Assert.Equal(name + " - S2", tabs.SelectedTab.Text);
+            Assert.Empty(Answer(close));
+            Field<TreeView>(tabs.SelectedTab.Controls[0], "tvwSessionSources").Focus(); // the focus inside the last tab
+            Assert.Empty(Answer(close));
+            Application.DoEvents();
+            Assert.True(main.Visible && !tabs.Visible && tabs.TabCount == 0);
+            Menu(Find(tree, name, "S3"), "Open Session");
+            Assert.True(tabs.Visible && tabs.TabCount == 1);
             Assert.Empty(errors);
             main.Dispose();
         }

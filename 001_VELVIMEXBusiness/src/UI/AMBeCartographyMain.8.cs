@@ -426,6 +426,10 @@ namespace VELVIMEX.Business.UI
                     if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
                     {
                         tcActiveDesktop.DeselectTab(tpMap);
+                        // The last page goes with the desktop hidden: Mono otherwise hands the
+                        // focus inside it to the TabControl, which reads the removed index.
+                        if (tcActiveDesktop.TabCount.Equals(1))
+                            tcActiveDesktop.Visible = false;
                         tcActiveDesktop.TabPages.Remove(tpMap);
                     }
 
@@ -496,6 +500,10 @@ namespace VELVIMEX.Business.UI
                     if (tpMap.Name.Equals("tpMap" + projID.ToString() + sessID.ToString() + mapID.ToString()))
                     {
                         tcActiveDesktop.DeselectTab(tpMap);
+                        // The last page goes with the desktop hidden: Mono otherwise hands the
+                        // focus inside it to the TabControl, which reads the removed index.
+                        if (tcActiveDesktop.TabCount.Equals(1))
+                            tcActiveDesktop.Visible = false;
                         tcActiveDesktop.TabPages.Remove(tpMap);
                     }
 
