@@ -462,14 +462,7 @@ namespace VELVIMEX.Business.UI
                 {
                     if (tabPage.Name.Equals("tpSession" + projectID.ToString() + sessionID.ToString()))
                     {
-                        // Another page is selected first: Mono's TabControl otherwise keeps the
-                        // removed page's index and fails to paint.
-                        tcActiveDesktop.DeselectTab(tabPage);
-                        // The last page goes with the desktop hidden: Mono otherwise hands the
-                        // focus inside it to the TabControl, which reads the removed index.
-                        if (tcActiveDesktop.TabCount.Equals(1))
-                            tcActiveDesktop.Visible = false;
-                        tcActiveDesktop.TabPages.Remove(tabPage);
+                        RemoveDesktopTab(tabPage);
                     }
                 }
                 if (tcActiveDesktop.TabCount.Equals(0))

@@ -415,6 +415,19 @@ namespace VELVIMEX.Business.UI
 
         }
         /// <summary>
+        /// Removes a page from the desktop. Another page is selected first: Mono's TabControl
+        /// otherwise keeps the removed page's index and fails to paint. The last page goes with
+        /// the desktop hidden: Mono otherwise hands the focus inside it to the TabControl, which
+        /// reads the removed index.
+        /// </summary>
+        private void RemoveDesktopTab(TabPage page)
+        {
+            tcActiveDesktop.DeselectTab(page);
+            if (tcActiveDesktop.TabCount.Equals(1))
+                tcActiveDesktop.Visible = false;
+            tcActiveDesktop.TabPages.Remove(page);
+        }
+        /// <summary>
         /// Closes the tab for the given project, session and map, then updates the desktop and
         /// action panels for whatever tabs remain.
         /// </summary>
@@ -425,12 +438,7 @@ namespace VELVIMEX.Business.UI
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
                     if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
                     {
-                        tcActiveDesktop.DeselectTab(tpMap);
-                        // The last page goes with the desktop hidden: Mono otherwise hands the
-                        // focus inside it to the TabControl, which reads the removed index.
-                        if (tcActiveDesktop.TabCount.Equals(1))
-                            tcActiveDesktop.Visible = false;
-                        tcActiveDesktop.TabPages.Remove(tpMap);
+                        RemoveDesktopTab(tpMap);
                     }
 
 
@@ -499,12 +507,7 @@ namespace VELVIMEX.Business.UI
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
                     if (tpMap.Name.Equals("tpMap" + projID.ToString() + sessID.ToString() + mapID.ToString()))
                     {
-                        tcActiveDesktop.DeselectTab(tpMap);
-                        // The last page goes with the desktop hidden: Mono otherwise hands the
-                        // focus inside it to the TabControl, which reads the removed index.
-                        if (tcActiveDesktop.TabCount.Equals(1))
-                            tcActiveDesktop.Visible = false;
-                        tcActiveDesktop.TabPages.Remove(tpMap);
+                        RemoveDesktopTab(tpMap);
                     }
 
 
