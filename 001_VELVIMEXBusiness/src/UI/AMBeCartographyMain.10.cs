@@ -558,7 +558,10 @@ namespace VELVIMEX.Business.UI
                                 // The schema node's Tag is the schema it was added with, and
                                 // addViewColumn may replace it.
                                 IVelvimexSourceSchema schem = (IVelvimexSourceSchema)ndNode.Parent.Tag;
-                                addColumn(src, schem, ndNode);
+                                if (ndNode.Tag is IVelvimexSourceView)
+                                    addViewColumn(ndNode);
+                                else
+                                    addColumn(src, schem, ndNode);
                             }
                         }
                     }
