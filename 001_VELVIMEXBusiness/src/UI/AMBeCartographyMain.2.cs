@@ -410,9 +410,9 @@ namespace VELVIMEX.Business.UI
                     string helpFile = "VELVIMEXPredictiveDataManagement.chm";
                     string fileName = helpFile;    // name of the file, not including path
                     string helpFileFolder = "PDM Help";    // name of the desired folder
-                    // CodeBase returns the assembly location in URI form, not a plain file-system
-                    // path.
-                    String exePath = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                    // Location returns the assembly location as a plain file-system path, not in
+                    // URI form.
+                    String exePath = Assembly.GetExecutingAssembly().Location;
                     string applicationPath = Path.GetDirectoryName(exePath);
                     string helpFilePath = System.IO.Path.Combine(applicationPath, helpFileFolder);
                     string desiredPath = System.IO.Path.Combine(helpFilePath, fileName);
