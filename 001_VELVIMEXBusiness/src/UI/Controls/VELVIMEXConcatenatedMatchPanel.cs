@@ -7,6 +7,7 @@ namespace VELVIMEX.Business.UI.Controls
         /// </summary>
         public VELVIMEXConcatenatedMatchPanel()
         {
+            InitializeComponent();
         }
     }
 }

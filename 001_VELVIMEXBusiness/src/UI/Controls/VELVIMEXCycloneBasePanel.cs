@@ -9,6 +9,7 @@ namespace VELVIMEX.Business.UI.Controls
         /// </summary>
         public VELVIMEXCycloneBasePanel()
         {
+            InitializeComponent();
         }
     }
 }
