@@ -16,6 +16,7 @@ namespace VELVIMEX.Business.UI.Controls
 
         public VELVIMEXNoActionPanel()
         {
+            InitializeComponent();
         }
         /// <summary> 
         /// Clean up any resources being used.
