@@ -38,6 +38,7 @@ namespace VELVIMEX.Business.UI.Controls
         /// </summary>
         public VELVIMEXSingleColumnFuzzyPanel()
         {   
+            InitializeComponent();
         }
 
         /// <summary>
