@@ -325,9 +325,9 @@ namespace VELVIMEX.Business.UI
                 // such entry exists, nothing is added and the file is saved unchanged.
                 foreach (XmlNode node in root)
                 {
-                    // A node without a key attribute, such as a comment, makes Attributes null
-                    // here and throws.
-                    string strKey = node.Attributes["key"].Value;
+                    // A node without a key attribute, such as a comment, gives a null key and is
+                    // skipped.
+                    string strKey = (node.Attributes != null && node.Attributes["key"] != null) ? node.Attributes["key"].Value : null;
                     if (strKey != null)
                     {
                         switch (strKey)
