@@ -582,12 +582,18 @@ namespace VELVIMEX.Business.UI
                 try
                 {
                  
+                    e.Cancel = true;
+                    _isActivated = false;
                     this.ClearFilter();
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "AMBeCartography Error",
                                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                finally
+                {
+                    _isActivated = true;
                 }
         }
         /// <summary>
