@@ -618,16 +618,20 @@ namespace VELVIMEX.Business.UI
         
         /// <summary>
         /// The delete key removes the selected rows from the repository. The grid's own row removal
-        /// still proceeds afterwards.
+        /// is cancelled, since the reload already shows the remaining rows.
         /// </summary>
         private void dgvFilter_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             try
             {
+                    e.Cancel = true;
+                    _isActivated = false;
                     ClearFilter();
+                    _isActivated = true;
             }
             catch (Exception ex)
             {
+                _isActivated = true;
                 System.Windows.Forms.MessageBox.Show(ex.Message,
                                             "AMBeCartography Error",
                                              MessageBoxButtons.OK,
