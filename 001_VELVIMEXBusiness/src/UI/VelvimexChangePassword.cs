@@ -9,6 +9,7 @@ namespace VELVIMEX.Business.UI
         /// </summary>
         public VELVIMEXChangePassword()
         {
+            InitializeComponent();
         }
     }
 }
