@@ -51,8 +51,8 @@ namespace VELVIMEX.Business
             _HashTableActionColumns = HashTableActionColumns;
             _gridColumnName = gridColumnName;
             // LoadData reads the grid and every field set above, so it must stay last. Because it
-            // runs inside the constructor, its message boxes and Close happen before the caller
-            // gets the form.
+            // runs inside the constructor, its message boxes happen before the caller gets the
+            // form, and a requested close takes effect once the form is shown.
             InitializeForm();
             LoadData();            
         }
@@ -120,9 +120,9 @@ namespace VELVIMEX.Business
                     else
                     {
                         // When the header does not match the selected column, no query runs and
-                        // the form is closed.
+                        // the form is closed once shown.
                         MessageBox.Show("Make sure the selected column name and grid column name same.", "AMBeCartography", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        Close();
+                        this.Shown += delegate { Close(); };
                     }
                 }
                 else
@@ -147,7 +147,7 @@ namespace VELVIMEX.Business
                         else
                         {
                             MessageBox.Show("Make sure the selected column name and grid column name same.", "AMBeCartography", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            Close();
+                            this.Shown += delegate { Close(); };
                         }
                     }
                     else
