@@ -603,6 +603,7 @@ namespace VELVIMEX.Business
 
         public VELVIMEXReplacementTypeAdmin()
         {
+            InitializeComponent();
         }
 
         #endregion Constructors
