@@ -368,7 +368,7 @@ namespace VelroNo
 
 			for (int i = sParaArray.GetLowerBound(0); i <= sParaArray.GetUpperBound(0); i++)
 			{
-				sPara = sPara.ToString () + Convert.ToString (i);
+				sPara = "@Para" + Convert.ToString (i);
 				strReturn = strReturn.Replace (sPara.ToString(),sParaArray[i]);
 				
 			}
