@@ -633,6 +633,11 @@ namespace  VelroNo
 		/// </summary>
 		private void btn_ok_Click_1(object sender, System.EventArgs e)
 		{
+            if (cboDataBaseType.SelectedItem == null)
+            {
+                MessageBox.Show("Please select Data Base type", "VELVIMEX Norradex Data Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             // Teradata fields are checked here, before the shared steps below, so missing host,
             // user or password stops OK before any test runs.
             if (cboDataBaseType.SelectedItem.ToString() == "TeraData")
@@ -674,7 +679,7 @@ namespace  VelroNo
                 BI.okbtnstatus = "Y";
             }
 
-            BI.okbtnstatus = "Y";
+            BI.okbtnstatus = "N";
 
             if (cboDataBaseType.SelectedItem.ToString() == "Oracle")
             {
@@ -736,6 +741,7 @@ namespace  VelroNo
                 
                 writeSchema();
             }
+            BI.okbtnstatus = "Y";
 			Close();
 		}
         /// <summary>
@@ -746,11 +752,11 @@ namespace  VelroNo
         /// <returns>True/False</returns>
         private bool IsFormatValid(string Path, int Format)
         { 
-            // The extension is taken as the second dot-separated part of the file name, and the
-            // comparison is case-sensitive. For example, "C:\data\sales.csv" splits into "sales"
-            // and "csv". Only the first line of the file is read and searched for the separator.
+            // The extension is taken after the last dot of the file name and compared in lower
+            // case. For example, "C:\data\sales.csv" gives "csv". Only the first line of the file
+            // is read and searched for the separator.
             string[] strPathCollection=Path.Split('\\');
-            string[] strName = strPathCollection[strPathCollection.Length - 1].Split('.');
+            string[] strName = { strPathCollection[strPathCollection.Length - 1], System.IO.Path.GetExtension(Path).TrimStart('.').ToLowerInvariant() };
             System.IO.StreamReader objReader = System.IO.File.OpenText(Path);
             string strHeader = objReader.ReadLine();
             int dot = 0;
@@ -825,8 +831,8 @@ namespace  VelroNo
         /// <summary>
         /// Appends a section describing the chosen text file to schema.ini in the same folder. For
         /// "C:\data\sales.csv" the file is "C:\data\schema.ini" and the section header is
-        /// "[sales.csv]". Because the file is opened for append, earlier sections stay, and each OK
-        /// adds another block.
+        /// "[sales.csv]". An earlier section for the same file is removed first, and sections for
+        /// other files stay.
         /// </summary>
         private void writeSchema()
         {
@@ -858,6 +864,19 @@ namespace  VelroNo
                     format = "Format=Delimited(" + txtDelimiter.Text.Trim() + ")";
                 }
                 string charset = "CharacterSet=OEM";
+                if (System.IO.File.Exists(path1))
+                {
+                    System.Collections.Generic.List<string> kept = new System.Collections.Generic.List<string>();
+                    bool skip = false;
+                    foreach (string line in System.IO.File.ReadAllLines(path1))
+                    {
+                        if (line.StartsWith("["))
+                            skip = string.Equals(line.Trim(), fname, StringComparison.OrdinalIgnoreCase);
+                        if (!skip)
+                            kept.Add(line);
+                    }
+                    System.IO.File.WriteAllLines(path1, kept.ToArray());
+                }
                 using (System.IO.StreamWriter sw = System.IO.File.AppendText(path1))
                 {
                     // The four lines are joined with '\n' and WriteLine adds the platform line
@@ -1414,8 +1433,8 @@ namespace  VelroNo
 					    return;
                     }    
 				}
-				// MS Access needs only a file path. Every other type that reaches here needs a
-				// server name.
+				// MS Access needs only a file path. Every other type that reaches here, apart from
+				// Excel, needs a server name.
 				if (cboDataBaseType.SelectedItem.ToString() == "MS Access")
 				{
 					if (txtpath.Text == "" )
@@ -1425,7 +1444,7 @@ namespace  VelroNo
 						return;
 					}
 				}
-                if (cboDataBaseType.SelectedItem.ToString() != "MS Access")
+                if (cboDataBaseType.SelectedItem.ToString() != "MS Access" && cboDataBaseType.SelectedItem.ToString() != "Excel File")
                 {
                     if (cboDataSource.Text == "")
                     {
@@ -1761,7 +1780,7 @@ namespace  VelroNo
                 lblDelimiter.Hide();
                 txtDelimiter.Hide();
             }
-            else if (cboDataBaseType.SelectedItem.ToString().ToUpper() == "TERADATA")
+            else if (cboDataBaseType.SelectedItem != null && cboDataBaseType.SelectedItem.ToString().ToUpper() == "TERADATA")
             {
                 txtpath.Hide();
                 CmdPath.Hide();
