@@ -76,11 +76,10 @@ namespace TelraVia.Business.Common
 
                                     if (oldInfoProperty.Name.Equals(newInfoProperty.Name))
                                     {
-                                        // Values are compared as their ToString forms. A null
-                                        // property value throws here, so every listed property
-                                        // must be non-null on both objects.
-                                        oldPropertyValue = oldInfoProperty.GetValue(OldSchema, null).ToString();
-                                        newPropertyValue = newInfoProperty.GetValue(NewSchema, null).ToString();
+                                        // Values are compared as their string forms. A null
+                                        // property value is treated as an empty string.
+                                        oldPropertyValue = Convert.ToString(oldInfoProperty.GetValue(OldSchema, null));
+                                        newPropertyValue = Convert.ToString(newInfoProperty.GetValue(NewSchema, null));
 
                                         if (!oldPropertyValue.Equals(newPropertyValue))
                                         {
@@ -138,8 +137,8 @@ namespace TelraVia.Business.Common
 
                                                 if (oldInfoProperty.Name.Equals(newInfoProperty.Name))
                                                 {
-                                                    oldPropertyValue = oldInfoProperty.GetValue(OldTable, null).ToString();
-                                                    newPropertyValue = newInfoProperty.GetValue(NewTable, null).ToString();
+                                                    oldPropertyValue = Convert.ToString(oldInfoProperty.GetValue(OldTable, null));
+                                                    newPropertyValue = Convert.ToString(newInfoProperty.GetValue(NewTable, null));
 
                                                     if (!oldPropertyValue.Equals(newPropertyValue))
                                                     {
@@ -192,8 +191,8 @@ namespace TelraVia.Business.Common
 
                                                             if (oldInfoProperty.Name.Equals(newInfoProperty.Name))
                                                             {
-                                                                oldPropertyValue = oldInfoProperty.GetValue(oldTableColumnInfo, null).ToString();
-                                                                newPropertyValue = newInfoProperty.GetValue(NewTableColumnInfo, null).ToString();
+                                                                oldPropertyValue = Convert.ToString(oldInfoProperty.GetValue(oldTableColumnInfo, null));
+                                                                newPropertyValue = Convert.ToString(newInfoProperty.GetValue(NewTableColumnInfo, null));
 
                                                                 if (!oldPropertyValue.Equals(newPropertyValue))
                                                                 {
@@ -273,11 +272,13 @@ namespace TelraVia.Business.Common
                                     {
                                         oldInfoProperty = oldViewInfo;
 
-                                        // This filter uses table property names, so on a view only
-                                        // the ones it shares by name are compared. For example,
-                                        // ViewID is not compared, but TableID is if the view has
-                                        // it.
-                                        if (oldInfoProperty.Name.Equals("TableID") ||
+                                        // This filter uses table property names plus ViewID,
+                                        // ViewName and ViewType, so on a view only the listed
+                                        // names it has are compared.
+                                        if (oldInfoProperty.Name.Equals("ViewID") ||
+                                            oldInfoProperty.Name.Equals("ViewName") ||
+                                            oldInfoProperty.Name.Equals("ViewType") ||
+                                            oldInfoProperty.Name.Equals("TableID") ||
                                             oldInfoProperty.Name.Equals("DatabaseName") ||
                                             oldInfoProperty.Name.Equals("CatalogName") ||
                                             oldInfoProperty.Name.Equals("SchemaName") ||
@@ -297,8 +298,8 @@ namespace TelraVia.Business.Common
 
                                                 if (oldInfoProperty.Name.Equals(newInfoProperty.Name))
                                                 {
-                                                    oldPropertyValue = oldInfoProperty.GetValue(OldView, null).ToString();
-                                                    newPropertyValue = newInfoProperty.GetValue(NewView, null).ToString();
+                                                    oldPropertyValue = Convert.ToString(oldInfoProperty.GetValue(OldView, null));
+                                                    newPropertyValue = Convert.ToString(newInfoProperty.GetValue(NewView, null));
 
                                                     if (!oldPropertyValue.Equals(newPropertyValue))
                                                     {
@@ -351,8 +352,8 @@ namespace TelraVia.Business.Common
 
                                                             if (oldInfoProperty.Name.Equals(newInfoProperty.Name))
                                                             {
-                                                                oldPropertyValue = oldInfoProperty.GetValue(oldViewColumnInfo, null).ToString();
-                                                                newPropertyValue = newInfoProperty.GetValue(NewViewColumnInfo, null).ToString();
+                                                                oldPropertyValue = Convert.ToString(oldInfoProperty.GetValue(oldViewColumnInfo, null));
+                                                                newPropertyValue = Convert.ToString(newInfoProperty.GetValue(NewViewColumnInfo, null));
 
                                                                 if (!oldPropertyValue.Equals(newPropertyValue))
                                                                 {
