@@ -1426,6 +1426,9 @@ namespace TelraVia.Business.Common
 						Tag = Tag + "Sql";
                         CreateQuery(Tag);
 						break;
+					default:
+						InitializeQuery(string.Empty);
+						break;
 				}
 			}
 			else
