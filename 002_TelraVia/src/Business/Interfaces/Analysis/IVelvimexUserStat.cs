@@ -167,9 +167,8 @@ namespace TelraVia.Business.Interfaces.Analysis
             // This size check applies only to string-typed outputs. Other types need no size.
             if (_outputColumnType == UserStatDataType.UserStatString)
             {
-                // This compares an int with a string, which is never equal, so this check never
-                // throws.
-                if (_outputColumnSize.Equals(string.Empty))
+                // A size left at its default of 0 means no size was given.
+                if (_outputColumnSize == 0)
                 {
                     throw new VelvimexMissingRequiredValueException("IVelvimexUserStat::Missing Output Column Size");
                 }
