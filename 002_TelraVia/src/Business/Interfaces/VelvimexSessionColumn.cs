@@ -88,7 +88,7 @@ namespace TelraVia.Business.Interfaces
         /// <value>The IVelvimexSessionTable value.</value>
         public virtual IVelvimexSessionTable Parent
         {
-            get { return null; }
+            get { return this._parent; }
             set { this._parent = value; }
         }
 
