@@ -30,6 +30,10 @@ namespace TelraVia.Utility
         /// the value to determine if logging is enabled
         /// </summary>
         private static bool _useLogging = false;
+        /// <summary>
+        /// guards the writer and the length counter
+        /// </summary>
+        private static readonly object _syncRoot = new object();
         #endregion
         #region Static Constructors
         /// <summary>
@@ -95,13 +99,16 @@ namespace TelraVia.Utility
         {
             if (_useLogging)
             {
-                // The size is checked before writing, so a file can grow past the limit by one
-                // entry.
-                CheckFileSize();
-                _writer.WriteLine(value);
-                // This counts characters, not bytes, and leaves out line terminators, so it only
-                // approximates the size on disk.
-                _currentLength = _currentLength + value.Length;
+                lock (_syncRoot)
+                {
+                    // The size is checked before writing, so a file can grow past the limit by one
+                    // entry.
+                    CheckFileSize();
+                    _writer.WriteLine(value);
+                    // This counts characters, not bytes, and leaves out line terminators, so it only
+                    // approximates the size on disk.
+                    _currentLength = _currentLength + value.Length;
+                }
             }
         }
         /// <summary>
