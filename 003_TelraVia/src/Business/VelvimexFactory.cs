@@ -51,8 +51,9 @@ namespace TelraVia.Business
             // and no error is raised here.
             switch (VelvimexRepository.InitializeProvider(connectionString))
             {
-                // This list has "SQLOLEDB.1" where the next constructor has "SQLOLEDB". A provider
+                // This list has both "SQLOLEDB" and "SQLOLEDB.1". A provider
                 // string must match one of these cases exactly to be recognised.
+                case "SQLOLEDB":
                 case "SQLOLEDB.1":
                 case "SQLNCLI.1":
                 case "SQLNCLI":
@@ -116,9 +117,11 @@ namespace TelraVia.Business
             switch (VelvimexRepository.InitializeProvider(connectionString))
             {
                 case "SQLOLEDB":
+                case "SQLOLEDB.1":
                 case "SQLNCLI":
                 case "SQLNCLI.1":
                 case "SQLNCLI10.1":
+                case "{SQL Native Client}":
                     _velvimexDatabase = new VelvimexDatabase(connectionString, conn.Database);
                     break;
                 case "MSDAORA":
