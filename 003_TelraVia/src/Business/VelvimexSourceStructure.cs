@@ -579,14 +579,17 @@ namespace TelraVia.Business
                         // Each privilege row holds the owning schema in column 0 and the table
                         // name in column 1. A missing result table skips the whole pass.
                         DataSet dsusertable = GetOraclePrivileges(srcconnection, source.DatabaseName.ToString(), src, sProviderStr);
+                        HashSet<string> seenGrants = new HashSet<string>();
                         if (dsusertable.Tables.Count > 0)
                         {
                             for (int i = 0; i < dsusertable.Tables[0].Rows.Count; i++)
                             {
                                 String sUserName = dsusertable.Tables[0].Rows[i][0].ToString();
                                 String sTableName = dsusertable.Tables[0].Rows[i][1].ToString();
+                                if (!seenGrants.Add(sUserName.ToUpper() + "\n" + sTableName))
+                                    continue;
                                 sSqlQuery = string.Empty;
-                                // The "UserName" query is run once for each granted row, with the
+                                // The "UserName" query is run once for each distinct granted owner and table, with the
                                 // filter set to that owner in upper case. This adds the owner's
                                 // schema if it is not listed yet.
                                 cmdSchemaCommand = srcconnection.CreateCommand();
@@ -648,7 +651,7 @@ namespace TelraVia.Business
                                         IVelvimexSourceSchema amsSchema = (IVelvimexSourceSchema)asSchema;
                                         // The source database's own schema is skipped here because
                                         // the first pass already loaded all of its tables.
-                                        if (source.DatabaseName.ToUpper().ToString() != amsSchema.Name.ToUpper().ToString())
+                                        if (source.DatabaseName.ToUpper().ToString() != amsSchema.Name.ToUpper().ToString() && sUserName.ToUpper() == amsSchema.Name.ToUpper().ToString())
                                         {
                                             switch (src)
                                             {
@@ -666,9 +669,7 @@ namespace TelraVia.Business
                                             foreach (DataRow drTable in dtTables.Rows)
                                             {
                                                 // Only the table named in the current privilege row
-                                                // is added. Every schema other than the source's is
-                                                // scanned for it, so a name granted in one schema
-                                                // also matches a table of the same name in another.
+                                                // is added, and only within the owning schema.
                                                 if (sTableName == drTable.ItemArray[2].ToString())
                                                 {
                                                     IVelvimexSourceTable sourcetable = amsSchema.CreateSourceTable();
@@ -702,8 +703,9 @@ namespace TelraVia.Business
                                                     {
                                                         IVelvimexSourceView sourceview = amsSchemaForView.CreateSourceViewTable();
                                                         // A view object is created for every view, but only
-                                                        // a matching one is filled in and attached.
-                                                        if (sTableName == drView.ItemArray[2].ToString())
+                                                        // the granted one of the owning schema is filled in
+                                                        // and attached.
+                                                        if (sTableName == drView.ItemArray[2].ToString() && sUserName.ToUpper() == amsSchemaForView.Name.ToUpper())
                                                         {
                                                             sourceview.NameView = drView.ItemArray[2].ToString();
                                                             // From  the View, get the columns.
