@@ -26,9 +26,9 @@ namespace TelraVia.Business
             string repositoryProvider = VelvimexRepository.ProviderName(VelvimexRepository.ReturnRepositoryConStr());
             if (repositoryProvider == "MSDAORA" || repositoryProvider== "OraOLEDB.Oracle.1" || repositoryProvider == "OraOLEDB.Oracle")
             srcNativeConn = VelvimexConnectionPool.GetNativeConnectionOracle(mapColumnAction.SourceID);
-            if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
+            else if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
             srcNativeConn = VelvimexConnectionPool.GetDbConnection(mapColumnAction.SourceID);
-            if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
+            else if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
             srcNativeConn = VelvimexConnectionPool.GetNativeConnectionDB2(mapColumnAction.SourceID);
             else 
             srcNativeConn = VelvimexConnectionPool.GetDbConnection(mapColumnAction.SourceID);
@@ -255,7 +255,7 @@ namespace TelraVia.Business
             }
             catch
             {
-                   
+                throw;
             }
             finally
             {
