@@ -64,14 +64,18 @@ namespace TelraVia.Business
                 string constr1;
                 // The data-type list must be filled before any column is surveyed, because
                 // FindMatchingDataType reads it whenever a column size is not reported. Teradata
-                // reached through ODBC gets no list, so its size fallbacks find no match and give
-                // 0.
+                // reached through ODBC gets an empty list, so its size fallbacks find no match and
+                // give 0.
                 if (VelvimexRepository.Instance.ConnectionType == "TERA")
                 {
                     constr1 = VelvimexRepository.ProviderName(VelvimexRepository.Instance._connectionvalue);
                     if (constr1 != "System.Data.Odbc")
                     {
                         PopulateDataTypes(connection);
+                    }
+                    else
+                    {
+                        this._dataTypes = new List<VelvimexDataTypeStruct>();
                     }
                 }
               
@@ -918,9 +922,8 @@ namespace TelraVia.Business
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountDB2"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
                         strRowNumCountQry = strRowNumCountQry;
-                        // For views, the quoted "*" is unwrapped only for plain DB2 and not for
-                        // DB2.1.
-                        if(ConnnectionType == "DB2")
+                        // For views, the quoted "*" is unwrapped for both DB2 and DB2.1.
+                        if(ConnnectionType == "DB2" || ConnnectionType == "DB2.1")
                         {
                         strRowNumCountQry = strRowNumCountQry.Replace("\"*\"", "*");
                         }
@@ -992,9 +995,10 @@ namespace TelraVia.Business
                     this.OnActionInfo(new VelvimexActionInfoEventArgs("5"));
                     columnInfo.ColumnName = columnSchemaRow["COLUMN_NAME"].ToString();
                     this.OnActionInfo(new VelvimexActionInfoEventArgs("6"));
-                    // REMARKS is read before the provider check, so a schema row without that
-                    // column throws even on the OLE DB path.
-                    columnInfo.Description = columnSchemaRow["REMARKS"].ToString();
+                    // REMARKS is read before the provider check, and only when the schema row has
+                    // that column.
+                    if (columnSchemaRow.Table.Columns.Contains("REMARKS"))
+                        columnInfo.Description = columnSchemaRow["REMARKS"].ToString();
 
                     if (strProviderConn == "System.Data.Odbc")
                     {
