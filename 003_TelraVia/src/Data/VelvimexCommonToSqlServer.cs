@@ -35,6 +35,10 @@ namespace TelraVia.Data
             builder.Remove("Provider");
             builder.Remove("factory");
             builder.Remove("Driver");
+            if (builder.ContainsKey("Trusted_Connection") && !builder.ContainsKey("Integrated Security"))
+            {
+                builder["Integrated Security"] = builder["Trusted_Connection"];
+            }
             builder.Remove("Trusted_Connection");
             
             return builder.ToString();
