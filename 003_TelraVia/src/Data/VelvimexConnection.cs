@@ -510,8 +510,8 @@ namespace TelraVia.Data
         }
 
         /// <summary>
-        /// Null is ignored. In SSIS mode an open connection is left open, because it is the shared
-        /// injected one.
+        /// Null is ignored. In SSIS mode the shared injected connection is left open; other
+        /// connections are closed.
         /// </summary>
         public static void DestroyConnection(IDbConnection conn)
         {
@@ -528,7 +528,9 @@ namespace TelraVia.Data
                     {
                         if (conn.State == ConnectionState.Open)
                         {
-                            if (_useSSISRepositoryConnection == false)
+                            if (_useSSISRepositoryConnection == false
+                                || (!object.ReferenceEquals(conn, _ssisRepositoryConnection)
+                                    && !object.ReferenceEquals(conn, _ssisRepositoryConnectionSql)))
                             {
                                 conn.Close();
                                 conn = null;
