@@ -318,6 +318,10 @@ namespace TelraVia.Data
 			parameter.DbType = DbType.DateTime;
 			parameter.Direction = ParameterDirection.Input;
 			command.Parameters.Add(parameter);
+			foreach (IDbDataParameter dbParameter in command.Parameters)
+			{
+				if (dbParameter.Value == null) dbParameter.Value = DBNull.Value;
+			}
 			try
 			{
 				// The procedure's first result column must hold an int. If the result is empty or
@@ -488,6 +492,10 @@ namespace TelraVia.Data
 			parameter.DbType = DbType.DateTime;
 			parameter.Direction = ParameterDirection.Input;
 			command.Parameters.Add(parameter);
+			foreach (IDbDataParameter dbParameter in command.Parameters)
+			{
+				if (dbParameter.Value == null) dbParameter.Value = DBNull.Value;
+			}
 			try
 			{
 				// The affected row count is thrown away. Success means only that the procedure ran
