@@ -119,8 +119,16 @@ namespace TelraVia.Data
                     {
                         domainResult.TimeRun = reader.GetDateTime(reader.GetOrdinal("TimeRun"));
                     }
-                    // DomainComments and DomainSigma are not read here, so they keep their default
-                    // values in the object this method returns.
+                    // DomainComments and DomainSigma are read here as well, so the object this
+                    // method returns carries their stored values.
+                    if (!reader.IsDBNull(reader.GetOrdinal("DomainComments")))
+                    {
+                        domainResult.DomainComment = reader.GetString(reader.GetOrdinal("DomainComments"));
+                    }
+                    if (!reader.IsDBNull(reader.GetOrdinal("DomainSigma")))
+                    {
+                        domainResult.DomainSigma = reader.GetDouble(reader.GetOrdinal("DomainSigma"));
+                    }
                     if (!reader.IsDBNull(reader.GetOrdinal("FilterComments")))
                     {
                         domainResult.FilterComments = reader.GetString(reader.GetOrdinal("FilterComments"));
@@ -647,7 +655,7 @@ namespace TelraVia.Data
                     {
                         domainResult.TimeRun = reader.GetDateTime(reader.GetOrdinal("TimeRun"));
                     }
-                    // Unlike Read, this method also fills DomainComment and DomainSigma, so both
+                    // Like Read, this method also fills DomainComment and DomainSigma, so both
                     // columns must be in this stored procedure's result.
                     if (!reader.IsDBNull(reader.GetOrdinal("DomainComments")))
                     {
