@@ -144,9 +144,9 @@ namespace TelraVia.Data
             param.ParameterName = "@Name";
             param.DbType = DbType.String;
             param.Direction = ParameterDirection.Input;
-            // A null Name is passed as a null reference, not DBNull.Value. The ADO.NET providers
-            // treat that as an unset value, not as SQL NULL.
-            param.Value = map.Name;
+            // A null Name is passed as DBNull.Value, because the ADO.NET providers treat a null
+            // reference as an unset value, not as SQL NULL.
+            param.Value = (object)map.Name ?? DBNull.Value;
             cmd.Parameters.Add(param);
 
             param = cmd.CreateParameter();
@@ -211,7 +211,7 @@ namespace TelraVia.Data
            param.ParameterName = "@Name";
            param.DbType = DbType.String;
            param.Direction = ParameterDirection.Input;
-           param.Value = map.Name;
+           param.Value = (object)map.Name ?? DBNull.Value;
            cmd.Parameters.Add(param);
 
            param = cmd.CreateParameter();
