@@ -107,6 +107,7 @@ namespace TelraVia.Data
             }
             catch (Exception e)
             {
+                VelvimexConnectionPool.DestroyConnection(conn);
                 OnError(new VelvimexErrorEventArgs(e.ToString()));
                 throw;
             }
