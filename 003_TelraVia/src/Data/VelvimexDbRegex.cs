@@ -197,9 +197,10 @@ namespace TelraVia.Data
             try
             {
                 // Returns null when no row is found or the expression is DB NULL, since
-                // ExecuteScalar gives null or DBNull in those cases. A DBNull value makes this
-                // cast throw InvalidCastException. Any non-string first column also throws.
-                val = (string)dbCmd.ExecuteScalar();
+                // ExecuteScalar gives null or DBNull in those cases. A DBNull value is mapped to
+                // null before the cast. Any non-string first column throws.
+                object result = dbCmd.ExecuteScalar();
+                val = result == DBNull.Value ? null : (string)result;
             }
             catch (Exception ex)
             {
