@@ -25,7 +25,11 @@ namespace TelraVia.Data
         /// </summary>
         public override IDataReader GetAllReplacementFromToReader(int replacementTypeID)
         {
-            IDbConnection conn = VelvimexConnectionPool.RepositoryConnection;
+            return GetAllReplacementFromToReader(replacementTypeID, VelvimexConnectionPool.RepositoryConnection);
+        }
+
+        private IDataReader GetAllReplacementFromToReader(int replacementTypeID, IDbConnection conn)
+        {
             IDbCommand cmd = conn.CreateCommand();
             cmd.CommandText = "velvimexGAllRepLkUpValuesByTypID";
             cmd.CommandType = CommandType.StoredProcedure;
@@ -76,12 +80,13 @@ namespace TelraVia.Data
             IVelvimexReplacementTypeFromTo typeLookup = null;
 
 
+            IDbConnection conn = VelvimexConnectionPool.RepositoryConnection;
             IDataReader dr = null;
             try
             {
-                // Unlike the other members, this method only closes the reader in finally and
-                // never calls DestroyConnection on the connection behind it.
-                dr = GetAllReplacementFromToReader(replacementTypeID);
+                // The reader is closed in finally, and then DestroyConnection is called on the
+                // connection behind it.
+                dr = GetAllReplacementFromToReader(replacementTypeID, conn);
 
                 while (dr.Read())
                 {
@@ -145,6 +150,7 @@ namespace TelraVia.Data
                     }
                     dr = null;
                 }
+                VelvimexConnectionPool.DestroyConnection(conn);
             }
             return typeLookupList;
         }
