@@ -1492,7 +1492,6 @@ SELECT r.RiXRefID, r.ColumnInfoID, r.PkCatalogName, r.PkSchemaName, r.PkTableNam
 $$;
 GO
 
--- Used by Create (no @RiXRefID: insert) and by Update (@RiXRefID of an existing row: update).
 DROP FUNCTION IF EXISTS velvimexIRiXref;
 GO
 CREATE OR REPLACE FUNCTION velvimexIRiXref(
@@ -1510,41 +1509,55 @@ CREATE OR REPLACE FUNCTION velvimexIRiXref(
     UpdateRule integer DEFAULT NULL,
     DeleteRule integer DEFAULT NULL,
     Deferrability integer DEFAULT NULL,
-    KeySequence integer DEFAULT NULL,
-    RiXRefID integer DEFAULT NULL)
+    KeySequence integer DEFAULT NULL)
 RETURNS integer
-LANGUAGE plpgsql
+LANGUAGE sql
 AS $$
-#variable_conflict use_column
-DECLARE
-    newID integer;
-BEGIN
-    -- Create binds no @RiXRefID and inserts; Update binds the row's @RiXRefID and rewrites that row.
-    IF velvimexIRiXref.RiXRefID IS NOT NULL AND EXISTS (SELECT 1 FROM VelvimexRiXref r WHERE r.RiXRefID = velvimexIRiXref.RiXRefID) THEN
-        UPDATE VelvimexRiXref
-        SET ColumnInfoID = velvimexIRiXref.ColumnInfoID,
-            PkCatalogName = velvimexIRiXref.PkCatalogName,
-            PkSchemaName = velvimexIRiXref.PkSchemaName,
-            PkTableName = velvimexIRiXref.PkTableName,
-            PkColumnName = velvimexIRiXref.PkColumnName,
-            FkCatalogName = velvimexIRiXref.FkCatalogName,
-            FkSchemaName = velvimexIRiXref.FkSchemaName,
-            FkTableName = velvimexIRiXref.FkTableName,
-            FkColumnName = velvimexIRiXref.FkColumnName,
-            FkName = velvimexIRiXref.FkName,
-            PkName = velvimexIRiXref.PkName,
-            UpdateRule = velvimexIRiXref.UpdateRule,
-            DeleteRule = velvimexIRiXref.DeleteRule,
-            Deferrability = velvimexIRiXref.Deferrability,
-            KeySequence = velvimexIRiXref.KeySequence
-        WHERE RiXRefID = velvimexIRiXref.RiXRefID;
-        RETURN velvimexIRiXref.RiXRefID;
-    END IF;
-    INSERT INTO VelvimexRiXref (ColumnInfoID, PkCatalogName, PkSchemaName, PkTableName, PkColumnName, FkCatalogName, FkSchemaName, FkTableName, FkColumnName, FkName, PkName, UpdateRule, DeleteRule, Deferrability, KeySequence)
-        VALUES (velvimexIRiXref.ColumnInfoID, velvimexIRiXref.PkCatalogName, velvimexIRiXref.PkSchemaName, velvimexIRiXref.PkTableName, velvimexIRiXref.PkColumnName, velvimexIRiXref.FkCatalogName, velvimexIRiXref.FkSchemaName, velvimexIRiXref.FkTableName, velvimexIRiXref.FkColumnName, velvimexIRiXref.FkName, velvimexIRiXref.PkName, velvimexIRiXref.UpdateRule, velvimexIRiXref.DeleteRule, velvimexIRiXref.Deferrability, velvimexIRiXref.KeySequence)
-        RETURNING RiXRefID INTO newID;
-    RETURN newID;
-END;
+INSERT INTO VelvimexRiXref (ColumnInfoID, PkCatalogName, PkSchemaName, PkTableName, PkColumnName, FkCatalogName, FkSchemaName, FkTableName, FkColumnName, FkName, PkName, UpdateRule, DeleteRule, Deferrability, KeySequence)
+    VALUES (velvimexIRiXref.ColumnInfoID, velvimexIRiXref.PkCatalogName, velvimexIRiXref.PkSchemaName, velvimexIRiXref.PkTableName, velvimexIRiXref.PkColumnName, velvimexIRiXref.FkCatalogName, velvimexIRiXref.FkSchemaName, velvimexIRiXref.FkTableName, velvimexIRiXref.FkColumnName, velvimexIRiXref.FkName, velvimexIRiXref.PkName, velvimexIRiXref.UpdateRule, velvimexIRiXref.DeleteRule, velvimexIRiXref.Deferrability, velvimexIRiXref.KeySequence)
+    RETURNING RiXRefID;
+$$;
+GO
+
+DROP FUNCTION IF EXISTS velvimexURiXref;
+GO
+CREATE OR REPLACE FUNCTION velvimexURiXref(
+    RiXRefID integer DEFAULT NULL,
+    ColumnInfoID integer DEFAULT NULL,
+    PkCatalogName text DEFAULT NULL,
+    PkSchemaName text DEFAULT NULL,
+    PkTableName text DEFAULT NULL,
+    PkColumnName text DEFAULT NULL,
+    FkCatalogName text DEFAULT NULL,
+    FkSchemaName text DEFAULT NULL,
+    FkTableName text DEFAULT NULL,
+    FkColumnName text DEFAULT NULL,
+    FkName text DEFAULT NULL,
+    PkName text DEFAULT NULL,
+    UpdateRule integer DEFAULT NULL,
+    DeleteRule integer DEFAULT NULL,
+    Deferrability integer DEFAULT NULL,
+    KeySequence integer DEFAULT NULL)
+RETURNS void
+LANGUAGE sql
+AS $$
+UPDATE VelvimexRiXref
+    SET ColumnInfoID = velvimexURiXref.ColumnInfoID,
+        PkCatalogName = velvimexURiXref.PkCatalogName,
+        PkSchemaName = velvimexURiXref.PkSchemaName,
+        PkTableName = velvimexURiXref.PkTableName,
+        PkColumnName = velvimexURiXref.PkColumnName,
+        FkCatalogName = velvimexURiXref.FkCatalogName,
+        FkSchemaName = velvimexURiXref.FkSchemaName,
+        FkTableName = velvimexURiXref.FkTableName,
+        FkColumnName = velvimexURiXref.FkColumnName,
+        FkName = velvimexURiXref.FkName,
+        PkName = velvimexURiXref.PkName,
+        UpdateRule = velvimexURiXref.UpdateRule,
+        DeleteRule = velvimexURiXref.DeleteRule,
+        Deferrability = velvimexURiXref.Deferrability,
+        KeySequence = velvimexURiXref.KeySequence
+    WHERE RiXRefID = velvimexURiXref.RiXRefID;
 $$;
 GO
 

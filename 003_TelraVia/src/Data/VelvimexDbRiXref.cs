@@ -302,7 +302,7 @@ namespace TelraVia.Data
             IDbCommand command = connection.CreateCommand();
 
             command.CommandType = CommandType.StoredProcedure;
-            command.CommandText = "velvimexIRiXref";
+            command.CommandText = "velvimexURiXref";
             command.CommandTimeout = 0;
 
             IDbDataParameter param = null;
