@@ -266,7 +266,7 @@ namespace TelraVia.Data
 			IDbConnection connection = VelvimexConnectionPool.RepositoryConnection;
 			IDbCommand command = connection.CreateCommand();
 			command.CommandType = CommandType.StoredProcedure;
-			command.CommandText = "velvimexIRiXref";
+			command.CommandText = "velvimexURiXref";
 			
 			IDbDataParameter param = null;
 			param = command.CreateParameter();
