@@ -1053,6 +1053,16 @@ namespace TelraVia.Data
                                     if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
 
                                 } 
+                                else if (iServer == "POST")
+                                {
+                                    dsglobal = amsrsstructure.GetTablesPost(connObj, schemaName.Trim(), iNetSource, iProvider);
+                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
+                                }
+                                else if (iServer == "NETE")
+                                {
+                                    dsglobal = amsrsstructure.GetTablesNETE(connObj, velvimexSource.DatabaseName.ToString(), iNetSource, iProvider);
+                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
+                                }
                                 else
                                 {
                                     dsglobal = amsrsstructure.GetTablesAS400(connObj, strContextName, schemaName, iNetSource, iProvider);
@@ -1187,6 +1197,8 @@ namespace TelraVia.Data
                             // through the role can therefore be added twice.
                             if (strPrivilegRoleName != "")
                                 dsSchema = Business.VelvimexSourceStructure.GetOraclePrivileges(connObj, strPrivilegRoleName, iNetSource, iProvider);
+                            else
+                                dsSchema = new DataSet();
 
                             if (dsSchema.Tables.Count > 0)
                             {
