@@ -3389,20 +3389,27 @@ UPDATE VelvimexStandardizePreview
 $$;
 GO
 
--- Called as Delete of a preview (@PreviewID) and of one preview result (@PreviewResultSID).
+-- Delete of a preview, with its results.
+DROP FUNCTION IF EXISTS velvimexDStndRizPrview;
+GO
+CREATE OR REPLACE FUNCTION velvimexDStndRizPrview(
+    PreviewID integer DEFAULT NULL)
+RETURNS void
+LANGUAGE sql
+AS $$
+DELETE FROM VelvimexStandardizePreviewResult WHERE PreviewID = velvimexDStndRizPrview.PreviewID;
+DELETE FROM VelvimexStandardizePreview WHERE PreviewID = velvimexDStndRizPrview.PreviewID;
+$$;
+GO
+
 DROP FUNCTION IF EXISTS velvimexDStndRizPrviewRslt;
 GO
 CREATE OR REPLACE FUNCTION velvimexDStndRizPrviewRslt(
-    PreviewID integer DEFAULT NULL,
     PreviewResultSID integer DEFAULT NULL)
 RETURNS void
 LANGUAGE sql
 AS $$
--- The preview-result caller binds @PreviewResultSID (one result); the preview caller binds
--- @PreviewID (the preview with its results).
 DELETE FROM VelvimexStandardizePreviewResult WHERE PreviewResultID = velvimexDStndRizPrviewRslt.PreviewResultSID;
-DELETE FROM VelvimexStandardizePreviewResult WHERE PreviewID = velvimexDStndRizPrviewRslt.PreviewID;
-DELETE FROM VelvimexStandardizePreview WHERE PreviewID = velvimexDStndRizPrviewRslt.PreviewID;
 $$;
 GO
 

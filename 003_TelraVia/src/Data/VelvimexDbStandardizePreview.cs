@@ -22,7 +22,7 @@ namespace TelraVia.Data
             IDbConnection conn = VelvimexConnectionPool.RepositoryConnection;
             IDbCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "velvimexDStndRizPrviewRslt";
+            cmd.CommandText = "velvimexDStndRizPrview";
             cmd.CommandTimeout = 0;
             IDbDataParameter param = cmd.CreateParameter();
             param.ParameterName = "@PreviewID";
