@@ -1420,12 +1420,11 @@ INSERT INTO VelvimexColumnInfo (TableInfoID, ColumnID, DatabaseName, CatalogName
 $$;
 GO
 
--- The view-column caller binds the table-info id as @TableInfoD; both names are taken.
 DROP FUNCTION IF EXISTS velvimexUColInfo;
 GO
 CREATE OR REPLACE FUNCTION velvimexUColInfo(
     ColumnInfoID integer DEFAULT NULL,
-    TableInfoD integer DEFAULT NULL,
+    TableInfoID integer DEFAULT NULL,
     ColumnID integer DEFAULT NULL,
     DatabaseName text DEFAULT NULL,
     CatalogName text DEFAULT NULL,
@@ -1442,13 +1441,12 @@ CREATE OR REPLACE FUNCTION velvimexUColInfo(
     UserComment2 text DEFAULT NULL,
     KeyType text DEFAULT NULL,
     OrdinalPosition integer DEFAULT NULL,
-    TimeRun timestamp DEFAULT NULL,
-    TableInfoID integer DEFAULT NULL)
+    TimeRun timestamp DEFAULT NULL)
 RETURNS void
 LANGUAGE sql
 AS $$
 UPDATE VelvimexColumnInfo
-    SET TableInfoID = coalesce(velvimexUColInfo.TableInfoID, velvimexUColInfo.TableInfoD),
+    SET TableInfoID = velvimexUColInfo.TableInfoID,
         ColumnID = velvimexUColInfo.ColumnID,
         DatabaseName = velvimexUColInfo.DatabaseName,
         CatalogName = velvimexUColInfo.CatalogName,

@@ -371,7 +371,7 @@ namespace TelraVia.Data
 			cmd.Parameters.Add(param);
 			
 			param = cmd.CreateParameter();
-			param.ParameterName = "@TableInfoD";
+			param.ParameterName = "@TableInfoID";
 			param.Value = columnInfo.viewInfoID;
 			param.DbType = DbType.Int32;
 			param.Direction = ParameterDirection.Input;
