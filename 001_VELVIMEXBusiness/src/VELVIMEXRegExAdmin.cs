@@ -34,6 +34,7 @@ namespace VELVIMEX.Business
 
         public VELVIMEXRegExAdmin()
         {
+            InitializeComponent();
 
         }
         /// <summary> 

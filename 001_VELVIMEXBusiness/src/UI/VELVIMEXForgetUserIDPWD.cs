@@ -6,6 +6,7 @@ namespace VELVIMEX.Business.UI
     {
         public VELVIMEXForgetUserIDPWD()
         {
+            InitializeComponent();
         }
     }
 }

@@ -11,6 +11,7 @@ namespace VELVIMEX.Business.UI
     {
         public VELVIMEXInStreamProfileBaseLine()
         {
+            InitializeComponent();
             
         }
     }

@@ -18,6 +18,7 @@ namespace VELVIMEX.Business.UI.Controls
 
         public VELVIMEXSingleColumnMatchPanel()
         {
+            InitializeComponent();
         }
 
         /// <summary>
