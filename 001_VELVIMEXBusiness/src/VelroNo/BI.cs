@@ -624,10 +624,10 @@ namespace VelroNo
 				// into "C:\in", "v2", "csv", giving "csv". A path with no dot is compared whole
 				// and is rejected. A null Path throws inside the try and shows the failure
 				// message.
-				strarrpath=Path.Split(delimiters);
+				strarrpath=Path.ToLowerInvariant().Split(delimiters);
 				pathsiz=strarrpath.Length-1;
 					
-				// The comparison is case-sensitive, so "CSV" is rejected.
+				// The extension is compared in lower case, so "CSV" is taken as "csv".
 				if(strarrpath[pathsiz]=="txt" || strarrpath[pathsiz]=="asc" || strarrpath[pathsiz]== "csv" || strarrpath[pathsiz]== "tab") 
 				{
 					objReader = System.IO.File.OpenText (Path);
