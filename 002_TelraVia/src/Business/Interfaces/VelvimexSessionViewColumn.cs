@@ -88,7 +88,7 @@ namespace TelraVia.Business.Interfaces
         /// <value>The IVelvimexSessionView value.</value>
         public virtual IVelvimexSessionView Parent
         {
-            get { return null; }
+            get { return this._parent; }
             set { this._parent = value; }
         }
 
