@@ -53,6 +53,18 @@ namespace Velvimex.Tests
                 Assert.False(login.Visible);
             }
             Assert.Equal("[people.csv]\nColNameHeader=True\nFormat=CSVDelimited\nCharacterSet=OEM\n", File.ReadAllText(Path.Combine(dir, "schema.ini")));
+
+            // OK again on that file, then on one with more dots and an upper-case extension: one section a file.
+            File.WriteAllText(Path.Combine(dir, "orders.2024.CSV"), "id,amount\n1,5\n");
+            foreach (string file in new[] { "people.csv", "orders.2024.CSV" })
+                using (Login login = Dialog("VELVIMEX ODBC Provider", "Text File"))
+                {
+                    Control(login, "txtpath").Text = Path.Combine(dir, file);
+                    Assert.DoesNotContain(Ok(login), m => m != "Test connection succeeded");
+                    Assert.False(login.Visible);
+                }
+            Assert.Equal("[people.csv]\nColNameHeader=True\nFormat=CSVDelimited\nCharacterSet=OEM\n[orders.2024.CSV]\nColNameHeader=True\nFormat=CSVDelimited\nCharacterSet=OEM\n",
+                File.ReadAllText(Path.Combine(dir, "schema.ini")));
             Directory.Delete(dir, true);
         }
 
