@@ -208,6 +208,18 @@ namespace Velvimex.Tests
             session = Surveyed();
             using (VELVIMEXUserComments comments = new VELVIMEXUserComments(Factory, null, Node<IVelvimexSessionColumn>(session, "customer|city"), session))
                 Assert.Equal("Home town", Member<TextBox>(comments, "txtUserComment1").Text);
+
+            // The key column's cross-reference (from Orders.CustomerID) is saved with it, updated and not added again.
+            IVelvimexSessionColumn key = Node<IVelvimexSessionColumn>(session, "customer|customerid");
+            using (VELVIMEXUserComments comments = new VELVIMEXUserComments(Factory, null, key, session))
+            {
+                comments.Show();
+                Member<TextBox>(comments, "txtUserComment1").Text = "Customer number";
+                Assert.Equal(new[] { "Do You Want to Save UserComments ?" }, Answering("Yes", Member<Button>(comments, "buttonOK").PerformClick));
+            }
+            IVelvimexColumnInfo keyInfo = Factory.CreateColumnInfo();
+            keyInfo.GetByColumnID(key.ColumnID);
+            Assert.Equal(new[] { "orders" }, keyInfo.RiXrefList.Select(x => x.FkTableName.ToLower()));
         }
 
         [Fact]
