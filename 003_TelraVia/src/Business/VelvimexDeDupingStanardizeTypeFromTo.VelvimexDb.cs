@@ -49,8 +49,8 @@ namespace TelraVia.Business
         }
 
         /// <summary>
-        /// Creates when FromToID is 0, otherwise updates. The returned values are not copied back,
-        /// so this instance keeps FromToID 0 after a create.
+        /// Creates when FromToID is 0, otherwise updates. Create writes the new FromToID into this
+        /// instance, the object it is given.
         /// </summary>
         public override void Save()
         {

@@ -95,8 +95,8 @@ namespace TelraVia.Business
                             item.Save(saveChildren);
                         }
                     }
-                    // Values are copied back after the children are saved, so a fresh ID from
-                    // Create is applied only at this point.
+                    // Create has already written the new ID into this object, the one it is given;
+                    // the values are copied back after the children are saved.
                     base.CopyValues(schema);
                 }
                 if (schema.Views.Count > 0)

@@ -127,7 +127,7 @@ namespace TelraVia.Business
             {
                 foreach (IVelvimexSessionSchema schema in this.Schemas)
                 {
-                    // Uses the pre-save ID, because CopyValues runs after the loop.
+                    // Create has already written the new ID into this object, the one it is given.
                     schema.SessionSourceID = this._sessionSourceID;
                     schema.Save(saveChildren);
                 }

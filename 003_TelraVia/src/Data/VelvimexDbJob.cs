@@ -142,8 +142,7 @@ namespace TelraVia.Data
             param.DbType = DbType.DateTime;
             param.Direction = ParameterDirection.Input;
             // Whatever StartTime and EndTime hold is sent as is, so a job that has not started yet
-            // stores the default time value rather than NULL. DateTime.MinValue, for example, is
-            // outside SQL Server's datetime range of 1753 to 9999 and is rejected.
+            // stores its default, the time the job object was made, rather than NULL.
             param.Value = job.StartTime;
             cmd.Parameters.Add(param);
 
