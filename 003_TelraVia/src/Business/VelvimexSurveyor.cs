@@ -579,7 +579,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountSQL"), profileResult.SchemaName, profileResult.TableName, null, strProvider); 
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
 
                     }
 
@@ -595,7 +594,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountPOST"), profileResult.SchemaName, profileResult.TableName, null, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
 
                     }
                     
@@ -611,7 +609,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountNETE"), profileResult.SchemaName, profileResult.TableName, null, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
 
                     }
                   
@@ -629,7 +626,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountOra"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
 
                     }
 
@@ -650,7 +646,6 @@ namespace TelraVia.Business
                         // column called *.
                         strRowNumCountQry = strRowNumCountQry.Replace("\"*\"", "*");
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                     }
 
                     else if (ConnnectionType == "DB2" || (ConnnectionType == "DB2.1"))
@@ -666,7 +661,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountDB2"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                         // For DB2 tables the quoted "*" is unwrapped after the query is already
                         // logged, so the log shows the quoted form.
                         strRowNumCountQry = strRowNumCountQry.Replace("\"*\"", "*");
@@ -683,7 +677,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountAS400"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                     }
                     else if (ConnnectionType == "TXT")
                     {
@@ -701,7 +694,6 @@ namespace TelraVia.Business
                       }
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountTXT"), profileResult.SchemaName, profileResult.TableName, null,strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                     }
                         // The @Whereclause placeholder is removed, so the count always covers the
                         // whole table with no filter.
@@ -867,9 +859,7 @@ namespace TelraVia.Business
                         // When _viewtype is "view", the template is replaced by a direct count.
                         // Each name is wrapped in brackets with any ] doubled, so a name such as
                         // a]b becomes [a]]b].
-                        if (VelvimexRepository.Instance._viewtype != "view")
-                            strRowNumCountQry = strRowNumCountQry;
-                        else
+                        if (VelvimexRepository.Instance._viewtype == "view")
                             strRowNumCountQry = "select " + " count(*) Rows from [" + (profileResult.SchemaName ?? "").Replace("]", "]]") + "].[" + (profileResult.TableName ?? "").Replace("]", "]]") + "]";
 
                     }
@@ -887,7 +877,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountOra"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
 
                     }
 
@@ -905,7 +894,6 @@ namespace TelraVia.Business
                          strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountTERA"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         strRowNumCountQry = strRowNumCountQry.Replace("\"*\"", "*");
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                     }
 
                     else if (ConnnectionType == "DB2" || (ConnnectionType == "DB2.1"))
@@ -921,7 +909,6 @@ namespace TelraVia.Business
 
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountDB2"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
-                        strRowNumCountQry = strRowNumCountQry;
                         // For views, the quoted "*" is unwrapped for both DB2 and DB2.1.
                         if(ConnnectionType == "DB2" || ConnnectionType == "DB2.1")
                         {
