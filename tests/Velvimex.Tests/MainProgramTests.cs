@@ -73,7 +73,7 @@ namespace Velvimex.Tests
             }
         }
 
-        // A1-A4: New Connection through the Data Link stand-in stores the string, encrypted and without its password,
+        // New Connection through the Data Link stand-in stores the string, encrypted and without its password,
         // in BrariTix.exe.config; Create Repository runs osql with the script; Login refuses an empty password
         // (ValidateLogon) and a wrong one (the server) and takes the right one; Cancel ends the logon.
         private void Logon()
@@ -111,7 +111,7 @@ namespace Velvimex.Tests
             Assert.True(Field<bool>(logon, "_isCancel") && logon.IsDisposed);
         }
 
-        // B1, B2, C0: the window opens on the repository named by the logon, its panes fold and unfold, File > Exit
+        // The window opens on the repository named by the logon, its panes fold and unfold, File > Exit
         // closes it.
         private void MainWindow()
         {
@@ -127,7 +127,7 @@ namespace Velvimex.Tests
             Assert.True(main.IsDisposed);
         }
 
-        // C1-C6, D1-D6: projects, sessions and data maps added, renamed, copied and pasted (with their maps), opened
+        // Projects, sessions and data maps added, renamed, copied and pasted (with their maps), opened
         // and deleted from the tree's menus.
         private void RepositoryTree()
         {
@@ -162,7 +162,7 @@ namespace Velvimex.Tests
             main.Dispose();
         }
 
-        // B3-B5: a source table dropped on a session tab and saved, that table and the Profile action dropped on a new
+        // A source table dropped on a session tab and saved, that table and the Profile action dropped on a new
         // data map and saved, the map run (its profile stored), then Stop.
         private void SaveRunStop()
         {
@@ -206,7 +206,7 @@ namespace Velvimex.Tests
             main.Dispose();
         }
 
-        // C7, D4, E5: three session tabs and a map tab; closing the selected last one (its close button) leaves the
+        // Three session tabs and a map tab; closing the selected last one (its close button) leaves the
         // others to select and paint; a map renamed in the tree renames its open tab; closing the rest down to none,
         // the focus inside the last, leaves the window up with the desktop hidden, and a session opens again.
         private void Tabs()
@@ -249,7 +249,7 @@ namespace Velvimex.Tests
             main.Dispose();
         }
 
-        // G1-G6: Add Source through the Data Link stand-in (password kept, as "Allow saving password" keeps it) shows
+        // Add Source through the Data Link stand-in (password kept, as "Allow saving password" keeps it) shows
         // the source's schemas, tables and columns; it is renamed, the tree refreshed and the source deleted.
         private void SourcesTree()
         {
