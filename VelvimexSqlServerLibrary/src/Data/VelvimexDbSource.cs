@@ -1009,6 +1009,7 @@ namespace TelraVia.Data
                         switch (iNetSource)
                         {
                             case "System.Data.OleDb":
+                            case "System.Data.Odbc":
 
                                 if (iServer == "DB2")
                                 {
@@ -1039,36 +1040,6 @@ namespace TelraVia.Data
                                     if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
                                 }
 
-                                break;
-                            case "System.Data.Odbc":
-
-                                if (iServer == "DB2")
-                                {
-                                    dsglobal = amsrsstructure.GetTablesDB2(connObj, strContextName, schemaName.Trim(), iNetSource, iProvider);
-                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
-                                }
-                                else if (iServer == "DB2.1")
-                                {
-                                    dsglobal = amsrsstructure.GetTablesDB21(connObj, strContextName, schemaName.Trim(), iNetSource, iProvider);
-                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
-
-                                } 
-                                else if (iServer == "POST")
-                                {
-                                    dsglobal = amsrsstructure.GetTablesPost(connObj, schemaName.Trim(), iNetSource, iProvider);
-                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
-                                }
-                                else if (iServer == "NETE")
-                                {
-                                    dsglobal = amsrsstructure.GetTablesNETE(connObj, velvimexSource.DatabaseName.ToString(), iNetSource, iProvider);
-                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
-                                }
-                                else
-                                {
-                                    dsglobal = amsrsstructure.GetTablesAS400(connObj, strContextName, schemaName, iNetSource, iProvider);
-                                    if (dsglobal.Tables.Count > 0) dtTables = dsglobal.Tables[0];
-
-                                }
                                 break;
                             default:
                                 dtTables = connObj.GetSchema("Tables", new string[] { null, schemaName.Trim(), null,"Table" }); 
