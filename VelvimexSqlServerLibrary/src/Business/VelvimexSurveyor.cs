@@ -910,10 +910,7 @@ namespace TelraVia.Business
                         strRowNumCountQry = VelvimexProfileSqlStatementBuilder.BuildSQL(VelvimexProfileSqlProvider.ProfileProp("RowNumCountDB2"), profileResult.SchemaName, profileResult.TableName, profileResult.ColumnName, strProvider);
                         this.OnActionInfo(new VelvimexActionInfoEventArgs(strRowNumCountQry));
                         // For views, the quoted "*" is unwrapped for both DB2 and DB2.1.
-                        if(ConnnectionType == "DB2" || ConnnectionType == "DB2.1")
-                        {
                         strRowNumCountQry = strRowNumCountQry.Replace("\"*\"", "*");
-                        }
                     }
                     // Views of types other than SQL, ORA, TERA and DB2 reach this point with an
                     // empty query.
