@@ -627,15 +627,17 @@ namespace VELVIMEX.Business.UI
                     e.Cancel = true;
                     _isActivated = false;
                     ClearFilter();
-                    _isActivated = true;
             }
             catch (Exception ex)
             {
-                _isActivated = true;
                 System.Windows.Forms.MessageBox.Show(ex.Message,
                                             "AMBeCartography Error",
                                              MessageBoxButtons.OK,
                                              MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                _isActivated = true;
             }
         }
         private void dgvFilter_CellValueChanged(object sender, DataGridViewCellEventArgs e)
