@@ -651,7 +651,7 @@ namespace TelraVia.Business
                                         IVelvimexSourceSchema amsSchema = (IVelvimexSourceSchema)asSchema;
                                         // The source database's own schema is skipped here because
                                         // the first pass already loaded all of its tables.
-                                        if (source.DatabaseName.ToUpper().ToString() != amsSchema.Name.ToUpper().ToString() && sUserName.ToUpper() == amsSchema.Name.ToUpper().ToString())
+                                        if (source.DatabaseName.ToUpper() != amsSchema.Name.ToUpper() && sUserName.ToUpper() == amsSchema.Name.ToUpper())
                                         {
                                             switch (src)
                                             {
@@ -839,7 +839,7 @@ namespace TelraVia.Business
                                         // also equal the grantee. sUserName is compared unchanged
                                         // against an upper-cased schema name, so it only matches
                                         // if it is already upper case.
-                                        if (source.DatabaseName.ToUpper().ToString() != amsSchema.Name.ToUpper().ToString() && sUserName == amsSchema.Name.ToUpper().ToString())
+                                        if (source.DatabaseName.ToUpper() != amsSchema.Name.ToUpper() && sUserName == amsSchema.Name.ToUpper())
                                         {
                                             switch (src)
                                             {

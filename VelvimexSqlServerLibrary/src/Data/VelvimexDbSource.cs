@@ -1102,7 +1102,7 @@ namespace TelraVia.Data
                         // the upper-cased schema name. Because the comparison uses the upper-cased
                         // schema name, a schema typed in lower case still matches owners stored in
                         // upper case.
-                        if (velvimexSource.DatabaseName.ToUpper().ToString() != tempschema.Name.ToUpper().ToString())
+                        if (velvimexSource.DatabaseName.ToUpper() != tempschema.Name.ToUpper())
                         {
                             if (dsSchema.Tables.Count > 0)
                             {
@@ -1118,7 +1118,7 @@ namespace TelraVia.Data
                                         DataTable schemaColumns = new DataTable();
                                         if (iServer == "ORA")
                                         {
-                                            if (dr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper().ToString())
+                                            if (dr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper())
                                             {
                                                 table.Name = dr.ItemArray[2].ToString();  
                                                 tempschema.Tables.Add(table);
@@ -1142,7 +1142,7 @@ namespace TelraVia.Data
 
                                                 if (iServer == "ORA")
                                                 {
-                                                    if (dvr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper().ToString())
+                                                    if (dvr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper())
                                                     {
                                                         view.NameView = dvr.ItemArray[2].ToString();
 
@@ -1186,7 +1186,7 @@ namespace TelraVia.Data
 
                                         if (iServer =="ORA")
                                         {
-                                            if (dr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper().ToString())
+                                            if (dr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper())
                                             {
                                                 table.Name = dr.ItemArray[2].ToString(); 
                                               
@@ -1208,7 +1208,7 @@ namespace TelraVia.Data
                                                 TelraVia.Source.Business.Interfaces.IVelvimexSourceView view = tempschema.CreateSourceViewTable();
                                                 if (iServer == "ORA")
                                                 {
-                                                    if (dvr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper().ToString())
+                                                    if (dvr.ItemArray[2].ToString() == strPrivilegContextName && strContextName == tempschema.Name.ToUpper())
                                                     {
                                                         view.NameView = dvr.ItemArray[2].ToString();
 
