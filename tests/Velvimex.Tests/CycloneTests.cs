@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using TelraVia.Business.Common;
 using TelraVia.Business.Interfaces;
@@ -189,6 +190,14 @@ namespace Velvimex.Tests
             DataRow jane = Row(concatenated, "NameCity", "JANE DOEShelbyvile");
             Assert.Equal(new object[] { 2, "Jane DoeShelbyville" }, new[] { jane["NameCity_DupCnt"], jane["NameCity_match_value"] });
             Assert.Equal(4, concatenated.Rows.Count);
+        }
+
+        // Stored operations come back through VelvimexSerializer (the persistence reads them so in each run above);
+        // stored text that holds any other type is refused.
+        [Fact]
+        public void SerializerRefusesTypesThatAreNoOperations()
+        {
+            Assert.Throws<SerializationException>(() => VelvimexSerializer.Deserialize(VelvimexSerializer.Serialize(new ArrayList { "text" })));
         }
 
         // Double-clicking an output cell (dgvCycloneOutput_DoubleClick) opens VELVIMEXCycloneOutputResult on the source

@@ -162,8 +162,9 @@ namespace Velvimex.Tests
             main.Dispose();
         }
 
-        // A source table dropped on a session tab and saved, that table and the Profile action dropped on a new
-        // data map and saved, the map run (its profile stored), then Stop.
+        // A source table dropped on a session tab and saved (after a Refresh of the tree, which the tree then shows),
+        // a column of it, the Profile action and a user statistic dropped on a new data map and saved, the map run
+        // (its profile stored), then Stop; the map opened again keeps a column dropped on it when Standardize follows.
         private void SaveRunStop()
         {
             VelvimexRepository.Initialize(StandInRepositoryFixture.Logon);
@@ -181,18 +182,27 @@ namespace Velvimex.Tests
             ToolStripButton save = Field<ToolStripButton>(main, "toolStripButtonSave"), run = Field<ToolStripButton>(main, "toolStripButtonRun");
 
             Menu(Find(tree, project.Name, "Run"), "Open Session");
+            Field<ToolStripButton>(main, "tsbRefresh").PerformClick();
             Drop(Field<TreeView>(tabs.SelectedTab.Controls[0], "tvwSessionSources"), Find(Field<TreeView>(main, "tvwSourcesExplorer"), source.Name, "dbo", "customer"));
             Assert.True(save.Enabled, "session save");
             Assert.Empty(Answer(() => save.PerformClick()));
+            Assert.NotNull(Find(tree, project.Name, "Run", source.Name, "dbo", "customer"));
+            IVelvimexUserStat stat = Factory.CreateUserStat();
+            stat.Name = "Rows " + project.Name;
+            stat.SqlStatement = "SELECT COUNT(*) FROM $schemaname.$tablename";
+            stat.OutputColumnName = "Rows" + project.Name.Substring(4);
+            stat.Save();
 
             Menu(Find(tree, project.Name, "Run", "Maps"), "Add Data Map");
             Rename(tree.SelectedNode, "Run map");
             Menu(tree.SelectedNode, "Open Map");
             Control map = tabs.SelectedTab.Controls[0];
-            Drop(Field<TreeView>(map, "tvwMapData"), Find(tree, project.Name, "Run", source.Name, "dbo", "customer"));
+            Drop(Field<TreeView>(map, "tvwMapData"), Find(tree, project.Name, "Run", source.Name, "dbo", "customer", "name"));
             Drop(Field<ListView>(map, "lvwMapActions"), Field<ToolStripButton>(main, "actionStackProfile").Tag);
+            Drop(Field<ListView>(map, "lvwMapActions"), Field<ToolStrip>(main, "stackStripUserStats").Items.Cast<ToolStripItem>().Single(i => i.Text == " " + stat.Name).Tag);
             Assert.Empty(Answer(() => save.PerformClick()));
             Assert.True(run.Enabled, "map saved");
+            Assert.Equal(2, Field<IVelvimexMap>(map, "_velvimexMap").MapColumnActions.Count); // Profile and the statistic, once each
 
             Assert.Equal(new[] { "Process Completed !!" }, Answer(() => run.PerformClick(), true));
             session.Read(session.SessionID);
@@ -203,6 +213,12 @@ namespace Velvimex.Tests
             for (DateTime end = DateTime.Now.AddSeconds(10); Field<Panel>(map, "panelStatus").Visible && DateTime.Now < end; )
                 Application.DoEvents(); // as a user takes longer than the progress bar takes to stop
             Assert.Equal(new[] { "Process Completed !!" }, Answer(() => { run.PerformClick(); stop.PerformClick(); Assert.True(VelvimexRepository.GetFlag() && !stop.Enabled); }, true));
+            Raise(Field<PictureBox>(map, "pictureBoxClose"), "OnClick", EventArgs.Empty);
+            Menu(Find(tree, project.Name, "Run", "Maps", "Run map"), "Open Map");
+            map = tabs.SelectedTab.Controls[0];
+            Drop(Field<TreeView>(map, "tvwMapData"), Find(tree, project.Name, "Run", source.Name, "dbo", "customer", "city"));
+            Drop(Field<ListView>(map, "lvwMapActions"), Field<ToolStripButton>(main, "actionStackStandardize").Tag);
+            Assert.Equal(new[] { "name", "city" }, Field<TreeView>(map, "tvwMapData").Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             main.Dispose();
         }
 
@@ -232,6 +248,7 @@ namespace Velvimex.Tests
             Menu(Find(tree, name, "S1", "Maps"), "Add Data Map");
             Rename(tree.SelectedNode, "Customers");
             Menu(tree.SelectedNode, "Open Map");
+            Drop(Field<ListView>(tabs.SelectedTab.Controls[0], "lvwMapActions"), Field<ToolStripButton>(main, "actionStackStandardize").Tag); // on a map with no columns yet
             Rename(Find(tree, name, "S1", "Maps", "Customers"), "Orders");
             Assert.Equal("Map - S1 Orders", tabs.SelectedTab.Text);
             Assert.Empty(Answer(close));
@@ -245,6 +262,24 @@ namespace Velvimex.Tests
             Assert.True(main.Visible && !tabs.Visible && tabs.TabCount == 0);
             Menu(Find(tree, name, "S3"), "Open Session");
             Assert.True(tabs.Visible && tabs.TabCount == 1);
+
+            // Tabs are told apart by their IDs: project 1 session 23 and project 12 session 3, each with a map 99999,
+            // open four tabs; deleting the first session closes its two tabs and leaves the others.
+            foreach (int[] ids in new[] { new[] { 1, 23 }, new[] { 12, 3 } })
+            {
+                IVelvimexSession session = Factory.CreateSession();
+                session.ProjectID = ids[0];
+                session.SessionID = ids[1];
+                session.Name = "S" + ids[1];
+                IVelvimexMap map = session.CreateMap();
+                map.SessionID = ids[1];
+                map.MapID = 99999;
+                map.Name = "M";
+                Call(main, "LoadSessionTab", ids[0], "P" + ids[0], ids[1], session.Name, Find(tree, name, "S3").Tag, tree.Nodes[0]);
+                Call(main, "LoadDataMapTab", map, session, tree.Nodes[0]);
+            }
+            Call(main, "RemoveSessionTabs", 1, "P1", 23, "S23");
+            Assert.Equal(new[] { name + " - S3", "P12 - S3", "Data Map: S3 - M" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
             Assert.Empty(errors);
             main.Dispose();
         }
@@ -262,6 +297,7 @@ namespace Velvimex.Tests
             Assert.Empty(Answer(() => add.PerformClick(), false, null, dataLink)); // Cancel ends it (else the dialog would come back)
             Assert.Equal(before, VelvimexRepository.Instance.Sources.Select(s => s.SourceID));
             Assert.Empty(Answer(() => add.PerformClick(), false, dataLink));
+            Assert.Equal("", main.connectiontypeformicrosoft(dataLink, "Microsoft.Jet.OLEDB.4.0")); // no type left from the SQL source
             IVelvimexSource added = VelvimexRepository.Instance.Sources.Single(s => !before.Contains(s.SourceID));
             using (SqlConnection connection = new SqlConnection(Server + "VelvimexStandInTests"))
             {
@@ -313,6 +349,11 @@ namespace Velvimex.Tests
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, Any).Invoke(owner, args);
         }
 
         private static void Raise(object control, string method, EventArgs e)

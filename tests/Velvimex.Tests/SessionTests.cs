@@ -141,6 +141,22 @@ namespace Velvimex.Tests
             Assert.StartsWith("FK__orders__customerid__", xref.FkName, StringComparison.OrdinalIgnoreCase);
         }
 
+        // A session table renamed: the rename makes its Save store its columns, now under the new table name and
+        // still under their schema.
+        [Fact]
+        public void RenamedTableSavesItsColumnsUnderTheNewName()
+        {
+            IVelvimexSessionTable table = StandInRepositoryFixture.AddSessionSource(NewSession("Renamed"), _source, new[] { "customer", "city" }).Schemas[0].Tables[0];
+            table.Columns[0].SchemaName = "dbo";
+            table.Columns[0].TableName = "customer";
+            table.Columns[0].Save();
+            table.Name = "clients";
+            table.Save();
+            IVelvimexSessionColumn read = Factory.CreateSessionColumn();
+            read.Read(table.Columns[0].ColumnID);
+            Assert.Equal("dbo.clients.city", read.SchemaName + "." + read.TableName + "." + read.Name);
+        }
+
         [Fact]
         public void FilterAddedEditedAndClosedIsTheWhereClauseUntilCleared()
         {

@@ -21,6 +21,7 @@ namespace TelraVia.Cyclone
       {
          MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(value));
          BinaryFormatter binaryFormatter = new BinaryFormatter();
+         binaryFormatter.Binder = new TelraVia.Business.Common.VelvimexSerializationBinder();
          return binaryFormatter.Deserialize(memoryStream);
       }
 

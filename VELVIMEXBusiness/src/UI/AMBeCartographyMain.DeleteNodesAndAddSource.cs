@@ -508,8 +508,11 @@ namespace VELVIMEX.Business.UI
                VelvimexRepository.Instance.ConnectionType = "DB2.1";
                
            }
-           // An unrecognised provider leaves ConnectionType as it was and returns that earlier
-           // value.
+           // An unrecognised provider gets no connection type, not one left by an earlier source.
+           else
+           {
+               VelvimexRepository.Instance.ConnectionType = string.Empty;
+           }
            return VelvimexRepository.Instance.ConnectionType;
         }
 

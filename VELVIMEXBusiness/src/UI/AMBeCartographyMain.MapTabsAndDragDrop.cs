@@ -111,11 +111,11 @@ namespace VELVIMEX.Business.UI
 
                     newTabPage.Text = "Data Map: " + session.Name.ToString() + " - " + map.Name.ToString();
                     // The name is the key every later lookup matches on: "tpMap" followed by
-                    // project, session and map IDs with no separator. Project 1, session 23 and
-                    // map 4 give "tpMap1234". Code that finds, closes or counts map tabs depends
+                    // project, session and map IDs split by "|". Project 1, session 23 and
+                    // map 4 give "tpMap1|23|4". Code that finds, closes or counts map tabs depends
                     // on this form and on the "tpMap" prefix.
                     newTabPage.Name = "tpMap" + map.Parent.ProjectID.ToString()
-                        + map.SessionID.ToString() + map.MapID.ToString();
+                        + "|" + map.SessionID.ToString() + "|" + map.MapID.ToString();
                     // The tag keeps session and map IDs split by "|", for example "23|4", so the
                     // two IDs can be read back separately.
                     newTabPage.Tag = map.SessionID.ToString() + "|" + map.MapID.ToString();
@@ -166,7 +166,7 @@ namespace VELVIMEX.Business.UI
 
                     newTabPage.Text = "Process Map: " + session.Name.ToString() + " - " + map.Name.ToString();
                     newTabPage.Name = "tpMap" + map.Parent.ProjectID.ToString()
-                        + map.SessionID.ToString() + map.MapID.ToString();
+                        + "|" + map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Tag = map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Dock = DockStyle.Fill;
                     newTabPage.Enter += new EventHandler(TabPage_Enter);
@@ -208,7 +208,7 @@ namespace VELVIMEX.Business.UI
 
                     newTabPage.Text = "Address Map: " + session.Name.ToString() + " - " + map.Name.ToString();
                     newTabPage.Name = "tpMap" + map.Parent.ProjectID.ToString()
-                        + map.SessionID.ToString() + map.MapID.ToString();
+                        + "|" + map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Tag = map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Dock = DockStyle.Fill;
                     newTabPage.Enter += new EventHandler(TabPage_Enter);
@@ -248,7 +248,7 @@ namespace VELVIMEX.Business.UI
 
                     newTabPage.Text = "De-Duping Single Column Map: " + session.Name.ToString() + " - " + map.Name.ToString();
                     newTabPage.Name = "tpMap" + map.Parent.ProjectID.ToString()
-                        + map.SessionID.ToString() + map.MapID.ToString();
+                        + "|" + map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Tag = map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Dock = DockStyle.Fill;
                     newTabPage.Enter += new EventHandler(TabPage_Enter);
@@ -289,7 +289,7 @@ namespace VELVIMEX.Business.UI
 
                     newTabPage.Text = "De-Duping Concatenated Map: " + session.Name.ToString() + " - " + map.Name.ToString();
                     newTabPage.Name = "tpMap" + map.Parent.ProjectID.ToString()
-                        + map.SessionID.ToString() + map.MapID.ToString();
+                        + "|" + map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Tag = map.SessionID.ToString() + "|" + map.MapID.ToString();
                     newTabPage.Dock = DockStyle.Fill;
                     newTabPage.Enter += new EventHandler(TabPage_Enter);
@@ -405,7 +405,7 @@ namespace VELVIMEX.Business.UI
             try
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
-                    if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
+                    if (tpMap.Name.Equals("tpMap" + projectID.ToString() + "|" + sessionID.ToString() + "|" + mapID.ToString()))
                         tpMap.Text = "Map - " + sessionName.ToString() + " " + mapName.ToString();
             }
             catch (Exception e)
@@ -436,7 +436,7 @@ namespace VELVIMEX.Business.UI
             try
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
-                    if (tpMap.Name.Equals("tpMap" + projectID.ToString() + sessionID.ToString() + mapID.ToString()))
+                    if (tpMap.Name.Equals("tpMap" + projectID.ToString() + "|" + sessionID.ToString() + "|" + mapID.ToString()))
                     {
                         RemoveDesktopTab(tpMap);
                     }
@@ -479,7 +479,7 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (TabPage tabMap in tcActiveDesktop.TabPages)
                 {
-                    if (tabMap.Name.Equals("tpMap" + projID.ToString() + sessID.ToString() + mapID.ToString()))
+                    if (tabMap.Name.Equals("tpMap" + projID.ToString() + "|" + sessID.ToString() + "|" + mapID.ToString()))
                     {
                         tcActiveDesktop.SelectTab(tabMap);
                         return true;
@@ -505,7 +505,7 @@ namespace VELVIMEX.Business.UI
             try
             {
                 foreach (TabPage tpMap in tcActiveDesktop.TabPages)
-                    if (tpMap.Name.Equals("tpMap" + projID.ToString() + sessID.ToString() + mapID.ToString()))
+                    if (tpMap.Name.Equals("tpMap" + projID.ToString() + "|" + sessID.ToString() + "|" + mapID.ToString()))
                     {
                         RemoveDesktopTab(tpMap);
                     }

@@ -93,13 +93,15 @@ namespace VELVIMEX.Business.UI {
                                         if (sessionNode.Tag is IVelvimexSession) {
                                             IVelvimexSession session = (IVelvimexSession)sessionNode.Tag;
                                             if (velvimexSession.SessionID.Equals(session.SessionID)) {
-                                                sessionNode.Tag = session;
+                                                sessionNode.Tag = velvimexSession;
+                                                // The project holds the same object, as the tree is rebuilt from the projects.
+                                                project.Sessions[project.Sessions.IndexOf(session)] = velvimexSession;
                                                 // Unmatched nodes are pruned before the sources are
                                                 // added back, so the removals run against the old
                                                 // tree and not the newly added nodes.
                                                 RemoveUnmatchedSessionSourceObjects(sessionNode, ndNewSessionSources, velvimexSession);
                                                 tvwRepositoryExplorer.Refresh();
-                                                foreach (IVelvimexSessionSource velvimexSessionSource in session.Sources) {
+                                                foreach (IVelvimexSessionSource velvimexSessionSource in velvimexSession.Sources) {
                                                     tnSource = AddNode(tvwRepositoryExplorer, sessionNode, velvimexSessionSource.Name, velvimexSessionSource.Name, 4);
                                                     tnSource.Name = velvimexSessionSource.SessionID.ToString();
 

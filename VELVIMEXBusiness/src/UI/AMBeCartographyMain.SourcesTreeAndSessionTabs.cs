@@ -326,11 +326,11 @@ namespace VELVIMEX.Business.UI
                     // The Tag keeps the IDs apart with "|", e.g. project 12, session 3 gives
                     // "12|3".
                     newTabPage.Tag = projectID.ToString() + "|" + sessionID.ToString();
-                    // The name joins the two IDs with no separator, so project 1/session 23 and
-                    // project 12/session 3 both give "tpSession123"; the lookups in
-                    // isSessionTabCreated, RenameSessionTabs and CloseSessionSourceTabPage all
-                    // rebuild this same string.
-                    newTabPage.Name = "tpSession" + projectID.ToString() + sessionID.ToString();
+                    // The name keeps the two IDs apart with "|" as well, so project 1/session 23
+                    // ("tpSession1|23") and project 12/session 3 ("tpSession12|3") differ; the
+                    // lookups in isSessionTabCreated, RenameSessionTabs and CloseSessionSourceTabPage
+                    // all rebuild this same string.
+                    newTabPage.Name = "tpSession" + projectID.ToString() + "|" + sessionID.ToString();
                     newTabPage.BackColor = Color.Transparent;
                     newTabPage.Dock = DockStyle.Fill;
                     
@@ -382,7 +382,7 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (System.Windows.Forms.TabPage tabPage in tcActiveDesktop.TabPages)
                 {
-                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + sessionID.ToString()))
+                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + "|" + sessionID.ToString()))
                     {
                         tabPage.Text = projectName + " - " + sessionName;
                     }
@@ -404,12 +404,12 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
-                foreach (System.Windows.Forms.TabPage tabPage in tcActiveDesktop.TabPages)
+                // Walks a copy, so removing a tab skips none of the tabs after it.
+                foreach (System.Windows.Forms.TabPage tabPage in new ArrayList(tcActiveDesktop.TabPages))
                 {
-                    // Unlike the other tab lookups this matches by Contains on the concatenated
-                    // IDs, not by the exact "tpSession" name, so a tab whose name merely contains
-                    // the same digit sequence is also matched.
-                    if (tabPage.Name.Contains(projectID.ToString() + sessionID.ToString()))
+                    // The session's own tab and the tabs of its maps ("tpMap" + project|session|map)
+                    // are matched.
+                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + "|" + sessionID.ToString()) || tabPage.Name.StartsWith("tpMap" + projectID.ToString() + "|" + sessionID.ToString() + "|"))
                     {
                         tcActiveDesktop.TabPages.Remove(tabPage);
                     }
@@ -440,7 +440,7 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (System.Windows.Forms.TabPage tabPage in tcActiveDesktop.TabPages)
                 {
-                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + sessionID.ToString()))
+                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + "|" + sessionID.ToString()))
                     {
                         tcActiveDesktop.SelectTab(tabPage);
                         return true;
@@ -460,7 +460,7 @@ namespace VELVIMEX.Business.UI
             {
                 foreach (System.Windows.Forms.TabPage tabPage in tcActiveDesktop.TabPages)
                 {
-                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + sessionID.ToString()))
+                    if (tabPage.Name.Equals("tpSession" + projectID.ToString() + "|" + sessionID.ToString()))
                     {
                         RemoveDesktopTab(tabPage);
                     }

@@ -1277,7 +1277,7 @@ namespace TelraVia.Business
                     domainSql = domainSql.Replace(sqlStatement, "");
                     if (domainSql.LastIndexOf('#') > 1)
                     {
-                        domainSql = domainSql.Substring(1, domainSql.Length);
+                        domainSql = domainSql.Substring(1);
                     }
 
                     if (sqlStatement.Length > 0)
@@ -2218,7 +2218,7 @@ namespace TelraVia.Business
                     sqlStatement = sqlStatement.Replace(_whereClause, "");
                     if (sqlStatement.LastIndexOf('#') > 1)
                     {
-                        sqlStatement = sqlStatement.Substring(1, sqlStatement.Length);
+                        sqlStatement = sqlStatement.Substring(1);
                     }
 
 
@@ -2703,7 +2703,7 @@ namespace TelraVia.Business
                     sqlStatement = sqlStatement.Replace(_whereClause, "");
                     if (sqlStatement.LastIndexOf('#') > 1)
                     {
-                        sqlStatement = sqlStatement.Substring(1, sqlStatement.Length);
+                        sqlStatement = sqlStatement.Substring(1);
                     }
 
 
@@ -3978,7 +3978,7 @@ namespace TelraVia.Business
                 sacSql = sacSql.Replace(retValue, "");
                 if (sacSql.LastIndexOf('#') > 1)
                 {
-                    sacSql = sacSql.Substring(1, sacSql.Length);
+                    sacSql = sacSql.Substring(1);
                 }
 
                 if (provider == "DB2OLEDB" ||

@@ -76,9 +76,8 @@ namespace TelraVia.Business
                 // Loop through the Columns and call their Save method.
                 foreach (IVelvimexSessionColumn column in this.Columns)
                 {
-                    // Each column is stamped with this table's ID before saving, which is still
-                    // zero when the table was just created because values are copied back only
-                    // afterwards.
+                    // Each column is stamped with this table's ID before saving; Create has already
+                    // written a new table's ID into this object.
                     column.TableID = this._tableID;
                     column.Save();
                 }

@@ -1087,8 +1087,9 @@ namespace TelraVia.Cyclone
                 //So we dont have duplicates.
                 List<IVelvimexCycloneOperationPersistence> operations = new VelvimexCycloneOperationPersistence().GetAllOperationsByMCAID(oMapColumnAction.MapColumnActionID, oMapColumnAction.ColumnID);
 
-                // Only "]" is doubled here. Spaces in the name are kept inside the brackets.
-                string sColumn = oSessionColumn.Name.Replace("]", "]]");
+                // Named as the table was created (RepSpaceChar): spaces become underscores and "]"
+                // is doubled.
+                string sColumn = RepSpaceChar(oSessionColumn.Name);
                 // The parameter base name has spaces turned to underscores and other symbols
                 // removed. The suffixes below are added to this base.
                 string sParameter = "@" + RepSpaceCharParameter(oSessionColumn.Name);

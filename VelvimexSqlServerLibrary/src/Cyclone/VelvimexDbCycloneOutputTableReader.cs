@@ -66,6 +66,7 @@ namespace TelraVia.Cyclone
                 // continues.
                 if (ex.Message == "ORA-00942: table or view does not exist\n")
                 {
+                    VelvimexConnectionPool.DestroyConnection(oConnection0);
                     throw new TelraVia.Exceptions.VelvimexMissingRequiredValueException("ORA-00942: table or view does not exist\n");
                 }
             }
@@ -91,6 +92,7 @@ namespace TelraVia.Cyclone
 				VelvimexLogger.LogError(e);			
 			}
 
+            VelvimexConnectionPool.DestroyConnection(oConnection0);
             return dataSet;
            
            

@@ -37,15 +37,15 @@ namespace TelraVia.Data
             dbParam.Value = dupingStandTypeID;
             dbParam.ParameterName = "@DupingStandTypeId";
             dbCmd.Parameters.Add(dbParam);
-            // The reader is returned open and the connection is not destroyed here, unlike the
-            // other methods. The caller owns both and must close the reader, because the
-            // connection stays busy with it until then.
+            // The reader is returned open; closing it closes its connection too (but for the shared
+            // SSIS connection, which DestroyConnection also leaves open), so the caller must close
+            // the reader.
             IDataReader dataReader = null;
 
             try
             {
 
-                dataReader = dbCmd.ExecuteReader();
+                dataReader = dbCmd.ExecuteReader(VelvimexConnectionPool.UseSSISRepositoryConnection ? CommandBehavior.Default : CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
@@ -80,8 +80,8 @@ namespace TelraVia.Data
             IDataReader dataReader = null;
             try
             {
-                // Reuses the reader method above, so this method must close that reader itself.
-                // The connection is not handed back to the pool in this method, unlike Read.
+                // Reuses the reader method above, so this method must close that reader itself,
+                // which closes its connection.
                 dataReader = GetAllDupingStandFromToReader(dupingStandTypeID);
 
                 while(dataReader.Read())

@@ -362,10 +362,10 @@ namespace TelraVia.Data
                         builder.Append(" Float NULL");
                         break;
                     case UserStatDataType.UserStatInteger:
-                        builder.Append(" TinyInt NULL");
+                        builder.Append(" INT NULL");
                         break;
                     case UserStatDataType.UserStatLong:
-                        builder.Append(" INT NULL");
+                        builder.Append(" BIGINT NULL");
                         break;
                     case UserStatDataType.UserStatString:
                         // Size is used only for strings. For example, a size of 50 gives

@@ -23,9 +23,27 @@ namespace TelraVia.Business.Common
         {
             System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Convert.FromBase64String(value));
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new VelvimexSerializationBinder();
             return formatter.Deserialize(ms);
         }
 
+    }
+
+    /// <summary>
+    /// Lets stored text bring back only this assembly's own types (the Cyclone operations and their
+    /// enums), so that the formatter builds no other type from it.
+    /// </summary>
+    internal sealed class VelvimexSerializationBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = typeof(VelvimexSerializationBinder).Assembly.GetType(typeName);
+            if (type == null || new System.Reflection.AssemblyName(assemblyName).Name != type.Assembly.GetName().Name)
+            {
+                throw new System.Runtime.Serialization.SerializationException("Type not allowed: " + typeName);
+            }
+            return type;
+        }
     }
 
     public class ReverseStringComparer : System.Collections.IComparer

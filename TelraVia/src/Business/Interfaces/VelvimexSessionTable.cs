@@ -91,17 +91,17 @@ namespace TelraVia.Business.Interfaces
             get { return this._name; }
             set
             {
-                // navigate through all sub groups to update schema name
+                // navigate through all sub groups to update the table name
                 if (!(this._name.Equals(value)))
                 {
 
                     foreach (IVelvimexSessionColumn c in this.Columns)
                     {
-                        // update based on new schema name
-                        c.SchemaName = value;
+                        // update based on new table name
+                        c.TableName = value;
                     }
 
-                    // we are updating the name. we need to flag columns to update the schema name.
+                    // we are updating the name. we need to flag columns to update the table name.
                     this._forceSaveChildren = true;
                 }
 

@@ -82,17 +82,17 @@ namespace TelraVia.Business.Interfaces
             get { return this._name; }
             set
             {
-                // navigate through all sub groups to update schema name
+                // navigate through all sub groups to update the view name
                 if (!(this._name.Equals(value)))
                 {
 
                     foreach (IVelvimexSessionViewColumn c in this.Columns)
                     {
-                        // update based on new schema name
-                        c.SchemaName = value;
+                        // update based on new view name
+                        c.TableName = value;
                     }
 
-                    // we are updating the name. we need to flag columns to update the schema name.
+                    // we are updating the name. we need to flag columns to update the view name.
                     this._forceSaveChildren = true;
                 }
 

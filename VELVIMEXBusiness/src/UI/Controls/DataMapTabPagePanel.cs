@@ -1204,6 +1204,7 @@ namespace VELVIMEX.Business.UI.Controls
                              
                                 mapColumnAction.Save();
                                 _velvimexMap.MapColumnActions.Add(mapColumnAction);
+                                continue;
                             }
 
                             if ((VelvimexMapAction)mapColumnAction.MapAction == VelvimexMapAction.StandardizeRecommendation)
@@ -1711,10 +1712,11 @@ namespace VELVIMEX.Business.UI.Controls
                         }
 
                         // Adding Standardize changes which items the column menus hold, so the
-                        // tree is rebuilt from saved data to attach the new menus.
+                        // tree is rebuilt from saved data to attach the new menus, unless columns
+                        // added since the last save would be lost by it.
                         if ((VelvimexMapAction)mapActionInfo.velvimexMapAction == VelvimexMapAction.StandardizeRecommendation)
                         {
-                                if (_MapSession.Count > 0)
+                                if (_MapSession.Count > 0 && _MapSession.Count == _HashTableActionColumns.Count)
                                 {                                  
                                     tvwMapData.Nodes.Clear();
                                     LoadData();
@@ -1723,7 +1725,7 @@ namespace VELVIMEX.Business.UI.Controls
                                         ReadSessionSources(mapSession);
                                     }
                                 }
-                            _isRunState = isRunStateValid();
+                            _isRunState = tvwMapData.Nodes.Count > 0 && isRunStateValid();
                         }
                     }
                 }
