@@ -1290,15 +1290,17 @@ namespace VELVIMEX.Business.UI.Controls
 
         /// <summary>
         /// Run is allowed only when the list has at least one action and the tree holds at least
-        /// one column or view column under its first root. It reads Nodes[0], so it needs at least
-        /// one root node.
+        /// one column or view column under its first root. A tree with no root holds no column.
         /// </summary>
         private bool isRunStateValid()
         {
             try
             {
                 _isColumnsExist = false;
-                isColumnsExist(tvwMapData.Nodes[0]);
+                if (tvwMapData.Nodes.Count > 0)
+                {
+                    isColumnsExist(tvwMapData.Nodes[0]);
+                }
                 if (isMapColActionExist() && _isColumnsExist == true)
                 {
                     return true;
@@ -1725,7 +1727,7 @@ namespace VELVIMEX.Business.UI.Controls
                                         ReadSessionSources(mapSession);
                                     }
                                 }
-                            _isRunState = tvwMapData.Nodes.Count > 0 && isRunStateValid();
+                            _isRunState = isRunStateValid();
                         }
                     }
                 }
