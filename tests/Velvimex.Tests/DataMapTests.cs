@@ -113,6 +113,7 @@ namespace Velvimex.Tests
                 new object[] { name.RowCnt, name.NullCount, name.BlankCount, name.DomainCount, name.UniqueCount, name.DuplicateCount, name.MinimumValue, name.MaximumValue, name.PercentUnique });
             Assert.True(Profile("city").TrimWhiteSpace);
             Assert.Equal(new object[] { 24L, "10", "50", 20.0 }, new object[] { Profile("code").AverageValue, Profile("code").MinimumValue, Profile("code").MaximumValue, Profile("code").MedianValue });
+            Assert.False(Profile("customername").ExceedsThreshold); // 60% unique: over the global 50, under the 95 the run is given
 
             List<IVelvimexDomainResult> domain = Factory.CreateDomainResult().GetLastDomainResultByColumnID(Columns["name"]);
             Assert.Equal(2.0, domain.Single(d => d.Value == "Smith").Frequency);
@@ -122,6 +123,29 @@ namespace Velvimex.Tests
             Assert.Contains(related, r => r.MatchColumnName == "customername" && r.DriverValue == "Smith");
             List<IVelvimexFuzzyRelFinderResult> fuzzy = Factory.CreateFuzzyRelFinderResult().GetLastFuzzyRelFinderResultsByColumnID(Columns["name"], map.MapID);
             Assert.Contains(fuzzy, r => r.MatchColumnName == "leadname" && r.DriverValue == "Smith" && r.MatchValue == "Smyth");
+        }
+
+        // A filter on the driver's table (city = 'Boston') leaves the other customers' names out of the fuzzy matches.
+        [Fact]
+        public void FuzzyRelationshipKeepsToTheDriverTablesFilter()
+        {
+            IVelvimexFilter filter = Factory.CreateFilter();
+            filter.ColumnID = Columns["city"];
+            IVelvimexSessionColumn city = Factory.CreateSessionColumn();
+            city.Read(filter.ColumnID);
+            filter.TableID = city.TableID;
+            filter.SqlStatement = "city = 'Boston'";
+            filter.Save();
+            try
+            {
+                IVelvimexMap map = Run(true, 0, new[] { VelvimexMapAction.Profile, VelvimexMapAction.FuzzyRelationship }, "name", "leadname");
+                Assert.Equal(new[] { "Smith Smyth" }, Factory.CreateFuzzyRelFinderResult().GetLastFuzzyRelFinderResultsByColumnID(Columns["name"], map.MapID)
+                    .Where(r => r.MatchColumnName == "leadname").Select(r => r.DriverValue + " " + r.MatchValue));
+            }
+            finally
+            {
+                filter.Delete();
+            }
         }
 
         [Fact]

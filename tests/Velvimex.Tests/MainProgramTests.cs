@@ -164,7 +164,8 @@ namespace Velvimex.Tests
 
         // A source table dropped on a session tab and saved (after a Refresh of the tree, which the tree then shows),
         // a column of it, the Profile action and a user statistic dropped on a new data map and saved, the map run
-        // (its profile stored), then Stop; the map opened again keeps a column dropped on it when Standardize follows.
+        // (its profile stored), then Stop; actions and columns deleted ask to be saved on close; the map opened again
+        // keeps a column dropped on it when Standardize follows.
         private void SaveRunStop()
         {
             VelvimexRepository.Initialize(StandInRepositoryFixture.Logon);
@@ -213,12 +214,32 @@ namespace Velvimex.Tests
             for (DateTime end = DateTime.Now.AddSeconds(10); Field<Panel>(map, "panelStatus").Visible && DateTime.Now < end; )
                 Application.DoEvents(); // as a user takes longer than the progress bar takes to stop
             Assert.Equal(new[] { "Process Completed !!" }, Answer(() => { run.PerformClick(); stop.PerformClick(); Assert.True(VelvimexRepository.GetFlag() && !stop.Enabled); }, true));
-            Raise(Field<PictureBox>(map, "pictureBoxClose"), "OnClick", EventArgs.Empty);
+            // The statistic deleted (Delete key) and Domain dropped before a save: closing asks to save, and Yes saves.
+            ListView actions = Field<ListView>(map, "lvwMapActions");
+            actions.Items.Cast<ListViewItem>().Single(i => i.Text == stat.Name).Selected = true;
+            Raise(actions, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Drop(actions, Field<ToolStripButton>(main, "actionStackDomain").Tag);
+            Action close = () => Raise(Field<PictureBox>(map, "pictureBoxClose"), "OnClick", EventArgs.Empty);
+            Assert.Equal(new[] { "Save the changes to session?" }, Answer(close));
+            Assert.Equal(new[] { "Profile", "Domain" }, Field<IVelvimexMap>(map, "_velvimexMap").MapColumnActions.Select(a => a.MapAction.ToString()));
+            close();
             Menu(Find(tree, project.Name, "Run", "Maps", "Run map"), "Open Map");
             map = tabs.SelectedTab.Controls[0];
-            Drop(Field<TreeView>(map, "tvwMapData"), Find(tree, project.Name, "Run", source.Name, "dbo", "customer", "city"));
+            TreeView data = Field<TreeView>(map, "tvwMapData");
+            Drop(data, Find(tree, project.Name, "Run", source.Name, "dbo", "customer", "city"));
             Drop(Field<ListView>(map, "lvwMapActions"), Field<ToolStripButton>(main, "actionStackStandardize").Tag);
-            Assert.Equal(new[] { "name", "city" }, Field<TreeView>(map, "tvwMapData").Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "name", "city" }, data.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            // Column name deleted (Delete key, which saves first): closing asks to save, and Yes deletes its rows.
+            data.SelectedNode = data.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+            Raise(data, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Equal(new[] { "Save the changes to session?" }, Answer(close));
+            Assert.DoesNotContain(Field<IVelvimexMap>(map, "_velvimexMap").MapColumnActions, a => a.ColumnID == name.ColumnID);
+            // Name dropped again, then its table deleted from the menu before a save: the save keeps no row of either.
+            Drop(data, Find(tree, project.Name, "Run", source.Name, "dbo", "customer", "name"));
+            Menu(data.Nodes[0].Nodes[0].Nodes[0].Nodes[0], "Delete");
+            Assert.Empty(Answer(() => save.PerformClick()));
+            Assert.Empty(Field<IVelvimexMap>(map, "_velvimexMap").MapColumnActions);
             main.Dispose();
         }
 

@@ -618,6 +618,7 @@ namespace VELVIMEX.Business.UI
                         else
                         {
                             LoadSourcesExplorerOnDemand();
+                            tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                             tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                         }
                         this.Select();
@@ -643,6 +644,7 @@ namespace VELVIMEX.Business.UI
                         else
                         {
                             LoadSourcesExplorerOnDemand();
+                            tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                             tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                         }
                         this.Select();
@@ -772,6 +774,7 @@ namespace VELVIMEX.Business.UI
                         else
                         {
                             LoadSourcesExplorerOnDemand();
+                            tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                             tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                         }
                         this.Select();
@@ -797,6 +800,7 @@ namespace VELVIMEX.Business.UI
                         else
                         {
                             LoadSourcesExplorerOnDemand();
+                            tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                             tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                         }
                        this.Select();

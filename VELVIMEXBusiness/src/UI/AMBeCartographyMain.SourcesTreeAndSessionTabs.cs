@@ -176,9 +176,9 @@ namespace VELVIMEX.Business.UI
                 else
                 {
                     LoadSourcesExplorerOnDemand();
-                    // Each refresh subscribes AfterExpand again without removing the earlier
-                    // subscription, so after several refreshes the handler runs once per
-                    // subscription on every expand.
+                    // The earlier subscription is removed first, so the handler runs once on
+                    // every expand however often the tree is refreshed.
+                    tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                     tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                 }
             }
@@ -240,7 +240,7 @@ namespace VELVIMEX.Business.UI
         {
             try
             {
-                if (e.KeyCode.Equals(Keys.Delete))
+                if (e.KeyCode.Equals(Keys.Delete) && tvwSourcesExplorer.SelectedNode != null)
                 {
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                     DeleteSourceNode(tvwSourcesExplorer.SelectedNode);
@@ -249,13 +249,8 @@ namespace VELVIMEX.Business.UI
 
             catch (Exception ex)
             {
-                // Exceptions that carry no inner exception are dropped without a message; only
-                // wrapped failures are shown to the user.
-                if (ex.InnerException == null)
-                { return; }
-
-                else
-                { MessageBox.Show(ex.Message, "AMBeCartography Error", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
+                // Every failure is shown, wrapped or not.
+                MessageBox.Show(ex.Message, "AMBeCartography Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -289,6 +284,7 @@ namespace VELVIMEX.Business.UI
                         else
                         {
                             LoadSourcesExplorerOnDemand();
+                            tvwSourcesExplorer.AfterExpand -= new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                             tvwSourcesExplorer.AfterExpand += new TreeViewEventHandler(tvwSourcesExplorer_AfterExpand);
                         }
                     }

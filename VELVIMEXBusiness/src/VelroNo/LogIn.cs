@@ -1165,7 +1165,8 @@ namespace  VelroNo
                 
                 // With Windows security and either a listed server or an empty server box,
                 // databases are loaded through a new connection. A typed server name, or specific
-                // credentials, go through PopulateSQLDataBaseList instead.
+                // credentials, go through PopulateSQLDataBaseList instead, with the security
+                // chosen.
                 if (RadWindows.Checked && (cboDataSource.SelectedIndex >= 0 || cboDataSource.Text == ""))
                 {
                     BI.Authentication = "1";
@@ -1177,7 +1178,7 @@ namespace  VelroNo
                 {
                     if (cboDataBaseType.SelectedIndex >= 0)
                     {
-                        BI.Authentication = "0";
+                        BI.Authentication = RadWindows.Checked ? "1" : "0";
                         BI.PopulateSQLDataBaseList(cboDataBaseName);
                     }
                 }

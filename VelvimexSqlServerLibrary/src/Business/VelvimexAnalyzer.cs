@@ -300,7 +300,9 @@ namespace TelraVia.Business
                 List<IVelvimexMapColumnAction> mapColumnActions)
             {
                 _job = Job;
+                _uniqueThreshold = UniqueThreshold;
                 _useFastDomain = UseFastDomain;
+                _useDomainStat = UseDomainStat;
                 _useFastRelationship = UseFastRelationship;
                 _useFastFuzzyRelationship = UseFastFuzzyRelationship;
                 _mapAction = MapAction;
@@ -960,7 +962,8 @@ namespace TelraVia.Business
                                 _columnType.ToUpper().Trim() == "BYTEINT"
                             )
                             {
-                                //Stdev Oracle/Teradata
+                                //Stdev Oracle/Teradata; a provider not listed takes the StdevMedian statement below
+                                sqlStatement = "";
                                 switch (conProvidertoProfilesql)
                                 {
                                     case "MSDAORA":
@@ -1163,7 +1166,7 @@ namespace TelraVia.Business
                                 profileResult.ModeCountPercentage = lastResult.ModeCountPercentage;
                                 profileResult.ModeCountWeightage = lastResult.ModeCountWeightage;
                                 profileResult.ModeValue = (_columnType.ToUpper().Trim() == "DATE" ?
-                                    System.Convert.ToDateTime(ireader.GetOrdinal(profileResult.ColumnName)).ToString("MM/dd/yyyy") : ireader.GetValue(ireader.GetOrdinal(profileResult.ColumnName)).ToString());
+                                    System.Convert.ToDateTime(ireader.GetValue(ireader.GetOrdinal(profileResult.ColumnName))).ToString("MM/dd/yyyy") : ireader.GetValue(ireader.GetOrdinal(profileResult.ColumnName)).ToString());
                             }
                         }
                         catch (Exception ex)
@@ -1342,6 +1345,7 @@ namespace TelraVia.Business
                     prof = prof.GetLastProfileResultByColumnID(sc.ColumnID);
                     if (prof.ProfileResultID == 0)
                     {
+                        dbConnection.Close();
                         throw new VelvimexPrerequisiteOperationNotPerformedException("Profile must be run before Domain");
                     }
 
@@ -1593,6 +1597,10 @@ namespace TelraVia.Business
                             dbConnection.Close();
                             dbConnection = null;
                         }
+                    }
+                    else
+                    {
+                        dbConnection.Close();
                     }
                 }
             }
@@ -3209,6 +3217,16 @@ namespace TelraVia.Business
                         sqlStr1.Append(matchColumn.TableName.ToString());
                     }
 
+                    string driverFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(driverColumn.TableID);
+                    string matchFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(matchColumn.TableID);
+
+                    //define the filter for query statement; the driver's goes before its Group By
+                    if (driverFilterSQLStatement != "")
+                    {
+                        sqlStr.Append(" where ");
+                        sqlStr.Append(driverFilterSQLStatement);
+                    }
+
                     sqlStr.Append(" Group By ");
                     if (_sourceprovider == "SQL")
                     {
@@ -3226,16 +3244,6 @@ namespace TelraVia.Business
                     else
                     {
                         sqlStr.Append(driverColumn.Name.ToString());
-                    }
-
-                    string driverFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(driverColumn.TableID);
-                    string matchFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(matchColumn.TableID);
-
-                    //define the filter for query statement
-                    if (driverFilterSQLStatement != "")
-                    {
-                        sqlStr.Append(" where ");
-                        sqlStr.Append(driverFilterSQLStatement);
                     }
                     if (matchFilterSQLStatement != "")
                     {
@@ -3493,6 +3501,15 @@ namespace TelraVia.Business
                             sqlStr.Append(driverColumn.TableName.ToString());
                             sqlStr1.Append(matchColumn.TableName.ToString());
                         }
+                        string driverFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(driverColumn.TableID);
+                        string matchFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(matchColumn.TableID);
+
+                        //define the filter for query statement; the driver's goes before its Group By
+                        if (driverFilterSQLStatement != "")
+                        {
+                            sqlStr.Append(" where ");
+                            sqlStr.Append(driverFilterSQLStatement);
+                        }
                         sqlStr.Append(" Group By ");
                         if (driverSelectedMode == "SQL")
                             sqlStr.Append("[" + driverColumn.Name.ToString() + "]");
@@ -3503,16 +3520,6 @@ namespace TelraVia.Business
                             sqlStr.Append("\"" + driverColumn.Name.ToString() + "\"");
                         else
                             sqlStr.Append(driverColumn.Name.ToString());
-
-                        string driverFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(driverColumn.TableID);
-                        string matchFilterSQLStatement = VelvimexRepository.Instance.Factory.CreateFilter().BuildSqlStatementByTableID(matchColumn.TableID);
-
-                        //define the filter for query statement
-                        if (driverFilterSQLStatement != "")
-                        {
-                            sqlStr.Append(" where ");
-                            sqlStr.Append(driverFilterSQLStatement);
-                        }
                         if (matchFilterSQLStatement != "")
                         {
                             sqlStr1.Append(" where ");

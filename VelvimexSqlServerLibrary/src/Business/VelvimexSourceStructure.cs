@@ -409,6 +409,23 @@ namespace TelraVia.Business
                             }
                             #endregion
 
+                            #region //for POST & NETE
+                            // As when loading on demand, PostgreSQL lists a schema's tables and
+                            // Netezza the database's, each through its "TableName" template.
+                            if (sType == "POST")
+                            {
+                                DataSet dstables = GetTablesPost(srcconnection, amsSchema.Name.Trim(), src, sProviderStr);
+                                if (dstables.Tables.Count > 0)
+                                    dtTables = dstables.Tables[0];
+                            }
+                            if (sType == "NETE")
+                            {
+                                DataSet dstables = GetTablesNETE(srcconnection, source.DatabaseName, src, sProviderStr);
+                                if (dstables.Tables.Count > 0)
+                                    dtTables = dstables.Tables[0];
+                            }
+                            #endregion
+
                             #region //for TXT
                             if (sType == "TXT")
                             {
@@ -448,16 +465,24 @@ namespace TelraVia.Business
                                 DataTable dtColumns = new DataTable();
                                 if (sType != "TXT")
                                 {
-                                    // The three catalog-query types put the table name in column
-                                    // 0. GetSchema("Tables") puts it in column 2, which is
+                                    // The catalog-query types put the table name in column 0.
+                                    // GetSchema("Tables") puts it in column 2, which is
                                     // TABLE_NAME after catalog and schema.
-                                    if (sType == "AS400" || sType == "DB2.1" || sType == "DB2")
+                                    if (sType == "AS400" || sType == "DB2.1" || sType == "DB2" || sType == "POST" || sType == "NETE")
                                         sourcetable.Name = drTable.ItemArray[0].ToString();
                                     else
                                         sourcetable.Name = drTable.ItemArray[2].ToString();
 
-                                    // From  the table, get the columns.
-                                    dtColumns = srcconnection.GetSchema("Columns", new string[] { null, amsSchema.Name.Trim(), sourcetable.Name, null });
+                                    // From  the table, get the columns; PostgreSQL's come from its
+                                    // "ColumnName" template, with the name in column 0.
+                                    if (sType == "POST")
+                                    {
+                                        DataSet dscolumns = GetColumnsPost(srcconnection, amsSchema.Name.Trim(), sourcetable.Name, src, sProviderStr);
+                                        if (dscolumns.Tables.Count > 0)
+                                            dtColumns = dscolumns.Tables[0];
+                                    }
+                                    else
+                                        dtColumns = srcconnection.GetSchema("Columns", new string[] { null, amsSchema.Name.Trim(), sourcetable.Name, null });
                                 }
                                 else if (sType == "TXT")
                                 {
@@ -483,7 +508,7 @@ namespace TelraVia.Business
                                     IVelvimexSourceColumn column = sourcetable.CreateSourceColumn();
                                     if (sType != "TXT")
                                     {
-                                        column.Name = drColumn.ItemArray[3].ToString();
+                                        column.Name = drColumn.ItemArray[sType == "POST" ? 0 : 3].ToString();
                                         sourcetable.Columns.Add(column);
                                     }
                                     else if (sType == "TXT")

@@ -311,10 +311,12 @@ namespace TelraVia.Business
             srcConn = VelvimexConnectionPool.GetDbConnection(SourceID);
             if (repositoryProvider == "MSDAORA" || repositoryProvider == "OraOLEDB.Oracle.1" || repositoryProvider == "OraOLEDB.Oracle")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionOracle(SourceID);
-            if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
+            else if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
                 srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
-            if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
+            else if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionDB2(SourceID);
+            else
+                srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
 
             Provider = VelvimexRepository.Instance.GetProvider (srcNativeConn.ConnectionString.ToString());
 
@@ -419,10 +421,12 @@ namespace TelraVia.Business
             srcConn = VelvimexConnectionPool.GetDbConnection(SourceID);
             if (repositoryProvider == "MSDAORA" || repositoryProvider == "OraOLEDB.Oracle.1" || repositoryProvider == "OraOLEDB.Oracle")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionOracle(SourceID);
-            if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
+            else if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
                 srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
-            if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
+            else if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionDB2(SourceID);
+            else
+                srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
 
             Provider = VelvimexRepository.Instance.GetProvider(srcNativeConn.ConnectionString.ToString());
 
@@ -593,10 +597,12 @@ namespace TelraVia.Business
             srcConn = VelvimexConnectionPool.GetDbConnection(SourceID);
             if (repositoryProvider == "MSDAORA" || repositoryProvider == "OraOLEDB.Oracle.1" || repositoryProvider == "OraOLEDB.Oracle")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionOracle(SourceID);
-            if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
+            else if (repositoryProvider == "SQLOLEDB" || repositoryProvider == "SQLOLEDB.1" || repositoryProvider == "SQLNCLI" || repositoryProvider == "SQLNCLI.1" || repositoryProvider == "SQLNCLI10.1")
                 srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
-            if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
+            else if (repositoryProvider == "DB2OLEDB" || repositoryProvider == "IBMDADB2" || repositoryProvider == "{IBM DB2 ODBC DRIVER}" || repositoryProvider == "IBMDADB2.1")
                 srcNativeConn = VelvimexConnectionPool.GetNativeConnectionDB2(SourceID);
+            else
+                srcNativeConn = VelvimexConnectionPool.GetDbConnection(SourceID);
 
             Provider = VelvimexRepository.Instance.GetProvider(srcNativeConn.ConnectionString.ToString());
 

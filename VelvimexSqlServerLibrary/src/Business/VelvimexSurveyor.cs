@@ -2934,10 +2934,9 @@ namespace TelraVia.Business
                                             this.OnActionInfo(new VelvimexActionInfoEventArgs("12"));
                                             if (ConnnectionType == "POST")
                                             {
-                                                // For POST, Decimals takes NUMERIC_PRECISION_RADIX,
-                                                // the number base, not the precision. For example, 2
-                                                // or 10.
-                                                columnInfo.Decimals = Convert.ToDouble(dataReader.GetValue(dataReader.GetOrdinal("NUMERIC_PRECISION_RADIX")));
+                                                // For POST too, Decimals takes NUMERIC_PRECISION, not
+                                                // NUMERIC_PRECISION_RADIX, the number base (2 or 10).
+                                                columnInfo.Decimals = Convert.ToDouble(dataReader.GetValue(dataReader.GetOrdinal("NUMERIC_PRECISION")));
                                             }
                                             else
                                             {

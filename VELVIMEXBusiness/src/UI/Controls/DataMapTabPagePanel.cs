@@ -620,7 +620,7 @@ namespace VELVIMEX.Business.UI.Controls
                 {
                     if ((VelvimexMapAction)mapColumnAction.MapAction == VelvimexMapAction.UserStat)
                     {
-                        if ((mapColumnAction.UserStatID).Equals(velvimexMapActionStruct.velvimexUserStat.UserStatID))
+                        if (velvimexMapActionStruct.velvimexUserStat != null && (mapColumnAction.UserStatID).Equals(velvimexMapActionStruct.velvimexUserStat.UserStatID))
                         {
                             mapColumnAction.Delete();
                         }
@@ -1438,6 +1438,7 @@ namespace VELVIMEX.Business.UI.Controls
                     }
                 }
 
+                _isDirty = true;
                 _isSaveState = true;
                 if (OnEnableSaveEvent != null)
                 {
@@ -1473,8 +1474,9 @@ namespace VELVIMEX.Business.UI.Controls
         }
 
         /// <summary>
-        /// The selected tree node can be a source, schema, table or column. Each column below it
-        /// has its saved rows queued for deletion before the node itself leaves the tree.
+        /// The selected tree node can be a source, schema, table, view or column. Each table or view
+        /// column below it has its saved rows queued for deletion before the node itself leaves the
+        /// tree.
         /// </summary>
         private void RemoveColumns(TreeNode node)
         {
@@ -1499,7 +1501,14 @@ namespace VELVIMEX.Business.UI.Controls
                             foreach (IVelvimexSessionColumn iColumn in objTable.Columns)
                             {
                                 objColumn = iColumn;
-                                RemoveColumn(objColumn);
+                                RemoveColumn(objColumn.ColumnID);
+                            }
+                        }
+                        foreach (IVelvimexSessionView iView in objSchema.Views)
+                        {
+                            foreach (IVelvimexSessionViewColumn iViewColumn in iView.Columns)
+                            {
+                                RemoveColumn(iViewColumn.ColumnID);
                             }
                         }
                     }
@@ -1513,7 +1522,14 @@ namespace VELVIMEX.Business.UI.Controls
                         foreach (IVelvimexSessionColumn iColumn in objTable.Columns)
                         {
                             objColumn = iColumn;
-                            RemoveColumn(objColumn);
+                            RemoveColumn(objColumn.ColumnID);
+                        }
+                    }
+                    foreach (IVelvimexSessionView iView in objSchema.Views)
+                    {
+                        foreach (IVelvimexSessionViewColumn iViewColumn in iView.Columns)
+                        {
+                            RemoveColumn(iViewColumn.ColumnID);
                         }
                     }
                 }
@@ -1523,17 +1539,29 @@ namespace VELVIMEX.Business.UI.Controls
                     foreach (IVelvimexSessionColumn iColumn in objTable.Columns)
                     {
                         objColumn = iColumn;
-                        RemoveColumn(objColumn);
+                        RemoveColumn(objColumn.ColumnID);
+                    }
+                }
+                else if (objVelvimexObject is IVelvimexSessionView)
+                {
+                    foreach (IVelvimexSessionViewColumn iViewColumn in ((IVelvimexSessionView)objVelvimexObject).Columns)
+                    {
+                        RemoveColumn(iViewColumn.ColumnID);
                     }
                 }
                 else if (objVelvimexObject is IVelvimexSessionColumn)
                 {
                     objColumn = (IVelvimexSessionColumn)objVelvimexObject;
-                    RemoveColumn(objColumn);
+                    RemoveColumn(objColumn.ColumnID);
+                }
+                else if (objVelvimexObject is IVelvimexSessionViewColumn)
+                {
+                    RemoveColumn(((IVelvimexSessionViewColumn)objVelvimexObject).ColumnID);
                 }
 
                 node.Remove();
 
+                _isDirty = true;
                 _isSaveState = true;
                 if (OnEnableSaveEvent != null)
                 {
@@ -1552,17 +1580,19 @@ namespace VELVIMEX.Business.UI.Controls
         }
 
         /// <summary>
-        /// Queues this column's saved rows for deletion and drops its rows from the hashtable.
-        /// _MapColumnsToDelete keeps growing until DeleteColumns clears it on save, so rows from
-        /// earlier removals are removed again here. Hashtable.Remove on a missing key does nothing.
+        /// Queues this column's saved rows for deletion and drops the column from the hashtable,
+        /// whether or not it has saved rows yet. _MapColumnsToDelete keeps growing until
+        /// DeleteColumns clears it on save, so rows from earlier removals are removed again here.
+        /// Hashtable.Remove on a missing key does nothing.
         /// </summary>
-        private void RemoveColumn(IVelvimexSessionColumn column)
+        private void RemoveColumn(int columnID)
         {
             try
             {
+                _HashTableActionColumns.Remove(columnID);
                 foreach (IVelvimexMapColumnAction map in _velvimexMap.MapColumnActions)
                 {
-                    if (column.ColumnID.Equals(map.ColumnID))
+                    if (columnID.Equals(map.ColumnID))
                     {
                         _MapColumnsToDelete.Add(map);
                     }
@@ -2401,22 +2431,20 @@ namespace VELVIMEX.Business.UI.Controls
         {
             try
             {
-                // Saves pending changes first, then removes the selected branch. The removal is
-                // only queued and is written on the next save. Errors are shown only when they
-                // wrap an inner exception.
+                // Saves pending changes first, then removes the selected branch, if one is
+                // selected. The removal is only queued and is written on the next save. Every
+                // error is shown.
                 if (e.KeyCode.Equals(Keys.Delete))
                 {
                     this.Cursor = Cursors.WaitCursor;
                     SaveMapData();
-                    RemoveColumns(tvwMapData.SelectedNode);
+                    if (tvwMapData.SelectedNode != null)
+                        RemoveColumns(tvwMapData.SelectedNode);
                 }
             }
             catch (Exception exp)
             {
-                if (exp.InnerException != null)
-                {
-                    MessageBox.Show(exp.Message, "AMBeCartography Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
+                MessageBox.Show(exp.Message, "AMBeCartography Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
