@@ -302,7 +302,6 @@ namespace TelraVia.Business
                 _job = Job;
                 _uniqueThreshold = UniqueThreshold;
                 _useFastDomain = UseFastDomain;
-                _useDomainStat = UseDomainStat;
                 _useFastRelationship = UseFastRelationship;
                 _useFastFuzzyRelationship = UseFastFuzzyRelationship;
                 _mapAction = MapAction;

@@ -1583,7 +1583,6 @@ namespace VELVIMEX.Business.UI.Controls
         /// Queues this column's saved rows for deletion and drops the column from the hashtable,
         /// whether or not it has saved rows yet. _MapColumnsToDelete keeps growing until
         /// DeleteColumns clears it on save, so rows from earlier removals are removed again here.
-        /// Hashtable.Remove on a missing key does nothing.
         /// </summary>
         private void RemoveColumn(int columnID)
         {
@@ -1601,7 +1600,6 @@ namespace VELVIMEX.Business.UI.Controls
                 foreach (IVelvimexMapColumnAction map in _MapColumnsToDelete)
                 {
                     _velvimexMap.MapColumnActions.Remove(map);
-                    _HashTableActionColumns.Remove(map.ColumnID);
                 }
             }
             catch (Exception exp)
@@ -2265,14 +2263,8 @@ namespace VELVIMEX.Business.UI.Controls
 
                 if (e.ClickedItem.Text.Equals("Delete"))
                 {
-                    Object objVelvimexObject = VelvimexSessionSourceParser.GetVelvimexSessionObject(tvwMapData.SelectedNode, _velvimexMap.Parent);
-                    if (objVelvimexObject is IVelvimexSessionColumn)
-                    {
-                        IVelvimexSessionColumn objColumn = (IVelvimexSessionColumn)objVelvimexObject;
-                        // The column is dropped from the hashtable here, and RemoveColumns also
-                        // queues its saved rows for deletion.
-                        _HashTableActionColumns.Remove(objColumn.ColumnID);
-                    }
+                    // RemoveColumns drops each column below the node from the hashtable and
+                    // queues its saved rows for deletion.
                     RemoveColumns(tvwMapData.SelectedNode);
                 }
                 else if (e.ClickedItem.Text.Equals("UserComments"))
